@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using elmeTia.Utilities.Privilege.Entity;
+using System.Data.SqlClient;
+using System.Data;
+
+namespace elmeTia.Utilities.Privilege.Business
+{
+    /// <summary>
+    /// Loads, saves and deletes privilege groups. Each public call uses its own Cl_Connection,
+    /// disposed when the call ends.
+    /// </summary>
+    public class ClM_PrivilegeGroup
+    {
+        #region Load
+
+        /// <summary>
+        /// Returns a list even for a single id, and the program id is sent as zero.
+        /// </summary>
+        public IEnumerable<ClE_PrivilegeGroup> PrivilegeGroupGet(int vrpPrivilegeGroupId)
+        {
+            using (Cl_Connection vrlConnectionETL = new Cl_Connection())
+            {
+                // The list is fully built before the connection is disposed.
+                return PrivilegeGroupLoad(vrlConnectionETL.GetConnection(), vrpPrivilegeGroupId, 0);
+            }
+        }
+
+        public IEnumerable<ClE_PrivilegeGroup> PrivilegeGroupLoad(int vrpProgramId)
+        {
+            using (Cl_Connection vrlConnectionETL = new Cl_Connection())
+            {
+                return PrivilegeGroupLoad(vrlConnectionETL.GetConnection(), 0, vrpProgramId);
+            }
+        }
+
+        /// <summary>
+        /// Shared loader for both public lookups. The filter not in use is sent as zero.
+        /// </summary>
+        private IEnumerable<ClE_PrivilegeGroup> PrivilegeGroupLoad(SqlConnection vrpConnection,
+                                                                   int vrpPrivilegeGroupId,
+                                                                   int vrpProgramId)
+        {
+            List<ClE_PrivilegeGroup> vrrPrivilegeGroup = new List<ClE_PrivilegeGroup>();
+            ClE_PrivilegeGroup vrpPrivilegeGroup = null;
+
+            SqlCommand vrfCommand = new SqlCommand("sp_pri_GroupLoad");
+            vrfCommand.CommandType = CommandType.StoredProcedure;
+
+            SqlParameter vrcPr_PrivilegeGroupId = new SqlParameter("@xpg_id", SqlDbType.Int);
+            vrcPr_PrivilegeGroupId.Direction = ParameterDirection.Input;
+
+            SqlParameter vrcPr_ProgramId = new SqlParameter("@pv_pr_id", SqlDbType.Int);
+            vrcPr_ProgramId.Direction = ParameterDirection.Input;
+
+            vrfCommand.Parameters.Add(vrcPr_PrivilegeGroupId);
+            vrfCommand.Parameters.Add(vrcPr_ProgramId);
+            vrfCommand.Connection = vrpConnection;
+
+            vrcPr_PrivilegeGroupId.Value = vrpPrivilegeGroupId;
+            vrcPr_ProgramId.Value = vrpProgramId;
+
+            using (SqlDataReader vrfReader = vrfCommand.ExecuteReader())
+            {
+                while (vrfReader.Read())
+                {
+                    // Only id, name and description are read, so ProgramId stays 0 on every loaded
+                    // group.
+                    vrpPrivilegeGroup = new ClE_PrivilegeGroup();
+
+                    if (vrfReader["xpg_id"] != DBNull.Value)
+                        vrpPrivilegeGroup.Id = Convert.ToInt32(vrfReader["xpg_id"]);
+
+                    if (vrfReader["xpg_name"] != DBNull.Value)
+                        vrpPrivilegeGroup.Name = Convert.ToString(vrfReader["xpg_name"]);
+
+                    if (vrfReader["xpg_desc"] != DBNull.Value)
+                        vrpPrivilegeGroup.Description = Convert.ToString(vrfReader["xpg_desc"]);
+
+                    vrrPrivilegeGroup.Add(vrpPrivilegeGroup);
+                }
+
+                vrfReader.Close();
+            }
+
+            return vrrPrivilegeGroup;
+        }
+
+        #endregion
+
+        #region Save
+
+        private void PrivilegeGroupUpdate(SqlConnection vrpConnection,
+                                          ClE_PrivilegeGroup vrpPrivilegeGroup)
+        {
+            // The Id decides insert or update: zero or less runs sp_pri_GroupSave, and anything
+            // greater runs sp_pri_GroupUpdate.
+            Cl_ManagerUtils<ClE_PrivilegeGroup> vrlManagerUtils = new Cl_ManagerUtils<ClE_PrivilegeGroup>(vrpPrivilegeGroup, e => e.Id);
+            SqlCommand vrlCommand = vrlManagerUtils.GetCommand("sp_pri_GroupSave", "sp_pri_GroupUpdate");
+
+            vrlCommand.CommandType = CommandType.StoredProcedure;
+
+            SqlParameter vrcPr_PrivilegeId = new SqlParameter("@xpg_id", SqlDbType.Int);
+            // InputOutput, so an insert can return the new key for AfterSave.
+            vrcPr_PrivilegeId.Direction = ParameterDirection.InputOutput;
+
+            SqlParameter vrcPr_PrivilegeName = new SqlParameter("@xpg_name", SqlDbType.VarChar);
+            vrcPr_PrivilegeName.Direction = ParameterDirection.Input;
+
+            SqlParameter vrcPr_PrivilegeDesc = new SqlParameter("@xpg_desc", SqlDbType.VarChar);
+            vrcPr_PrivilegeDesc.Direction = ParameterDirection.Input;
+
+            SqlParameter vrcPr_ProgramId = new SqlParameter("xpg_pr_id", SqlDbType.Int);
+            vrcPr_ProgramId.Direction = ParameterDirection.Input;
+
+            vrlCommand.Parameters.Add(vrcPr_PrivilegeId);
+            vrlCommand.Parameters.Add(vrcPr_PrivilegeName);
+            vrlCommand.Parameters.Add(vrcPr_PrivilegeDesc);
+            vrlCommand.Parameters.Add(vrcPr_ProgramId);
+            vrlCommand.Connection = vrpConnection;
+
+            vrcPr_PrivilegeId.Value = vrpPrivilegeGroup.Id;
+            vrcPr_PrivilegeName.Value = vrpPrivilegeGroup.Name;
+            vrcPr_PrivilegeDesc.Value = vrpPrivilegeGroup.Description;
+            vrcPr_ProgramId.Value = vrpPrivilegeGroup.ProgramId;
+
+            // Has to execute before AfterSave reads the output key.
+            vrlCommand.ExecuteNonQuery();
+
+            vrlManagerUtils.AfterSave(vrcPr_PrivilegeId);
+        }
+
+        /// <summary>
+        /// Removes by Id alone; no other field of the group is sent.
+        /// </summary>
+        private void PrivilegeGroupDelete(SqlConnection vrpConnection,
+                                          ClE_PrivilegeGroup vrpPrivilegeGroup)
+        {
+            SqlCommand vrfCommand = new SqlCommand("sp_pri_GroupDelete");
+
+            vrfCommand.CommandType = CommandType.StoredProcedure;
+
+            SqlParameter vrcPr_PrivilegeGroupId = new SqlParameter("@xpg_id", SqlDbType.VarChar);
+            vrcPr_PrivilegeGroupId.Direction = ParameterDirection.Input;
+
+            vrfCommand.Parameters.Add(vrcPr_PrivilegeGroupId);
+            vrfCommand.Connection = vrpConnection;
+
+            vrcPr_PrivilegeGroupId.Value = vrpPrivilegeGroup.Id;
+
+            vrfCommand.ExecuteNonQuery();
+        }
+
+        /// <summary>
+        /// Public save entry point. After it returns, the group's Id holds the stored key.
+        /// </summary>
+        public void PrivilegeGroupSave(ClE_PrivilegeGroup vrpPrivilegeGroup)
+        {
+            using (Cl_Connection vrlConnectionETL = new Cl_Connection())
+            {
+                PrivilegeGroupUpdate(vrlConnectionETL.GetConnection(), vrpPrivilegeGroup);
+            }
+        }
+
+        public void PrivilegeGroupDelete(ClE_PrivilegeGroup vrpPrivilegeGroup)
+        {
+            using (Cl_Connection vrlConnectionETL = new Cl_Connection())
+            {
+                PrivilegeGroupDelete(vrlConnectionETL.GetConnection(), vrpPrivilegeGroup);
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,119 @@
+using System;
+using System.Reflection;
+using System.Data.SqlClient;
+using System.Linq.Expressions;
+using System.Data;
+
+namespace elmeTia.Utilities.Privilege.Business
+{
+    /// <summary>
+    /// Shared save logic for one entity. The selected int key decides between insert and update,
+    /// adds audit parameters to match, and takes the stored key back after execution.
+    /// </summary>
+    internal class Cl_ManagerUtils<T> where T : class
+    {
+        private readonly PropertyInfo vrcPropertyInfo;
+
+        private readonly T vrcEntity;
+
+        public Cl_ManagerUtils(T vrpEntity,
+                               Expression<Func<T, int>> vrpFieldSelector)
+        {
+            //Save Entity 
+            vrcEntity = vrpEntity;
+
+            Expression expression = vrpFieldSelector;
+
+            // The selector arrives as a lambda, and only its body, such as e.Id, names the key
+            // member.
+            if (expression is LambdaExpression)
+            {
+                expression = ((LambdaExpression)expression).Body;
+            }
+
+            // The expression should now be a "ExpressionType.MemberAccess"
+            switch (expression.NodeType)
+            {
+                case ExpressionType.MemberAccess:
+                    // A field selector would fail this PropertyInfo cast with an
+                    // InvalidCastException.
+                    vrcPropertyInfo = (PropertyInfo)((MemberExpression)(expression)).Member;
+
+                    break;
+
+                default:
+                    // Any body that is not a plain member access, such as e => e.Id + 1, is
+                    // rejected here.
+                    throw new InvalidOperationException();
+            }
+        }
+
+        public SqlCommand GetCommand(string vrpSaveProcedure, string vrpUpdateProcedure)
+        {
+            // A zero or negative key means the record is not yet stored, so the insert procedure
+            // is chosen.
+            if (Convert.ToInt32(vrcPropertyInfo.GetValue(vrcEntity, null)) <= 0)
+            {
+                return new SqlCommand(vrpSaveProcedure);
+            }
+            else
+            {
+                return new SqlCommand(vrpUpdateProcedure);
+            }
+        }
+
+        public void SetUserInfo(string vrpColumnPrefix, SqlCommand vrpCommand)
+        {
+            // This is the same key test as GetCommand, so the audit parameters match the chosen
+            // procedure. For prefix "ro", an update adds ro_us_idupd, ro_usnameupd and ro_dateupd,
+            // and an insert adds ro_us_idins, ro_usnameins and ro_dateins.
+            if (Convert.ToInt32(vrcPropertyInfo.GetValue(vrcEntity, null)) > 0)
+            {
+                //Update
+                SqlParameter vfcPr_UserIdUpdate = new SqlParameter(vrpColumnPrefix + "_us_idupd", SqlDbType.Int);
+                vfcPr_UserIdUpdate.Direction = ParameterDirection.Input;
+
+                SqlParameter vfcPr_UserNameUpdate = new SqlParameter(vrpColumnPrefix + "_usnameupd", SqlDbType.VarChar);
+                vfcPr_UserNameUpdate.Direction = ParameterDirection.Input;
+
+                SqlParameter vfcPr_DateUpdate = new SqlParameter(vrpColumnPrefix + "_dateupd", SqlDbType.DateTime);
+                vfcPr_DateUpdate.Direction = ParameterDirection.Input;
+
+                vfcPr_UserIdUpdate.Value = Cl_ProgramProperties.User.Id;
+                vfcPr_UserNameUpdate.Value = Cl_ProgramProperties.User.FullName;
+                vfcPr_DateUpdate.Value = new DateTime(2100, 1, 1);
+
+                vrpCommand.Parameters.Add(vfcPr_UserIdUpdate);
+                vrpCommand.Parameters.Add(vfcPr_UserNameUpdate);
+                vrpCommand.Parameters.Add(vfcPr_DateUpdate);
+            }
+            else
+            {
+                //Save
+                SqlParameter vfcPr_UserIdInsert = new SqlParameter(vrpColumnPrefix + "_us_idins", SqlDbType.Int);
+                vfcPr_UserIdInsert.Direction = ParameterDirection.Input;
+
+                SqlParameter vfcPr_UserNameInsert = new SqlParameter(vrpColumnPrefix + "_usnameins", SqlDbType.VarChar);
+                vfcPr_UserNameInsert.Direction = ParameterDirection.Input;
+
+                SqlParameter vfcPr_DateInsert = new SqlParameter(vrpColumnPrefix + "_dateins", SqlDbType.DateTime);
+                vfcPr_DateInsert.Direction = ParameterDirection.Input;
+
+                vfcPr_UserIdInsert.Value = Cl_ProgramProperties.User.Id;
+                vfcPr_UserNameInsert.Value = Cl_ProgramProperties.User.FullName;
+                vfcPr_DateInsert.Value = new DateTime(2100, 1, 1);
+
+                vrpCommand.Parameters.Add(vfcPr_UserIdInsert);
+                vrpCommand.Parameters.Add(vfcPr_UserNameInsert);
+                vrpCommand.Parameters.Add(vfcPr_DateInsert);
+            }
+        }
+        
+        public void AfterSave(SqlParameter vrpIdParam)
+        {
+            // Reads the InputOutput key after execution; for an insert this is the new identifier.
+            // A DBNull value here makes Convert.ToInt32 throw.
+            vrcPropertyInfo.SetValue(vrcEntity, Convert.ToInt32(vrpIdParam.Value), null);
+        }
+    }
+}

@@ -1,0 +1,446 @@
+namespace elmeTia.Document.Business
+{
+    using elmeTia.Customer.Business;
+    using elmeTia.Customer.Entity;
+    using elmeTia.Customer.Utilities;
+    using elmeTia.Document.Entity;
+    using elmeTia.Document.Utilities;
+    using elmeTia.Utilities;
+    using elmeTia.Warehouse.Business;
+    using System;
+    using System.Collections.Generic;
+    using System.Data.SqlClient;
+    using System.Data;
+    using System.Linq;
+
+    /// <summary>Klasa która  pobiera dokument do paragonu</summary>
+    public class ClM_Document
+    {
+        #region Methods
+
+        public IEnumerable<ClE_Document> DocumentLoad(SqlConnection vrpConnection)
+        {
+            // Loads with a default-constructed filter. Which types and warehouses it lists decides
+            // how many queries run, as explained in the core overload's loop.
+            return DocumentLoad(vrpConnection,new Cl_DocumentFilter());
+        }
+
+        public IEnumerable<ClE_Document> DocumentLoad(string vrpConnectionString)
+        {
+            // The core overload never opens a connection, so it is opened here first. The list is
+            // fully built before the using block disposes the connection.
+            using (SqlConnection vlConnection = new SqlConnection(vrpConnectionString))
+            {
+                vlConnection.Open();
+                return DocumentLoad(vlConnection,new Cl_DocumentFilter());
+            }
+        }
+
+        public IEnumerable<ClE_Document> DocumentLoad()
+        {
+            return DocumentLoad(new Cl_DocumentFilter());
+        }
+
+        public IEnumerable<ClE_Document> DocumentLoad(Cl_DocumentFilter vrpDocumentFilter)
+        {
+            // The list is complete before vlCo is disposed, so the returned documents do not
+            // depend on that connection.
+            using (Cl_Connection vlCo = new Cl_Connection())
+            {
+                return DocumentLoad(vlCo.GetConnection(),vrpDocumentFilter);
+            }
+        }
+         /// <summary>Public metoda klasy M_Document - która pobiera listę dokumentów za pomocą podanego połączenia</summary>
+        /// <param name="vrpConnection">
+        /// Parametr typu SqlConnection który zawiera połączenie do bazy danych y potwietdzeniem połączenia otwartego,System.Object</param>
+        /// <param name="vrpDocumentFilter">Filtr dokumentów (Id, typy, zakres dat, magazyny),Cl_DocumentFilter</param>
+        /// <returns>Zawiera listę dokumentów,Entity.ClE_Document</returns>
+         public IEnumerable<ClE_Document> DocumentLoad(SqlConnection vrpConnection, Cl_DocumentFilter vrpDocumentFilter)
+        {
+             // The core overload never opens vrpConnection. It must already be open, or
+             // ExecuteReader throws InvalidOperationException.
+             List<ClE_Document> vlList = new List<ClE_Document>();
+
+             ClE_Document vlDocument = null;
+
+            //!Command!//
+            SqlCommand vlCommand = new SqlCommand("sp_doc_DocumentList");
+            vlCommand.CommandType = CommandType.StoredProcedure;
+
+            //!Parametr_ID!//
+            SqlParameter ParID = new SqlParameter("@dok_Id", SqlDbType.Int);
+            ParID.Direction = ParameterDirection.Input;
+
+            //!Parametr_Typ!//
+            SqlParameter ParType = new SqlParameter("@dok_Type", SqlDbType.Int);
+            ParType.Direction = ParameterDirection.Input;
+
+            //!Parametr_DateFrom!//
+            SqlParameter ParDateFrom = new SqlParameter("@dok_DateFrom", SqlDbType.DateTime);
+            ParDateFrom.Direction = ParameterDirection.Input;
+
+            //!Parametr_DateTo!//
+            SqlParameter ParDateTo = new SqlParameter("@dok_DateTo", SqlDbType.DateTime);
+            ParDateTo.Direction = ParameterDirection.Input;
+
+            //!Parametr_Warehouse!//
+            SqlParameter vrpParWarehouse = new SqlParameter("@dok_WarehouseId", SqlDbType.Int);
+            vrpParWarehouse.Direction = ParameterDirection.Input;
+
+            vlCommand.Connection = vrpConnection;
+            // The id is passed as is. Type and warehouse values are assigned per call in the loop
+            // below, not here.
+            ParID.Value = vrpDocumentFilter.DocumentId;
+
+            // An absent date is sent as DBNull.Value so the procedure receives SQL NULL for that
+            // bound.
+            if (vrpDocumentFilter.DateFrom.HasValue == true)
+            {
+                ParDateFrom.Value = vrpDocumentFilter.DateFrom;
+            }
+            else
+            {
+                ParDateFrom.Value = System.DBNull.Value;
+            }
+
+            if (vrpDocumentFilter.DateTo.HasValue)
+            {
+                ParDateTo.Value = vrpDocumentFilter.DateTo;
+            }
+            else
+            {
+                ParDateTo.Value = System.DBNull.Value;
+            }
+
+            // Parameters are added to the command once. Only their values change between the
+            // executions in the loop.
+            vlCommand.Parameters.Add(ParID);
+            vlCommand.Parameters.Add(ParType);
+            vlCommand.Parameters.Add(ParDateFrom);
+            vlCommand.Parameters.Add(ParDateTo);
+            vlCommand.Parameters.Add(vrpParWarehouse);
+            
+
+            // The procedure runs once per type and warehouse pair, and all results are appended in
+            // loop order. For example, 2 types and 3 warehouses give 6 executions. If either
+            // collection is empty, nothing runs and the list comes back empty.
+            foreach (E_Type vlDocumentType in vrpDocumentFilter.Type)
+            {
+                ParType.Value = vlDocumentType;
+                foreach (int vlwarehouse in vrpDocumentFilter.Warehouse)
+                {
+                    vrpParWarehouse.Value = vlwarehouse;
+                    // Each reader is disposed before the next ExecuteReader on the same
+                    // connection, because a connection allows only one open reader unless MARS is
+                    // enabled.
+                    using (SqlDataReader vlReader = vlCommand.ExecuteReader())
+                    {
+                        while (vlReader.Read())
+                        {
+                            vlDocument = new ClE_Document();
+                            GetDocumentData(vlReader, vlDocument);
+                            vlList.Add(vlDocument);
+                        }
+
+                        vlReader.Close();
+                    }
+                }
+            }
+
+            return vlList;
+        }
+
+         public void GetWarehouse(ClE_Document vrpDocument)
+         {
+            GetWarehouse(new ClE_Document[]{vrpDocument});
+         }
+
+         public void GetPayer(ClE_Document vrpDocument)
+         {
+            GetPayer(new ClE_Document[]{vrpDocument});
+         }
+
+         /// <summary>
+         /// Customers are cached by id for the length of one call, so documents sharing a payer
+         /// cause a single LoadCustomer call. Documents with PayerId 0 or below keep their current
+         /// Payer.
+         /// </summary>
+         public void GetPayer(IEnumerable<ClE_Document> vrpDocuments)
+         {
+             List <ClE_Customer> vlCustomerList= new List<ClE_Customer>();
+             foreach (ClE_Document vrpDocument in vrpDocuments)
+             {
+                 ClE_Customer vlCustomer = vlCustomerList.SingleOrDefault(vrlItem => vrlItem.Id == vrpDocument.PayerId);
+
+                 if (vlCustomer == null)
+                 {
+                     if (vrpDocument.PayerId > 0)
+                     {
+                         // SingleOrDefault throws InvalidOperationException if the id filter
+                         // matches more than one customer. If none match, Payer is set to null.
+                         vlCustomer = ClM_Customer.LoadCustomer(new Cl_CustomerFilter(){Id=vrpDocument.PayerId}).SingleOrDefault();
+                         vrpDocument.Payer = vlCustomer;
+                         vlCustomerList.Add(vlCustomer);
+                     }
+                 }
+                 else
+                 {
+                     vrpDocument.Payer = vlCustomer;
+                 }
+             }
+         }
+
+         /// <summary>
+         /// The whole warehouse dictionary is loaded once per call and then matched in memory, not
+         /// queried per document.
+         /// </summary>
+         public void GetWarehouse(IEnumerable<ClE_Document> vrpDocuments)
+         {
+             IEnumerable<Warehouse.Entity.ClE_Warehouse> vlWarehouseList;
+             if (Cl_Connection.ConnectionType == E_ConnectionType.ContinuousConnection)
+             {
+                 vlWarehouseList = ClM_Warehouse.LoadWarehouseDictionary(Cl_Connection.Connection);
+             }
+             else
+             {
+                 vlWarehouseList = ClM_Warehouse.LoadWarehouseDictionary(Cl_Connection.ConnectionString);
+             }
+
+             // A null dictionary leaves every document's Warehouse untouched.
+             if (vlWarehouseList != null)
+             {
+                 foreach (ClE_Document vrpDocument in vrpDocuments)
+                 {
+                     // Documents with WarehouseId 0 or below keep their current Warehouse.
+                     if (vrpDocument.WarehouseId > 0)
+                     {
+                         // If no warehouse matches, Warehouse becomes null. SingleOrDefault throws
+                         // if two dictionary entries share the same Id.
+                         vrpDocument.Warehouse = vlWarehouseList.SingleOrDefault(vrpWarhouse => vrpWarhouse.Id == vrpDocument.WarehouseId);
+                     }
+                 }
+             }
+         }
+
+         public void GetRecipient(ClE_Document vrpDocument)
+         {
+             GetRecipient(new ClE_Document[] { vrpDocument });
+         }
+
+         /// <summary>
+         /// Recipients are cached by id per call, in the same way as payers. RecipientId 0 or below
+         /// leaves Recipient unchanged.
+         /// </summary>
+         public void GetRecipient(IEnumerable<ClE_Document> vrpDocuments)
+         {
+             List<ClE_Customer> vlCustomerList = new List<ClE_Customer>();
+             foreach (ClE_Document vrpDocument in vrpDocuments)
+             {
+                 ClE_Customer vlCustomer = vlCustomerList.SingleOrDefault(vrlItem => vrlItem.Id == vrpDocument.RecipientId);
+
+                 if (vlCustomer == null)
+                 {
+                     if (vrpDocument.RecipientId > 0)
+                     {
+                         // Throws InvalidOperationException if more than one customer matches the
+                         // id. If none match, Recipient is set to null.
+                         vlCustomer = ClM_Customer.LoadCustomer(new Cl_CustomerFilter() { Id = vrpDocument.RecipientId }).SingleOrDefault();
+                         vrpDocument.Recipient = vlCustomer;
+                         vlCustomerList.Add(vlCustomer);
+                     }
+                 }
+                 else
+                 {
+                     vrpDocument.Recipient = vlCustomer;
+                 }
+             }
+         }
+
+        /// <summary>
+        /// Address history entries are cached by id per call, so repeated AddressHistoryId values
+        /// are loaded only once. Ids of 0 or below leave Client unchanged.
+        /// </summary>
+        public void GetClient(IEnumerable<ClE_Document> vrpDocuments)
+         {
+             List<ClE_AddresHistory> vlAddressList = new List<ClE_AddresHistory>();
+             
+             foreach (ClE_Document vrlDocument in vrpDocuments)
+             {
+                 ClE_AddresHistory vlAddress = vlAddressList.SingleOrDefault(vrlItem => vrlItem.Id == vrlDocument.AddressHistoryId);
+
+                 if (vlAddress == null)
+                 {
+                     if (vrlDocument.AddressHistoryId>0)
+                     {
+                         // SingleOrDefault requires at most one history entry per id, or it throws
+                         // InvalidOperationException.
+                         vlAddress = ClM_Customer.LoadAddressHistory(vrlDocument.AddressHistoryId,0).SingleOrDefault();
+                         vrlDocument.Client = vlAddress;
+
+                         vlAddressList.Add(vlAddress);
+                     }
+                 }
+                 else
+                 {
+                     vrlDocument.Client = vlAddress;
+                 }
+             }
+         }
+         /// <summary>
+         /// Every listed column must be present in sp_doc_DocumentList's result set, or the string
+         /// indexer throws IndexOutOfRangeException. A NULL column leaves the property at its
+         /// default value.
+         /// </summary>
+         private static void GetDocumentData(SqlDataReader vrlReader, ClE_Document vrlDocumentSys)
+         {
+             //dok_Id 1
+             if (vrlReader["dok_Id"] != System.DBNull.Value)
+             {
+                 vrlDocumentSys.Id = Convert.ToInt32(vrlReader["dok_Id"]);
+             }
+
+             //dok_Typ 4
+             if (vrlReader["dok_Typ"] != System.DBNull.Value)
+             {
+                 vrlDocumentSys.Type = Convert.ToInt32(vrlReader["dok_Typ"]);
+             }
+
+             //dok_Podtyp 5
+             if (vrlReader["dok_Podtyp"] != System.DBNull.Value)
+             {
+                 vrlDocumentSys.Subtype = Convert.ToInt32(vrlReader["dok_Podtyp"]);
+             }
+
+             //dok_MagId 6
+             if (vrlReader["dok_MagId"] != System.DBNull.Value)
+             {
+                 vrlDocumentSys.WarehouseId = Convert.ToInt32(vrlReader["dok_MagId"]);
+             }
+
+             //dok_Nr 101
+             if (vrlReader["dok_Nr"] != System.DBNull.Value)
+             {
+                 vrlDocumentSys.Number = Convert.ToInt32(vrlReader["dok_Nr"]);
+             }
+
+             //dok_NrPelny 102
+             if (vrlReader["dok_NrPelny"] != System.DBNull.Value)
+             {
+                 vrlDocumentSys.FullNumber = Convert.ToString(vrlReader["dok_NrPelny"]);
+             }
+
+             //dok_DoDokId 103
+             if (vrlReader["dok_DoDokId"] != System.DBNull.Value)
+             {
+                 vrlDocumentSys.RelatedDocumentId = Convert.ToInt32(vrlReader["dok_DoDokId"]);
+             }
+
+             //dok_DoDokNrPelny 104
+             if (vrlReader["dok_DoDokNrPelny"] != System.DBNull.Value)
+             {
+                 vrlDocumentSys.RelatedDocumentFullNumber = Convert.ToString(vrlReader["dok_DoDokNrPelny"]);
+             }
+
+             //dok_PlatnikId 105
+             if (vrlReader["dok_PlatnikId"] != System.DBNull.Value)
+             {
+                 vrlDocumentSys.PayerId = Convert.ToInt32(vrlReader["dok_PlatnikId"]);
+             }
+
+             //dok_OdbiorcaId 106
+             if (vrlReader["dok_OdbiorcaId"] != System.DBNull.Value)
+             {
+                 vrlDocumentSys.RecipientId = Convert.ToInt32(vrlReader["dok_OdbiorcaId"]);
+             }
+
+             //dok_Wystawil 108
+             if (vrlReader["dok_Wystawil"] != System.DBNull.Value)
+             {
+                 vrlDocumentSys.Issued = Convert.ToString(vrlReader["dok_Wystawil"]);
+             }
+
+             //dok_Odebral 109
+             if (vrlReader["dok_Odebral"] != System.DBNull.Value)
+             {
+                 vrlDocumentSys.Received = Convert.ToString(vrlReader["dok_Odebral"]);
+             }
+
+             //dok_WartMag 202
+             if (vrlReader["dok_WartMag"] != System.DBNull.Value)
+             {
+                 // Money columns are read with Convert.ToDecimal, so the values stay exact with no
+                 // floating-point rounding.
+                 vrlDocumentSys.WarehouseValue = Convert.ToDecimal(vrlReader["dok_WartMag"]);
+             }
+
+             //dok_WartNetto 203
+             if (vrlReader["dok_WartNetto"] != System.DBNull.Value)
+             {
+                 vrlDocumentSys.NetValue = Convert.ToDecimal(vrlReader["dok_WartNetto"]);
+             }
+
+             //dok_WartVat 204
+             if (vrlReader["dok_WartVat"] != System.DBNull.Value)
+             {
+                 vrlDocumentSys.VATValue = Convert.ToDecimal(vrlReader["dok_WartVat"]);
+             }
+
+             //dok_WartBrutto 205
+             if (vrlReader["dok_WartBrutto"] != System.DBNull.Value)
+             {
+                 vrlDocumentSys.GrossValue = Convert.ToDecimal(vrlReader["dok_WartBrutto"]);
+             }
+
+             //dok_Waluta 206
+             if (vrlReader["dok_Waluta"] != System.DBNull.Value)
+             {
+                 vrlDocumentSys.Currency = Convert.ToString(vrlReader["dok_Waluta"]);
+             }
+
+             //dok_Uwagi 251
+             if (vrlReader["dok_Uwagi"] != System.DBNull.Value)
+             {
+                 vrlDocumentSys.Notes= Convert.ToString(vrlReader["dok_Uwagi"]);
+             }
+
+             //dok_Tytul 256
+             if (vrlReader["dok_Tytul"] != System.DBNull.Value)
+             {
+                 vrlDocumentSys.Title = Convert.ToString(vrlReader["dok_Tytul"]);
+             }
+
+             //dok_Status 501
+             if (vrlReader["dok_Status"] != System.DBNull.Value)
+             {
+                 vrlDocumentSys.Status = Convert.ToInt32(vrlReader["dok_Status"]);
+             }
+
+             //dok_OdbiorcaAdreshId 804
+             if (vrlReader["dok_OdbiorcaAdreshId"] != System.DBNull.Value)
+             {
+                 vrlDocumentSys.AddressHistoryId = Convert.ToInt32(vrlReader["dok_OdbiorcaAdreshId"]);
+             }
+
+             // dok_MscWyst
+             if (vrlReader["dok_MscWyst"] != (object)System.DBNull.Value)
+             {
+                 vrlDocumentSys.City = Convert.ToString(vrlReader["dok_MscWyst"]);
+             }
+
+             // dok_DataWyst
+             if (vrlReader["dok_DataWyst"] != (object)System.DBNull.Value)
+             {
+                 // Convert.ToDateTime takes the column's DateTime as is. No time zone or kind
+                 // adjustment is applied.
+                 vrlDocumentSys.Date = Convert.ToDateTime(vrlReader["dok_DataWyst"]);
+             }
+
+             // dok_OdbiorcaAdreshId 804
+             if (vrlReader["dok_OdbiorcaAdreshId"] != (object)System.DBNull.Value)
+             {
+                 vrlDocumentSys.AddressHistoryId = Convert.ToInt32(vrlReader["dok_OdbiorcaAdreshId"]);
+             }
+         }
+         #endregion
+    }
+}
