@@ -1,0 +1,10 @@
+using Xunit;
+
+namespace elmeTia.Tests
+{
+    public class SmokeTests
+    {
+        [Fact]
+        public void Placeholder() { Assert.True(true); }
+    }
+}
