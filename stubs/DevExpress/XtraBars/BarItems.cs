@@ -118,7 +118,7 @@ namespace DevExpress.XtraBars
         protected virtual void UpdateView(ToolStripItem vrpView)
         {
             vrpView.Text = vrcCaption;
-            vrpView.ToolTipText = vrcHint;
+            vrpView.ToolTipText = !string.IsNullOrEmpty(vrcHint) ? vrcHint : SuperTip?.ToString();
             vrpView.Enabled = vrcEnabled;
             vrpView.Available = vrcVisibility != BarItemVisibility.Never;
             vrpView.Alignment = vrcAlignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left;
