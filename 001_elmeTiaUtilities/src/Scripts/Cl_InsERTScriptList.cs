@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using elmeTia.Utilities.MultiSystem.Utilities;
+using InsERTScripts = elmeTia.Utilities.Properties.Resources;
 
 namespace elmeTia.Utilities.Scripts
 {

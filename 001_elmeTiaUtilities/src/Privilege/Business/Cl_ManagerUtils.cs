@@ -81,7 +81,7 @@ namespace elmeTia.Utilities.Privilege.Business
 
                 vfcPr_UserIdUpdate.Value = Cl_ProgramProperties.User.Id;
                 vfcPr_UserNameUpdate.Value = Cl_ProgramProperties.User.FullName;
-                vfcPr_DateUpdate.Value = new DateTime(2100, 1, 1);
+                vfcPr_DateUpdate.Value = DateTime.Now;
 
                 vrpCommand.Parameters.Add(vfcPr_UserIdUpdate);
                 vrpCommand.Parameters.Add(vfcPr_UserNameUpdate);
@@ -101,7 +101,7 @@ namespace elmeTia.Utilities.Privilege.Business
 
                 vfcPr_UserIdInsert.Value = Cl_ProgramProperties.User.Id;
                 vfcPr_UserNameInsert.Value = Cl_ProgramProperties.User.FullName;
-                vfcPr_DateInsert.Value = new DateTime(2100, 1, 1);
+                vfcPr_DateInsert.Value = DateTime.Now;
 
                 vrpCommand.Parameters.Add(vfcPr_UserIdInsert);
                 vrpCommand.Parameters.Add(vfcPr_UserNameInsert);

@@ -1,0 +1,7 @@
+namespace elmeTia.Utilities
+{
+    public interface I_ProgramName
+    {
+        string ProgramName { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace elmeTia.Utilities.EntityInterfaces
+{
+    public interface I_UserId
+    {
+        int UserId { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace elmeTia.Utilities.Reflection
+{
+    public interface I_DictionaryType
+    {
+        Int32 TypeValue { get; }
+
+        String TypeName { get; }
+    }
+}
