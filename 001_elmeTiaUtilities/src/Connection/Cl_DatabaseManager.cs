@@ -36,6 +36,39 @@ namespace elmeTia.Utilities
             }
         }
 
+        /// <summary>
+        /// Liczba wierszy tabeli (nazwa ze schematem, np. "InsLauncher.InstalledProducts"), w których
+        /// kolumna ma podaną wartość.
+        /// </summary>
+        public int CheckValueExistsInDatabase(string vrpTableName, string vrpColumnName, string vrpValue)
+        {
+            if (vrcConnectionString == null)
+            {
+                using (Cl_Connection vrlConnection = new Cl_Connection())
+                {
+                    return CheckValueExistsInDatabase(vrlConnection.GetConnection(), vrpTableName, vrpColumnName, vrpValue);
+                }
+            }
+
+            using (SqlConnection vrlConnection = new SqlConnection(vrcConnectionString))
+            {
+                vrlConnection.Open();
+                return CheckValueExistsInDatabase(vrlConnection, vrpTableName, vrpColumnName, vrpValue);
+            }
+        }
+
+        private static int CheckValueExistsInDatabase(SqlConnection vrpConnection, string vrpTableName, string vrpColumnName, string vrpValue)
+        {
+            using (SqlCommand vrlCommand = vrpConnection.CreateCommand())
+            {
+                // Names cannot be parameters: each part of the name is bracketed, the value is a parameter.
+                vrlCommand.CommandText = String.Format("SELECT COUNT(*) FROM [{0}] WHERE [{1}] = @value",
+                    vrpTableName.Replace(".", "].["), vrpColumnName);
+                vrlCommand.Parameters.AddWithValue("@value", vrpValue);
+                return Convert.ToInt32(vrlCommand.ExecuteScalar());
+            }
+        }
+
         private static bool IsTableExists(SqlConnection vrpConnection, string vrpTableName)
         {
             using (SqlCommand vrlCommand = vrpConnection.CreateCommand())

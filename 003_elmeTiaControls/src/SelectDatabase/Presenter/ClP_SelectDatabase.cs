@@ -1,5 +1,5 @@
 using elmeTia.Controls.Loader.Utilities;
-using elmeTia.Controls.Utilities.Cl_Log;
+using static elmeTia.Controls.Utilities.Cl_Log;
 using elmeTia.Utilities;
 using elmeTia.Utilities.Configuration;
 using elmeTia.Utilities.MultiSystem.Utilities;
@@ -14,7 +14,7 @@ using System.Windows.Forms;
 using System.Xml;
 using elmeTia.Controls.SelectDatabase.Interface;
 using elmeTia.Controls.SelectDatabase.Utilities;
-using elmeTia.Controls.Utilities.Cl_Message;
+using static elmeTia.Controls.Utilities.Cl_Message;
 using System.Text;
 
 namespace elmeTia.Controls.SelectDatabase.Presenter
