@@ -65,7 +65,7 @@ namespace elmeTia.Controls.Administration.Presenter
                 throw new ArgumentException("Wywołaj metodę Bind z formy dziedziczącej po Frm_BaseAdministration.");
             }
 
-            Binder.SaveParameters();
+            if (IsParamTableExists()) Binder.SaveParameters();
             base.Save();
         }
         #endregion

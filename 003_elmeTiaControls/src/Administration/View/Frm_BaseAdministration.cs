@@ -283,6 +283,7 @@ namespace elmeTia.Controls.Administration.View
         #region Metody trygerów
         public void SetCustomFolder(string vrpCustomFolder)
         {
+            vruConnect.ScriptsFolder = vrpCustomFolder;
             vruConnectNavireo.CustomScriptFolder = vrpCustomFolder;
             vruConnectNexo.CustomScriptFolder = vrpCustomFolder;
         }

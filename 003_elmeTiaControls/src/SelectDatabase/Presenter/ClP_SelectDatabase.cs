@@ -158,6 +158,10 @@ namespace elmeTia.Controls.SelectDatabase.Presenter
                 vrcView.DatabasesDataSource.AddRange(vrlDatabaseLoader.GetDatabases(vrcView.Licenses));
                 vrcView.Connected = true;
             }
+            catch (SqlException)
+            {
+                // A server that cannot be reached leaves Connected false, so the warning below shows.
+            }
             finally
             {
                 // Leaves the view's shared connection closed whether or not loading succeeded.
@@ -278,7 +282,7 @@ namespace elmeTia.Controls.SelectDatabase.Presenter
                     Cl_ScriptsPath vrlScriptsPath = new Cl_ScriptsPath(vrpScriptsFolder);
                     string vrlPath = vrlScriptsPath.GetPath();
                     int vrlStep = 0;
-                    vrpLoader.CreateProgress(0, vrpSqlFileList.Count() - 1);
+                    vrpLoader.CreateProgress(0, vrpSqlFileList.Count());
                     vrpLoader.ReportProgress(0);
                     using (Cl_ScriptsExecuter vrlScriptsExecutor = new Cl_ScriptsExecuter(vrpConnection, vrlPath))
                     {

@@ -54,7 +54,7 @@ namespace elmeTia.Controls.SelectDatabase.View
 
             set
             {
-                if (vrcInitializer != null)
+                if (value != null)
                 {
                     vrcInitializer = value;
                 }

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using elmeTia.Controls.Administration.Module;
 using elmeTia.Controls.Loader.Utilities;
 using elmeTia.Controls.SelectDatabase.Utilities;
 using elmeTia.Controls.Utilities;
@@ -98,7 +97,7 @@ namespace elmeTia.Controls.SelectDatabase.View
             {
                 // The counter counts the licence check as one step and each executed script as one
                 // more. Progress is reported once at the start and then after each script.
-                l.CreateProgress(0, CommonProperties.CurrentLicense.Scripts.Count());
+                l.CreateProgress(0, CommonProperties.CurrentLicense.Scripts.Count() + 1);
                 l.ReportProgress(sqlProgress);
                 l.SetText("Sprawdzanie licencji.");
                 SetDefaultSkin();
