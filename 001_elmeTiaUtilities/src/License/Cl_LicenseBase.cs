@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
-using System.Xml;
 using System.Xml.Linq;
 using elmeTia.Utilities.MultiSystem.Utilities;
 using elmeTia.Utilities.Security;
@@ -177,12 +175,10 @@ namespace elmeTia.Utilities.License
             {
                 vrlLicense = XElement.Parse(Cl_DataEncryption.DecryptText(vrpEncryptedLicense));
             }
-            catch (CryptographicException)
+            catch (Exception)
             {
-                return false;
-            }
-            catch (XmlException)
-            {
+                // Content that cannot be decrypted or read (the exception differs between runtimes)
+                // is not a licence.
                 return false;
             }
 
