@@ -119,6 +119,7 @@ namespace DevExpress.XtraBars
         {
             vrpView.Text = vrcCaption;
             vrpView.ToolTipText = !string.IsNullOrEmpty(vrcHint) ? vrcHint : SuperTip?.ToString();
+            vrpView.Image = Manager != null && Manager.Images is ImageCollection ? ((ImageCollection)Manager.Images).Images[ImageIndex] : null;
             vrpView.Enabled = vrcEnabled;
             vrpView.Available = vrcVisibility != BarItemVisibility.Never;
             vrpView.Alignment = vrcAlignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.Utils;
 using DevExpress.XtraNavBar.ViewInfo;
 
 namespace DevExpress.XtraNavBar
@@ -121,7 +122,7 @@ namespace DevExpress.XtraNavBar
                 {
                     if (!vrlLink.Item.Visible)
                         continue;
-                    Image vrlImage = vrlLink.Item.LargeImage;
+                    Image vrlImage = ImageOf(vrlLink);
                     int vrlHeight = vrlImage != null ? vrcLargeLinkHeight : vrcLinkHeight;
                     Rectangle vrlImageBounds = vrlImage != null ? new Rectangle(6, vrlTop + 4, vrlHeight - 8, vrlHeight - 8) : Rectangle.Empty;
                     vrcEntries.Add(new Entry
@@ -135,6 +136,13 @@ namespace DevExpress.XtraNavBar
                 }
             }
             vrcLayoutValid = true;
+        }
+
+        /// <summary>The item's own large image, else the one at LargeImageIndex in LargeImages.</summary>
+        private Image ImageOf(NavBarItemLink vrpLink)
+        {
+            ImageCollection vrlImages = LargeImages as ImageCollection;
+            return vrpLink.Item.LargeImage ?? (vrlImages != null ? vrlImages.Images[vrpLink.Item.LargeImageIndex] : null);
         }
 
         protected override void OnResize(System.EventArgs e)
@@ -160,7 +168,7 @@ namespace DevExpress.XtraNavBar
                 }
                 if (vrlEntry.Link == vrcHotLink)
                     e.Graphics.FillRectangle(SystemBrushes.GradientInactiveCaption, vrlEntry.Bounds);
-                Image vrlImage = vrlEntry.Link.Item.LargeImage;
+                Image vrlImage = ImageOf(vrlEntry.Link);
                 if (vrlImage != null)
                     e.Graphics.DrawImage(vrlImage, vrlEntry.ImageBounds);
                 int vrlLeft = vrlImage != null ? vrlEntry.ImageBounds.Right + 6 : 14;

@@ -3,6 +3,7 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
+using DevExpress.Utils.Serializing;
 using DevExpress.XtraGrid.Columns;
 
 namespace DevExpress.XtraGrid.Views.Base
@@ -57,9 +58,12 @@ namespace DevExpress.XtraGrid.Views.Base
         public int FocusedRowHandle { get; private set; }
     }
 
-    /// <summary>A view of a grid control; it receives the grid's mouse and key events.</summary>
+    /// <summary>
+    /// A view of a grid control; it receives the grid's mouse and key events. Its layout can be
+    /// saved and restored (ISupportXtraSerializer).
+    /// </summary>
     [DesignTimeVisible(false), ToolboxItem(false)]
-    public abstract class BaseView : Component, ISupportInitialize
+    public abstract class BaseView : Component, ISupportInitialize, ISupportXtraSerializer
     {
         private GridControl vrcGridControl;
         private int vrcUpdateCount;
