@@ -1,3 +1,4 @@
+using elmeTia.Utilities.MultiSystem.Utilities;
 using elmeTia.Utilities.User.Interface;
 
 namespace elmeTia.Utilities
@@ -10,5 +11,14 @@ namespace elmeTia.Utilities
         public static I_User User { get; set; }
 
         public static bool IsDesktopApplication { get; set; }
+
+        /// <summary>System ERP, z którego sesją pracuje program.</summary>
+        public static E_SystemType SystemType { get; set; }
+
+        /// <summary>Zalogowana sesja Sfery Subiekta (obiekt programu-gospodarza).</summary>
+        public static InsERT.Subiekt vrsSubiekt;
+
+        /// <summary>Zalogowana sesja Sfery Navireo (obiekt programu-gospodarza).</summary>
+        public static InsERT.Navireo vrsNavireo;
     }
 }
