@@ -180,7 +180,7 @@ namespace elmeTia.Document.Business
                          // matches more than one customer. If none match, Payer is set to null.
                          vlCustomer = ClM_Customer.LoadCustomer(new Cl_CustomerFilter(){Id=vrpDocument.PayerId}).SingleOrDefault();
                          vrpDocument.Payer = vlCustomer;
-                         vlCustomerList.Add(vlCustomer);
+                         if (vlCustomer != null) vlCustomerList.Add(vlCustomer);
                      }
                  }
                  else
@@ -246,7 +246,7 @@ namespace elmeTia.Document.Business
                          // id. If none match, Recipient is set to null.
                          vlCustomer = ClM_Customer.LoadCustomer(new Cl_CustomerFilter() { Id = vrpDocument.RecipientId }).SingleOrDefault();
                          vrpDocument.Recipient = vlCustomer;
-                         vlCustomerList.Add(vlCustomer);
+                         if (vlCustomer != null) vlCustomerList.Add(vlCustomer);
                      }
                  }
                  else
@@ -277,7 +277,7 @@ namespace elmeTia.Document.Business
                          vlAddress = ClM_Customer.LoadAddressHistory(vrlDocument.AddressHistoryId,0).SingleOrDefault();
                          vrlDocument.Client = vlAddress;
 
-                         vlAddressList.Add(vlAddress);
+                         if (vlAddress != null) vlAddressList.Add(vlAddress);
                      }
                  }
                  else

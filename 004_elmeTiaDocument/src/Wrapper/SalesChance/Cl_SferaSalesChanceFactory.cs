@@ -39,6 +39,7 @@ namespace elmeTia.Document.Wrapper.SalesChance
                 // DodajSzanse throws.
                 vrlSalesChanceManager = vrcSfera.SzanseSprzedazyManager;
                 vrlSalesChance = new Cl_SferaSalesChance(vrlSalesChanceManager.DodajSzanse());
+                vrlSalesChance.Offer = new Cl_SferaOffer(vrlSalesChance.SalesChance.Oferta);
             }
             finally
             {
@@ -49,8 +50,7 @@ namespace elmeTia.Document.Wrapper.SalesChance
                 }
             }
 
-            // Unlike LoadSalesChance, this leaves Offer unset, so the new chance has no offer
-            // wrapper.
+            // As in LoadSalesChance, Offer wraps the chance's offer, so positions can be added.
             return vrlSalesChance;
         }
 

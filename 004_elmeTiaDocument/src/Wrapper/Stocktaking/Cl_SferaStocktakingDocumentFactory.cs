@@ -19,7 +19,7 @@ namespace elmeTia.Document.Wrapper.Stocktaking
       vrcObjectsToDispose = new List<IDisposable>();
       if (vrcSfera == null)
       {
-        vrcSfera = new Utilities.Sphere.Cl_Sphere(Cl_ProgramProperties.SystemType);
+        vrcSfera = new elmeTia.Utilities.Sphere.Cl_Sphere(Cl_ProgramProperties.SystemType);
       }
     }
 
@@ -59,7 +59,7 @@ namespace elmeTia.Document.Wrapper.Stocktaking
         finally
         {
           // Releases only the collection object; the new line stays owned by the returned wrapper.
-          Utilities.Sphere.Cl_Sphere.FreeResources(strPositions);
+          elmeTia.Utilities.Sphere.Cl_Sphere.FreeResources(strPositions);
           strPositions = null;
         }
       }
@@ -85,7 +85,7 @@ namespace elmeTia.Document.Wrapper.Stocktaking
       finally
       {
         // The manager is released once the document is loaded; the loaded document outlives it.
-        Utilities.Sphere.Cl_Sphere.FreeResources(strStocktakingManager);
+        elmeTia.Utilities.Sphere.Cl_Sphere.FreeResources(strStocktakingManager);
         strStocktakingManager = null;
       }
     }
@@ -261,7 +261,7 @@ namespace elmeTia.Document.Wrapper.Stocktaking
         if (strPositions != null)
         {
           // Releases the collection only; each wrapper keeps its own line object.
-          Utilities.Sphere.Cl_Sphere.FreeResources(strPositions);
+          elmeTia.Utilities.Sphere.Cl_Sphere.FreeResources(strPositions);
           strPositions = null;
         }
       }

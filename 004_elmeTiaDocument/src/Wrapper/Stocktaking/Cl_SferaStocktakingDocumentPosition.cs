@@ -106,7 +106,7 @@ namespace elmeTia.Document.Wrapper.Stocktaking
       // explicit Dispose.
       if (vrcInsertStocktakingDocumentPosition != null)
       {
-        Utilities.Sphere.Cl_Sphere.FreeResources(vrcInsertStocktakingDocumentPosition);
+        elmeTia.Utilities.Sphere.Cl_Sphere.FreeResources(vrcInsertStocktakingDocumentPosition);
         vrcInsertStocktakingDocumentPosition = null;
       }
     }

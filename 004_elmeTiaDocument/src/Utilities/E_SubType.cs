@@ -1,0 +1,10 @@
+namespace elmeTia.Document.Utilities
+{
+    /// <summary>
+    /// Podtyp dokumentu.
+    /// </summary>
+    public enum E_SubType
+    {
+        No
+    }
+}
