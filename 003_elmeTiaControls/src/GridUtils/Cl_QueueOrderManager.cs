@@ -124,9 +124,10 @@ namespace elmeTia.Controls.GridUtils
                 }
                 else
                 {
-                    // Example: 2 before 5 gives the entity 5, and former 3, 4, 5 become 2, 3, 4.
+                    // Example: 2 before 5 gives the entity 4, and former 3, 4 become 2, 3.
                     // Passing the entity itself changes nothing.
-                    foreach (var vrlEntity in vrpQueueToOrder.OrderBy(q => GetValue(q)).Where(q => GetValue(q) <= vrlBeforeEntityOrderNo && GetValue(q) > vrlOrderNoEntity && q != vrpEntityToOrder))
+                    SetValue(vrpEntityToOrder, Math.Max(vrlOrderNoEntity, vrlBeforeEntityOrderNo - 1));
+                    foreach (var vrlEntity in vrpQueueToOrder.OrderBy(q => GetValue(q)).Where(q => GetValue(q) < vrlBeforeEntityOrderNo && GetValue(q) > vrlOrderNoEntity && q != vrpEntityToOrder))
                     {
                         SetValue(vrlEntity, GetValue(vrlEntity) - 1);
                     }
