@@ -216,12 +216,13 @@ namespace elmeTia.Controls.PeriodEdit.View
                             base.OnEditValueChanging(e);
                             // The event is raised while the change is still pending, before
                             // OnEditValueChanged. The recalculated range is already stored.
-                            RunPeriodEditValueChangedEvent((int?)this.EditValue);
+                            RunPeriodEditValueChangedEvent(vrcNewValue);
                         }
                         else
                         {
                             // The change is refused and the previous option stays.
                             e.Cancel = vrcCanceled = true;
+                            vrcNewValue = Convert.ToInt32(this.EditValue);
                         }
                     }
                     else
@@ -231,14 +232,15 @@ namespace elmeTia.Controls.PeriodEdit.View
                 }
                 else
                 {
-                    // A cleared choice falls back to the constructor defaults and option 0. No
-                    // event is raised from here.
+                    // A cleared choice falls back to the constructor defaults and option 0.
+                    // Listeners get null.
                     vrcPeriodFrom = DateTime.Today;
                     vrcPeriodTo = DateTime.Today.AddDays(1);
                     vrcMonth = DateTime.Today.Month;
                     vrcYear = DateTime.Today.Year;
                     vrcNewValue = 0;
                     base.OnEditValueChanging(e);
+                    RunPeriodEditValueChangedEvent(null);
                 }
             }
             else
@@ -309,6 +311,7 @@ namespace elmeTia.Controls.PeriodEdit.View
         protected override void OnPopupShown()
         {
             base.OnPopupShown();
+            vrcCanceled = false;
 
             if (this.EditValue != null)
             {

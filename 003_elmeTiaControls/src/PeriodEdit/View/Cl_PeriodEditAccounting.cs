@@ -115,7 +115,7 @@ namespace elmeTia.Controls.PeriodEdit.View
                     case 9:
                         IsBeingRestored = true;
                         this.EditValue = vrpType;
-                        vrcPresenter.CreateDescription(PeriodFrom, PeriodTo);
+                        vrcPresenter.CreateDescription(PeriodFrom, PeriodTo.AddDays(-1));
                         break;
                     default:
                         this.EditValue = vrpType;
@@ -187,6 +187,7 @@ namespace elmeTia.Controls.PeriodEdit.View
                     else
                     {
                         e.Cancel = true;
+                        vrcNewValue = Convert.ToInt32(this.EditValue);
                     }
                 }
                 else
