@@ -59,7 +59,7 @@ namespace elmeTia.Controls.Privilege.View
         {
             base.SetPrivilegeManager(vrpPrivilegeManager);
             // The role list gets the same manager as the base panel.
-            vruRoles.SetPrivilageManager(vrpPrivilegeManager);
+            vruRoles.SetPrivilegeManager(vrpPrivilegeManager);
         }
 
         [Browsable(false)]
