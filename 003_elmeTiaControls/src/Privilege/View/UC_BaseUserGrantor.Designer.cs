@@ -108,10 +108,10 @@ namespace elmeTia.Controls.Privilege.View
             this.layoutControl1.Root = this.layoutControlGroup1;
             this.layoutControl1.Size = new System.Drawing.Size(682, 261);
             this.layoutControl1.TabIndex = 0;
+            this.layoutControl1.Resize += new System.EventHandler(this.layoutControl1_Resize);
             // 
             // panelControl1
             // 
-            this.panelControl1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left)));
             this.panelControl1.Controls.Add(this.lbcUsersWithout);
             this.panelControl1.Controls.Add(this.lblUsersWithout);
             this.panelControl1.Location = new System.Drawing.Point(2, 2);
@@ -121,6 +121,7 @@ namespace elmeTia.Controls.Privilege.View
             // 
             // lbcUsersWithout
             // 
+            this.lbcUsersWithout.BackColor = System.Drawing.SystemColors.Window;
             this.lbcUsersWithout.DisplayMember = "FullName";
             this.lbcUsersWithout.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lbcUsersWithout.Name = "lbcUsersWithout";
@@ -172,7 +173,6 @@ namespace elmeTia.Controls.Privilege.View
             // 
             // panelControl2
             // 
-            this.panelControl2.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.panelControl2.Controls.Add(this.lbcUsersWith);
             this.panelControl2.Controls.Add(this.lblUsersWith);
             this.panelControl2.Location = new System.Drawing.Point(405, 2);
@@ -182,6 +182,7 @@ namespace elmeTia.Controls.Privilege.View
             // 
             // lbcUsersWith
             // 
+            this.lbcUsersWith.BackColor = System.Drawing.SystemColors.Window;
             this.lbcUsersWith.DisplayMember = "FullName";
             this.lbcUsersWith.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lbcUsersWith.Name = "lbcUsersWith";

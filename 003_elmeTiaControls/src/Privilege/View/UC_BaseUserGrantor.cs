@@ -90,6 +90,22 @@ namespace elmeTia.Controls.Privilege.View
             vrpList.ClearSelected();
         }
 
+        /// <summary>
+        /// Keeps both user lists equally wide on either side of the buttons, as the layout items
+        /// place them.
+        /// </summary>
+        private void layoutControl1_Resize(object sender, EventArgs e)
+        {
+            int vrlListWidth = Math.Max(0, (layoutControl1.ClientSize.Width - btnAdd.Width - 16) / 2);
+            int vrlListHeight = Math.Max(0, layoutControl1.ClientSize.Height - 4);
+            int vrlButtonsLeft = 2 + vrlListWidth + 6;
+
+            panelControl1.SetBounds(2, 2, vrlListWidth, vrlListHeight);
+            foreach (SimpleButton vrlButton in new[] { btnAdd, btnAddAll, btnRemove, btnRemoveAll })
+                vrlButton.Left = vrlButtonsLeft;
+            panelControl2.SetBounds(vrlButtonsLeft + btnAdd.Width + 6, 2, vrlListWidth, vrlListHeight);
+        }
+
         private void btnAdd_Click(object sender, EventArgs e)
         {
             vrcPresenter.Add();
