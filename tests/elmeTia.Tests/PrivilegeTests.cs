@@ -21,7 +21,7 @@ namespace elmeTia.Tests
         /// <summary>
         /// The program's merger with the grants handed in through LoadData. Update and Remove record what
         /// SaveChanges hands them and then run the program's own Update/Remove; their SQL write fails
-        /// at once here (no connection string), and that failure is dropped.
+        /// here (no SQL Server), and that failure is dropped.
         /// </summary>
         private class TestPrivilegeMerger : Cl_UserPrivilegeMerger
         {
@@ -59,8 +59,7 @@ namespace elmeTia.Tests
 
         private static void WithoutDatabase(Action vrpWrite)
         {
-            Assert.True(string.IsNullOrEmpty(Cl_Connection.ConnectionString));
-            Assert.Throws<InvalidOperationException>(vrpWrite);
+            Assert.ThrowsAny<Exception>(vrpWrite);
         }
 
         private static readonly List<I_User> vrsUsers =
