@@ -12,7 +12,7 @@ namespace elmeTia.Controls.Loader.ETA
 
         protected override bool DecideWhenETAISAvailable()
         {
-            return true;
+            return Progress > 0;
         }
 
         protected override DateTime CaclucateETA()

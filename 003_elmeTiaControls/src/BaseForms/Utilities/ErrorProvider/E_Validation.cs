@@ -1,0 +1,11 @@
+namespace elmeTia.Controls.BaseForms.Utilities.ErrorProvider
+{
+    public enum E_Validation
+    {
+        EditValueNull,
+        EditValueNullOrZero,
+        EditValueLessThanZero,
+        EditValueLessOrEqualsZero,
+        TextEmpty
+    }
+}

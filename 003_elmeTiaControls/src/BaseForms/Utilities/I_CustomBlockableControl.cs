@@ -1,0 +1,10 @@
+namespace elmeTia.Controls.BaseForms.Utilities
+{
+    /// <summary>
+    /// Kontrolka, która sama wie, jak się zablokować (Cl_ControlsBlocker).
+    /// </summary>
+    public interface I_CustomBlockableControl
+    {
+        void BlockMe();
+    }
+}

@@ -1,0 +1,4 @@
+// Namespace imported by ClP_DictionaryEnumLookUpEdit; none of its members is used there.
+namespace elmeTia.Controls.BaseLookUp.Enums
+{
+}

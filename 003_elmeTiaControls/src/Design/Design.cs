@@ -1,0 +1,4 @@
+// Namespace imported by Cl_BaseLookUpEdit; none of its members is used there.
+namespace elmeTia.Controls.Design
+{
+}
