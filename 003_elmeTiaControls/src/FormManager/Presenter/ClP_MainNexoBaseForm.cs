@@ -188,7 +188,7 @@ namespace elmeTia.Controls.FormManager.Presenter
             {
                 vrlProgramRegistration.VerifyProgramAndCommitToDatabase(vrlBusiness, vrlExistingRegistrationData, vrlRegistrationData);
                 InitializeApplication(vrpCommon, vrpInitializer);
-                if (vrlExistingRegistrationData == null || !vrlExistingRegistrationData.License.Equals(vrlRegistrationData.License))
+                if (vrlExistingRegistrationData == null || !string.Equals(vrlExistingRegistrationData.License, vrlRegistrationData.License))
                 {
                     Cl_Loader vrlLoader = new Cl_Loader((vrpLoader) =>
                         {                            
@@ -334,7 +334,7 @@ namespace elmeTia.Controls.FormManager.Presenter
             {
                 string vrlPath = new Cl_ScriptsPath(vrpScriptsFolder).GetPath();
                 int vrlCount = 0;               
-                vrpLoader.CreateProgress(0, vrpSqlFileList.Count()-1);
+                vrpLoader.CreateProgress(0, vrpSqlFileList.Count());
                 vrpLoader.ReportProgress(0);
                 using (Cl_ScriptsExecuter vrlExecuter = new Cl_ScriptsExecuter(vrpConnection, vrlPath))
                 {

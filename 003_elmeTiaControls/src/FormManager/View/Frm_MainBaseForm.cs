@@ -24,6 +24,7 @@ using System.Drawing;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using System.ComponentModel;
+using Cl_Utilities = elmeTia.Controls.MenuManager.Utilities.Cl_Utilities;
 
 namespace elmeTia.Controls.FormManager.View
 {

@@ -45,7 +45,7 @@ namespace elmeTia.Controls.MenuManager.Utilities
                 if (vrlConstructor == null)
                 {
                     Cl_Message.Messages.Error(Cl_Utilities.vrsConstructorParameterNumberError);
-                    throw new ApplicationException();
+                    return null;
                 }
 
                 //tworzonego kontrolek lub formatek
