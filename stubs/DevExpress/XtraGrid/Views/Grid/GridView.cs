@@ -109,6 +109,19 @@ namespace DevExpress.XtraGrid.Views.Grid
             base.OnGridControlChanged();
             ApplyOptions();
         }
+
+        /// <summary>Column chooser: a small tool window where a check shows or hides a column.</summary>
+        public void ShowCustomization()
+        {
+            CheckedListBox vrlList = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
+            foreach (GridColumn vrlColumn in Columns)
+                vrlList.Items.Add(vrlColumn.GetCaption(), vrlColumn.Visible);
+            vrlList.ItemCheck += (s, e) => Columns[e.Index].Visible = e.NewValue == CheckState.Checked;
+            Form vrlForm = new Form { Text = "Wybór kolumn", FormBorderStyle = FormBorderStyle.SizableToolWindow, ShowInTaskbar = false,
+                StartPosition = FormStartPosition.CenterParent, Size = new Size(200, 260) };
+            vrlForm.Controls.Add(vrlList);
+            vrlForm.Show(GridControl != null ? GridControl.FindForm() : null);
+        }
     }
 
     public class GridOptionsView : ViewBaseOptions
