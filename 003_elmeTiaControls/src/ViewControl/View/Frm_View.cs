@@ -30,6 +30,7 @@ namespace elmeTia.Controls.ViewControl.View
         #region private
         private ISupportXtraSerializer vrcBaseView;
         private byte[] vrcDataToLoad;
+        private bool vrcAllowChangeFooterMenu = true;
         #endregion
 
         #region construction
@@ -159,8 +160,8 @@ namespace elmeTia.Controls.ViewControl.View
         {
             Presenter.ShowFooter(frbitShowFooter.Checked);
             // The footer menu option only has meaning while the footer is shown, so it is locked
-            // whenever the footer is hidden.
-            BlockControl(frbitCheckFooterMenu, !frbitShowFooter.Checked);
+            // whenever the footer is hidden or the caller forbade changing it.
+            BlockControl(frbitCheckFooterMenu, !frbitShowFooter.Checked || !vrcAllowChangeFooterMenu);
 
             // Clearing the footer menu box raises its own CheckedChanged, which also turns the
             // footer menu off in the presenter.
@@ -263,7 +264,7 @@ namespace elmeTia.Controls.ViewControl.View
         public bool AllowChangeFooterMenu
         {
             get { return frbitCheckFooterMenu.Enabled; }
-            set { BlockControl(frbitCheckFooterMenu, !value); }
+            set { vrcAllowChangeFooterMenu = value; BlockControl(frbitCheckFooterMenu, !value); }
         }
 
         public bool AllowChangeCheckColumnsAutoWidth
