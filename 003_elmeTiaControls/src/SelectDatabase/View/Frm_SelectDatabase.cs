@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.DXErrorProvider;
 
 using elmeTia.Utilities;
-using elmeTia.Utilities.Extensions;
 using elmeTia.Utilities.Initializer;
 using elmeTia.Utilities.Utilities;
 
