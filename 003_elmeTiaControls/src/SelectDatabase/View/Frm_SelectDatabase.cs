@@ -384,6 +384,9 @@ namespace elmeTia.Controls.SelectDatabase.View
 
         private void RefreshDatabaseList()
         {
+            // The presenter fills the list in place, which a BindingSource does not notice by itself.
+            this.bsDatabases.ResetBindings(false);
+
             // The group is only ever enabled here, never disabled, so it stays usable once it has
             // shown entries.
             if (this.DatabasesDataSource.Count() > 0)
