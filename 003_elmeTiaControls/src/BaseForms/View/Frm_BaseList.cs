@@ -348,9 +348,8 @@ namespace elmeTia.Controls.BaseForms.View
             else
                 ChangeButtonsMode(E_ButtonsMode.CloseOnly);
 
-            // Only the designer list gets the multiselect flag here; lists on tabs are not touched
-            // by this line.
-            vruList.MultiSelect = vrcMultiSelect;
+            foreach (UC_BaseList vrlList in UCList)
+                vrlList.MultiSelect = vrcMultiSelect;
 
             if (vrpChoosable)
             {

@@ -88,7 +88,8 @@ namespace elmeTia.Controls.BaseForms.View
                 {
                     try
                     {
-                        Action<Cl_Loader> vrlAction = l => this.Presenter.OnSaving();
+                        bool vrlSaved = false;
+                        Action<Cl_Loader> vrlAction = l => vrlSaved = this.Presenter.OnSaving();
 
                         // Turned off only for the save and restored in finally, even when the save
                         // throws.
@@ -102,7 +103,7 @@ namespace elmeTia.Controls.BaseForms.View
                         else
                             vrlAction(null);
 
-                        return true;
+                        return vrlSaved;
                     }
                     catch (Exception exc)
                     {
@@ -150,8 +151,7 @@ namespace elmeTia.Controls.BaseForms.View
             set
             {
                 vrcReturnObject = value;
-                // Switches to OkAndCancel on every set, including false.
-                ChangeButtonsMode(E_ButtonsMode.OkAndCancel);
+                ChangeButtonsMode(value ? E_ButtonsMode.OkAndCancel : E_ButtonsMode.SaveAndCancel);
             }
         }
         

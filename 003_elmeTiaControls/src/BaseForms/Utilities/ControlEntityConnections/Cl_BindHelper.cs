@@ -160,7 +160,7 @@ namespace elmeTia.Controls.BaseForms.Utilities.ControlEntityConnections
             {
                 k_pvcResult = (vrpControl as Cl_DictionaryEnumLookUpEdit).EditValue;
             }
-            else if (vrpControl.GetType() == typeof(TextEdit) || vrpControl.GetType() == typeof(MemoEdit))
+            else if (vrpControl.GetType() == typeof(TextEdit) || vrpControl.GetType() == typeof(MemoEdit) || vrpControl.GetType() == typeof(LabelControl))
             {
                 // Trailing whitespace is dropped, e.g. "abc  " is saved as "abc".
                 k_pvcResult = vrpControl.Text.TrimEnd();
@@ -193,7 +193,7 @@ namespace elmeTia.Controls.BaseForms.Utilities.ControlEntityConnections
             {
                 k_pvcResult = (vrpControl as RadioGroup).EditValue;
             }
-            else if (vrpControl is UC_FilterableBaseList)
+            else if (vrpControl is UC_BaseList)
             {
                 // The method is looked up by name on the runtime type, so the concrete list's
                 // public GetAllEntities is called with no arguments.
