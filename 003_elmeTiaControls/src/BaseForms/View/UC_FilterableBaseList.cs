@@ -163,10 +163,9 @@ namespace elmeTia.Controls.BaseForms.View
             }
             else
             {
-                // An IEnumerable<T> was already turned into a List above. A source that is not a
-                // collection of T throws InvalidCastException here. The result is always a new
-                // list.
-                vrlReturnCollection = ((ICollection<T>)MainBindingSource.DataSource).ToList();
+                // Without the filter the full set comes back: the original merged with the
+                // current rows. The result is always a new list.
+                vrlReturnCollection = GetMergedLists<T>().ToList();
             }
 
             // nie trzeba ponownie hamować
