@@ -35,6 +35,17 @@ namespace elmeTia.Controls.BaseForms.View
 
         #region Form events
 
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+
+            // The presenter exists before any OnLoad override of a derived form reads it.
+            if (vrcPresenter == null && !DesignMode)
+            {
+                vrcPresenter = CreatePresenter();
+            }
+        }
+
         private void Frm_BaseForm_Load(object sender, EventArgs e)
         {
             OnFormLoad();

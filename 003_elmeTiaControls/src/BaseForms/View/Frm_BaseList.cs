@@ -139,8 +139,8 @@ namespace elmeTia.Controls.BaseForms.View
         {
             vrcMultiSelectColumn = vrpUseMultiselectColumn;
 
-            // Applies to the lists present at the time of the call; lists added later by AddList
-            // do not get this value.
+            // Applies to the lists present at the time of the call; AddList passes it on to lists
+            // added later.
             foreach (var vrpList in UCList)
                 vrpList.MultiSelectColumn = vrpUseMultiselectColumn;
         }
@@ -501,6 +501,17 @@ namespace elmeTia.Controls.BaseForms.View
             }
 
             vrcTabControl.TabPages.Add(CreateTabPage(vrpName, vrpList));
+
+            // A list added later gets the choose wiring and the selection settings of the form.
+            vrpList.MultiSelect = vrcMultiSelect;
+            vrpList.MultiSelectColumn = vrcMultiSelectColumn;
+            if (vrcChoose)
+            {
+                vrpList.ButtonEditVisibility = vrpList.ButtonDeleteVisibility = false;
+                vrpList.RemoveDoubleClickEvent();
+                vrpList.grcGridControl.MouseDoubleClick += new MouseEventHandler(vruList_MouseDoubleClick);
+                vrpList.GridControl.KeyDown += Grid_KeyDown;
+            }
         }
 
         #endregion
