@@ -245,7 +245,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (GridControl != null && IsValidRowHandle(value) && GridControl.Columns.Count > 0
                     && value < GridControl.RowCount)
                 {
-                    DataGridViewColumn vrlFirst = GridControl.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+                    DataGridViewColumn vrlFirst = GridControl.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).FirstOrDefault();
                     if (vrlFirst != null)
                         GridControl.CurrentCell = GridControl.Rows[value].Cells[vrlFirst.Index];
                 }
