@@ -93,6 +93,7 @@ namespace DevExpress.Utils
 
     /// <summary>Designer resource holding the images of an ImageCollection.</summary>
     [Serializable]
+    [TypeConverter(typeof(ImageCollectionStreamerConverter))]
     public class ImageCollectionStreamer
     {
         public ImageCollectionStreamer() { }

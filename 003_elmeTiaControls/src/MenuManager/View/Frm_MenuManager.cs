@@ -188,11 +188,10 @@ namespace elmeTia.Controls.MenuManager.View
             btnClose.Size = new Size(75, 23);
             btnClose.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             btnClose.Text = "Zamknij";
-            btnClose.DialogResult = DialogResult.Cancel;
+            btnClose.Click += (s, e) => Close();
 
             Controls.AddRange(new Control[] { cmbUser, grdModules, btnSave, btnClose });
 
-            CancelButton = btnClose;
             ClientSize = new Size(684, 455);
             StartPosition = FormStartPosition.CenterParent;
             Text = "Układ menu";
