@@ -801,6 +801,8 @@ namespace elmeTia.Controls.FormManager.View
 				I_Common crlOutput = vrcBasePresenter.GetCommonObject();
 
 				Initialize(crlOutput);
+				if (IsDisposed)
+					return;
 				HideButtons();
 				SetFormName();
 
