@@ -57,7 +57,7 @@ namespace InsERT
 
     public interface IWcPozycja
     {
-        object ObiektId { get; }
+        object Identyfikator { get; }
         object TowarId { get; }
         object TowarJm { get; }
         object Lp { get; }
@@ -76,7 +76,7 @@ namespace InsERT
             Identyfikator = 0;
             NumerPelny = string.Empty;
             Status = 1;
-            Pozycje = new WcPozycje();
+            Pozycje = new WcPozycje(vrpBaza);
         }
 
         public object Identyfikator { get; private set; }
@@ -110,11 +110,12 @@ namespace InsERT
 
         internal WcDokument Kopia()
         {
-            WcPozycje vrlPozycje = new WcPozycje();
+            WcPozycje vrlPozycje = new WcPozycje(vrcBaza);
             foreach (WcPozycja vrlPozycja in ((WcPozycje)Pozycje).vrcLista)
             {
                 vrlPozycje.vrcLista.Add(new WcPozycja
                 {
+                    Identyfikator = vrlPozycja.Identyfikator,
                     TowarId = vrlPozycja.TowarId,
                     Lp = vrlPozycja.Lp,
                     StanWgKomputera = vrlPozycja.StanWgKomputera,
@@ -139,7 +140,13 @@ namespace InsERT
 
     internal class WcPozycje : IWcPozycje
     {
+        private readonly Baza vrcBaza;
         internal readonly List<WcPozycja> vrcLista = new List<WcPozycja>();
+
+        internal WcPozycje(Baza vrpBaza)
+        {
+            vrcBaza = vrpBaza;
+        }
 
         public int Liczba { get { return vrcLista.Count; } }
 
@@ -147,7 +154,7 @@ namespace InsERT
 
         public object Dodaj(int vrpTowarId)
         {
-            WcPozycja vrlPozycja = new WcPozycja { TowarId = vrpTowarId, Lp = vrcLista.Count + 1, StanWgKomputera = 0m, StanFaktyczny = 0m };
+            WcPozycja vrlPozycja = new WcPozycja { Identyfikator = vrcBaza.NowyId(), TowarId = vrpTowarId, Lp = vrcLista.Count + 1, StanWgKomputera = 0m, StanFaktyczny = 0m };
             vrcLista.Add(vrlPozycja);
             return vrlPozycja;
         }
@@ -155,7 +162,7 @@ namespace InsERT
 
     internal class WcPozycja : IWcPozycja
     {
-        public object ObiektId { get; internal set; }
+        public object Identyfikator { get; internal set; }
         public object TowarId { get; internal set; }
         public object TowarJm { get; internal set; }
         public object Lp { get; internal set; }

@@ -191,5 +191,21 @@ namespace elmeTia.Tests
                 Assert.Equal(12.30m, vrlLoaded.Positions.Last().Price);
             }
         }
+
+        [Fact]
+        public void StocktakingPositionsKeepTheirOwnIds()
+        {
+            using (var vrlFactory = new Cl_SferaStocktakingDocumentFactory())
+            {
+                I_StocktakingDocument vrlDocument = vrlFactory.CreatePartialStocktakingDocument(4);
+                int vrlFirstId = vrlFactory.AddPositionToPartialStocktakingDocument(vrlDocument, 101).Id;
+                int vrlSecondId = vrlFactory.AddPositionToPartialStocktakingDocument(vrlDocument, 102).Id;
+                vrlFactory.SavePartialStocktakingDocument(vrlDocument);
+
+                Assert.NotEqual(0, vrlFirstId);
+                Assert.NotEqual(vrlFirstId, vrlSecondId);
+                Assert.Equal(new[] { vrlFirstId, vrlSecondId }, vrlFactory.LoadPartialStocktakingDocument(vrlDocument.Id).Positions.Select(p => p.Id));
+            }
+        }
     }
 }

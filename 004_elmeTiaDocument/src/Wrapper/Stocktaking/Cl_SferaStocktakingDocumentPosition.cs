@@ -39,12 +39,12 @@ namespace elmeTia.Document.Wrapper.Stocktaking
     {
       get
       {
-        // Returns 0 instead of throwing when ObiektId is missing or can't be converted to int.
+        // Returns 0 instead of throwing when Identyfikator is missing or can't be converted to int.
         var strResult = 0;
 
         try
         {
-          strResult = Convert.ToInt32(vrcInsertStocktakingDocumentPosition.ObiektId);
+          strResult = Convert.ToInt32(vrcInsertStocktakingDocumentPosition.Identyfikator);
         }
         catch (Exception)
         {
