@@ -207,5 +207,22 @@ namespace elmeTia.Tests
                 Assert.Equal(new[] { vrlFirstId, vrlSecondId }, vrlFactory.LoadPartialStocktakingDocument(vrlDocument.Id).Positions.Select(p => p.Id));
             }
         }
+
+        [Fact]
+        public void ShowAndBaseOnReadTheLinesWithoutDoubling()
+        {
+            int vrlBaseId = SaveSalesOrder(101, 102);
+
+            using (var vrlFactory = new Cl_SferaDocumentFactory())
+            {
+                I_Document vrlOrder = vrlFactory.CreateSalesOrder(3);
+                vrlFactory.AddPositionToDocument(vrlOrder, 103);
+                vrlFactory.ShowDocument(vrlOrder, false);
+                Assert.Single(vrlOrder.Positions);
+
+                vrlFactory.BasedOnAnotherDocument(vrlOrder, vrlBaseId);
+                Assert.Equal(3, vrlOrder.Positions.Count());
+            }
+        }
     }
 }

@@ -375,7 +375,7 @@ namespace elmeTia.Document.Wrapper.Document
             {
                 vrlPositions = vrpDocument.InsertDocument.Pozycje;
 
-                List<I_DocumentPosition> vrlNewPositions = new List<I_DocumentPosition>(vrpDocument.Positions);
+                List<I_DocumentPosition> vrlNewPositions = new List<I_DocumentPosition>();
                 for (int vrPosition = 1; vrPosition <= vrlPositions.Liczba; vrPosition++)
                 {
                     Cl_SferaDocumentPosition vrlPosition = new Cl_SferaDocumentPosition((InsERT.SuPozycja)vrlPositions[vrPosition]);
@@ -521,7 +521,7 @@ namespace elmeTia.Document.Wrapper.Document
                 try
                 {
                     vrlPositions = vrlSferaDocument.InsertDocument.Pozycje;
-                    List<I_DocumentPosition> vrlNewPositions = new List<I_DocumentPosition>(vrlSferaDocument.Positions);
+                    List<I_DocumentPosition> vrlNewPositions = new List<I_DocumentPosition>();
                     for (int vrlPosition = 1; vrlPosition <= vrlPositions.Liczba; vrlPosition++)
                     {
                         I_DocumentPosition vrlLine = null;
