@@ -224,5 +224,18 @@ namespace elmeTia.Tests
                 Assert.Equal(3, vrlOrder.Positions.Count());
             }
         }
+
+        [Fact]
+        public void AddPositionRejectsUnsupportedTypeAndLetsOtherFailuresThrough()
+        {
+            using (var vrlCorrection = new Cl_Document(E_Type.KFS, E_SubType.No, 2, false))
+            {
+                Assert.Throws<System.NotImplementedException>(() => vrlCorrection.AddPosition(101, 1m, "szt."));
+            }
+
+            var vrlOrder = new Cl_Document(E_Type.ZK, E_SubType.No, 2, false);
+            vrlOrder.Delete();
+            Assert.Throws<System.NullReferenceException>(() => vrlOrder.AddPosition(101, 1m, "szt."));
+        }
     }
 }

@@ -93,8 +93,8 @@ namespace elmeTia.Document.Business
             GC.SuppressFinalize(this);
         }
         /// <summary>
-        /// For KFZ, KFS and ZW documents nothing is added and null is returned, so callers must
-        /// check the result.
+        /// For KFZ, KFS and ZW documents nothing is added and NotImplementedException is thrown.
+        /// Any other failure is rethrown as it is.
         /// </summary>
         public SuPozycja AddPosition(int vrpProductId, decimal vrpQuantity, string vrpUOM)
         {
@@ -108,10 +108,14 @@ namespace elmeTia.Document.Business
                     vrlPosition.IloscJm = vrpQuantity;
                     vrlPosition.Jm = vrpUOM;
                 }
+                else
+                {
+                    throw new NotImplementedException("Adding positions to KFS,KFZ and ZW document isnt implemented");
+                }
             }
             catch
             {
-                throw new NotImplementedException("Adding positions to KFS,KFZ and ZW document isnt implemented");
+                throw;
             }
             return vrlPosition;
         }
