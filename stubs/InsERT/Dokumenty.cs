@@ -42,7 +42,7 @@ namespace InsERT
         public SuDokument DodajZK() { return Nowy("ZK", 16, 27); }
         public SuDokument DodajPA() { return Nowy("PA", 21, 31); }
         public SuDokument DodajPAi() { return Nowy("PAi", 21, 35); }
-        public SuDokument DodajPZw() { return Nowy("PZw", 10, 0); }
+        public SuDokument DodajPZw() { return Nowy("PZw", 10, 69); }
 
         public SuDokument DodajDokumentDefiniowalny(int vrpDefinicjaId)
         {

@@ -237,5 +237,23 @@ namespace elmeTia.Tests
             vrlOrder.Delete();
             Assert.Throws<System.NullReferenceException>(() => vrlOrder.AddPosition(101, 1m, "szt."));
         }
+
+        [Fact]
+        public void ReceiveNoteTakesLinesAndIsLoadedBackWithThem()
+        {
+            int vrlId;
+            using (var vrlFactory = new Cl_SferaDocumentFactory())
+            {
+                I_Document vrlNote = vrlFactory.CreateReceiveNote(2);
+                vrlFactory.AddPositionToDocument(vrlNote, 101);
+                vrlFactory.SaveDocument(vrlNote);
+                vrlId = vrlNote.Id;
+            }
+
+            using (var vrlFactory = new Cl_SferaDocumentFactory())
+            {
+                Assert.Single(vrlFactory.LoadDocument(vrlId).Positions);
+            }
+        }
     }
 }

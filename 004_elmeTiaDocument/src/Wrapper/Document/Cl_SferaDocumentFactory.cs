@@ -756,6 +756,9 @@ namespace elmeTia.Document.Wrapper.Document
 				case E_ExtendedOwnFieldType.KorektaFakturyVatZakupuDoNieistniejacego:
                     vrlPositionOwnFieldType = E_ExtendedOwnFieldType.PozycjaKorektyFakturyVatZakupuDoNieistniejacego;
 				    break;
+				case E_ExtendedOwnFieldType.PrzyjecieWstepne:
+                    vrlPositionOwnFieldType = E_ExtendedOwnFieldType.PozycjaPrzyjeciaWstepnego;
+				    break;
                 default:
                     vrlPositionOwnFieldType = default(E_ExtendedOwnFieldType);
                     break;

@@ -73,6 +73,8 @@ namespace elmeTia.Document.Wrapper.Business.Utilities
         KorektaFakturyVatZakupu,
         PozycjaKorektyFakturyVatZakupu,
         KorektaFakturyVatZakupuDoNieistniejacego,
-        PozycjaKorektyFakturyVatZakupuDoNieistniejacego
+        PozycjaKorektyFakturyVatZakupuDoNieistniejacego,
+        PrzyjecieWstepne,
+        PozycjaPrzyjeciaWstepnego
     }
 }
