@@ -191,5 +191,69 @@ namespace elmeTia.Tests
                 Assert.Equal(12.30m, vrlLoaded.Positions.Last().Price);
             }
         }
+
+        [Fact]
+        public void StocktakingPositionsKeepTheirOwnIds()
+        {
+            using (var vrlFactory = new Cl_SferaStocktakingDocumentFactory())
+            {
+                I_StocktakingDocument vrlDocument = vrlFactory.CreatePartialStocktakingDocument(4);
+                int vrlFirstId = vrlFactory.AddPositionToPartialStocktakingDocument(vrlDocument, 101).Id;
+                int vrlSecondId = vrlFactory.AddPositionToPartialStocktakingDocument(vrlDocument, 102).Id;
+                vrlFactory.SavePartialStocktakingDocument(vrlDocument);
+
+                Assert.NotEqual(0, vrlFirstId);
+                Assert.NotEqual(vrlFirstId, vrlSecondId);
+                Assert.Equal(new[] { vrlFirstId, vrlSecondId }, vrlFactory.LoadPartialStocktakingDocument(vrlDocument.Id).Positions.Select(p => p.Id));
+            }
+        }
+
+        [Fact]
+        public void ShowAndBaseOnReadTheLinesWithoutDoubling()
+        {
+            int vrlBaseId = SaveSalesOrder(101, 102);
+
+            using (var vrlFactory = new Cl_SferaDocumentFactory())
+            {
+                I_Document vrlOrder = vrlFactory.CreateSalesOrder(3);
+                vrlFactory.AddPositionToDocument(vrlOrder, 103);
+                vrlFactory.ShowDocument(vrlOrder, false);
+                Assert.Single(vrlOrder.Positions);
+
+                vrlFactory.BasedOnAnotherDocument(vrlOrder, vrlBaseId);
+                Assert.Equal(3, vrlOrder.Positions.Count());
+            }
+        }
+
+        [Fact]
+        public void AddPositionRejectsUnsupportedTypeAndLetsOtherFailuresThrough()
+        {
+            using (var vrlCorrection = new Cl_Document(E_Type.KFS, E_SubType.No, 2, false))
+            {
+                Assert.Throws<System.NotImplementedException>(() => vrlCorrection.AddPosition(101, 1m, "szt."));
+            }
+
+            var vrlOrder = new Cl_Document(E_Type.ZK, E_SubType.No, 2, false);
+            vrlOrder.Delete();
+            Assert.Throws<System.NullReferenceException>(() => vrlOrder.AddPosition(101, 1m, "szt."));
+        }
+
+        [Fact]
+        public void ReceiveNoteTakesLinesAndIsLoadedBackWithThem()
+        {
+            int vrlId;
+            using (var vrlFactory = new Cl_SferaDocumentFactory())
+            {
+                I_Document vrlNote = vrlFactory.CreateReceiveNote(2);
+                vrlFactory.AddPositionToDocument(vrlNote, 101);
+                vrlFactory.SaveDocument(vrlNote);
+                vrlId = vrlNote.Id;
+            }
+
+            using (var vrlFactory = new Cl_SferaDocumentFactory())
+            {
+                Assert.Single(vrlFactory.LoadDocument(vrlId).Positions);
+            }
+        }
     }
 }
