@@ -1,6 +1,13 @@
+using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using elmeTia.Controls.SelectDatabase.Entity;
+using elmeTia.Controls.SelectDatabase.Interface;
+using elmeTia.Controls.SelectDatabase.Presenter;
 using elmeTia.Controls.SelectDatabase.Utilities;
 using elmeTia.Utilities;
+using elmeTia.Utilities.Initializer;
 using elmeTia.Utilities.License;
 using elmeTia.Utilities.MultiSystem.Utilities;
 using elmeTia.Utilities.ProgramRegistration.Entity;
@@ -12,6 +19,49 @@ namespace elmeTia.Tests
     public class SelectDatabaseTests
     {
         private static readonly I_LicenseDetails vrcLicense = new UtilitiesTests.TestLicense { ProgramId = 7, System = E_SystemType.Nexo, Scripts = new string[0] };
+
+        private class TestSelectDatabaseView : I_SelectDatabase
+        {
+            public bool Start { get; set; }
+            public IEnumerable<I_LicenseDetails> Licenses { get; set; } = new[] { vrcLicense };
+            public string ServerText { get; set; }
+            public bool AuthorizationChecked { get; set; }
+            public string ConnectionString { get; set; }
+            public List<ClE_Database> DatabasesDataSource { get; } = new List<ClE_Database>();
+            public string UserText { get; set; }
+            public string UserPassword { get; set; }
+            public SqlConnection SQLConnection { get; } = new SqlConnection();
+            public bool Connected { get; set; }
+            public int ProgramId { get; set; }
+            public ClE_Database SelectedDatabase { get; set; }
+            public I_LicenseDetails SelectedLicense { get; set; }
+            public Cl_Initializer Initializer { get; } = new Cl_Initializer();
+            public string ProgramVersion { get; set; }
+            public void OnSqlFilesExecution(string vrpSqlFileName, string vrpConnectionString) { }
+        }
+
+        [Theory]
+        [InlineData(@"Data Source=SRV\SQL;Initial Catalog=Firma;Persist Security Info=True;User ID=sa;Password=x", @"SRV\SQL", "sa", false, "Firma")]
+        [InlineData("Data Source=srv;Initial Catalog=Sklep;Integrated Security=True;User ID=jan", "srv", null, true, "Sklep")]
+        public void PresenterFillsTheViewFromTheSavedConnectionString(string vrpConnectionString, string vrpServer, string vrpUser, bool vrpWindows, string vrpDatabase)
+        {
+            var vrlView = new TestSelectDatabaseView { ConnectionString = vrpConnectionString };
+
+            new ClP_SelectDatabase(vrlView).Load();
+
+            Assert.Equal(vrpServer, vrlView.ServerText);
+            Assert.Equal(vrpUser, vrlView.UserText);
+            Assert.Equal(vrpWindows, vrlView.AuthorizationChecked);
+            Assert.Equal(new[] { vrpDatabase }, vrlView.DatabasesDataSource.Select(d => d.Name));
+        }
+
+        [Fact]
+        public void DatabasesOfASystemWithoutADatabaseManagerAreRefusedBeforeConnecting()
+        {
+            var vrlLicense = new UtilitiesTests.TestLicense { ProgramId = 7, System = E_SystemType.KadryPlus, Scripts = new string[0] };
+
+            Assert.Throws<InvalidOperationException>(() => new Cl_DatabaseLoader("Data Source=nieistniejacy").GetDatabases(new[] { vrlLicense }).ToList());
+        }
 
         [Theory]
         [InlineData("Skrypty", @"C:\Program\Skrypty")]
