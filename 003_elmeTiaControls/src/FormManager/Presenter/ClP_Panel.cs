@@ -66,7 +66,7 @@ namespace elmeTia.Controls.FormManager.Presenter
         /// <summary>
         /// Only the direct children of the group are saved, not nested controls. Each Filter keeps
         /// the control name, which restore uses to find the control. Dates use the current
-        /// culture's short date format, and an empty date is stored as DateTime.MinValue.
+        /// culture's short date format, and an empty date is stored as an empty value.
         /// </summary>
         public XElement GetModuleFilters(GroupControl vrpGroup)
         {
@@ -90,7 +90,7 @@ namespace elmeTia.Controls.FormManager.Presenter
                 else if (vrlControl is DateEdit)
                 {
                     DateTime vrlDate = Convert.ToDateTime((vrlControl as DateEdit).EditValue); 
-                    XElement vrlFilter = new XElement("Filter", new XAttribute("name", (vrlControl as Control).Name), new XElement("ControlName", (vrlControl as Control).Name), new XElement("ControlType", vrlControl.GetType().ToString()), new XElement("Value", vrlDate.ToShortDateString()));
+                    XElement vrlFilter = new XElement("Filter", new XAttribute("name", (vrlControl as Control).Name), new XElement("ControlName", (vrlControl as Control).Name), new XElement("ControlType", vrlControl.GetType().ToString()), new XElement("Value", (vrlControl as DateEdit).EditValue == null ? "" : vrlDate.ToShortDateString()));
                     vrlFilters.Add(vrlFilter);
                 }
                 else if (vrlControl is LookUpEdit)
