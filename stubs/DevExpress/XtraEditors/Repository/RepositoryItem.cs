@@ -162,7 +162,7 @@ namespace DevExpress.XtraEditors.Repository
         public PopupContainerControl PopupControl { get; set; }
     }
 
-    public class RepositoryItemComboBox : RepositoryItemButtonEdit
+    public class RepositoryItemComboBox : RepositoryItemPopupBase
     {
         public RepositoryItemComboBox()
         {
