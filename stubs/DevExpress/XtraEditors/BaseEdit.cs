@@ -99,6 +99,11 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>Lets a derived editor replace the text shown for a value.</summary>
+        protected virtual void RaiseCustomDisplayText(CustomDisplayTextEventArgs e)
+        {
+        }
+
         /// <summary>Shows the current EditValue.</summary>
         internal virtual void UpdateDisplay()
         {

@@ -111,6 +111,7 @@ namespace DevExpress.XtraEditors
     public class PopupBaseEdit : ButtonEdit
     {
         private ToolStripDropDown vrcPopup;
+        private PopupForm vrcPopupForm;
         private PopupCloseMode vrcCloseMode;
 
         public override string EditorTypeName { get { return "PopupBaseEdit"; } }
@@ -119,7 +120,16 @@ namespace DevExpress.XtraEditors
 
         public new RepositoryItemPopupBase Properties { get { return (RepositoryItemPopupBase)base.Properties; } }
 
-        public bool IsPopupOpen { get { return vrcPopup != null && vrcPopup.Visible; } }
+        public bool IsPopupOpen
+        {
+            get { return (vrcPopup != null && vrcPopup.Visible) || (vrcPopupForm != null && vrcPopupForm.Visible); }
+        }
+
+        /// <summary>
+        /// True: the popup is a window that leaves the keyboard in the editor, so typing goes on
+        /// while it is open (a drop-down takes the keyboard).
+        /// </summary>
+        internal virtual bool PopupKeepsKeyboard { get { return false; } }
 
         protected override void OnPressButton(EditorButtonObjectInfoArgs buttonInfo)
         {
@@ -163,6 +173,13 @@ namespace DevExpress.XtraEditors
             {
                 return;
             }
+            if (PopupKeepsKeyboard)
+            {
+                vrcCloseMode = PopupCloseMode.Cancel;
+                ShowPopupForm(vrlContent);
+                OnPopupShown();
+                return;
+            }
             vrcPopup?.Dispose();
             vrcPopup = new ToolStripDropDown { AutoClose = true, Padding = Padding.Empty };
             ToolStripControlHost vrlHost = new ToolStripControlHost(vrlContent)
@@ -180,6 +197,49 @@ namespace DevExpress.XtraEditors
             OnPopupShown();
         }
 
+        private void ShowPopupForm(Control content)
+        {
+            vrcPopupForm?.Dispose();
+            vrcPopupForm = new PopupForm
+            {
+                Location = PointToScreen(new Point(0, Height)),
+                Size = content.Size,
+            };
+            vrcPopupForm.Controls.Add(content);
+            content.Leave += PopupContent_Leave;
+            vrcPopupForm.Show(FindForm());
+            // The window system may still give the new window the focus: take it back.
+            vrcTextBox.Focus();
+            vrcTextBox.Select(vrcTextBox.TextLength, 0);
+        }
+
+        /// <summary>Focus that left both the editor and the popup closes the popup and commits the text.</summary>
+        private void CloseIfFocusLeft()
+        {
+            BeginInvoke((MethodInvoker)delegate
+            {
+                if (IsPopupOpen && !ContainsFocus && !vrcPopupForm.ContainsFocus)
+                {
+                    CancelPopup();
+                    CommitText();
+                }
+            });
+        }
+
+        private void PopupContent_Leave(object sender, EventArgs e) { CloseIfFocusLeft(); }
+
+        internal override void OnTextLeave()
+        {
+            if (vrcPopupForm != null && vrcPopupForm.Visible)
+            {
+                CloseIfFocusLeft();
+            }
+            else
+            {
+                base.OnTextLeave();
+            }
+        }
+
         /// <summary>Closes the popup accepting the choice.</summary>
         public void ClosePopup() { ClosePopup(PopupCloseMode.Normal); }
 
@@ -188,7 +248,17 @@ namespace DevExpress.XtraEditors
 
         internal void ClosePopup(PopupCloseMode mode)
         {
-            if (IsPopupOpen)
+            if (vrcPopupForm != null && vrcPopupForm.Visible)
+            {
+                vrcCloseMode = mode;
+                Control vrlContent = vrcPopupForm.Controls[0];
+                vrlContent.Leave -= PopupContent_Leave;
+                vrlContent.Parent = null;
+                vrcPopupForm.Hide();
+                OnPopupClosed(vrcCloseMode);
+                ReleasePopupContent(vrlContent);
+            }
+            else if (IsPopupOpen)
             {
                 vrcCloseMode = mode;
                 vrcPopup.Close(mode == PopupCloseMode.Normal ? ToolStripDropDownCloseReason.ItemClicked : ToolStripDropDownCloseReason.Keyboard);
@@ -221,8 +291,22 @@ namespace DevExpress.XtraEditors
             if (disposing)
             {
                 vrcPopup?.Dispose();
+                vrcPopupForm?.Dispose();
             }
             base.Dispose(disposing);
+        }
+
+        /// <summary>Borderless window that is shown without taking the activation (or the keyboard).</summary>
+        private class PopupForm : Form
+        {
+            public PopupForm()
+            {
+                FormBorderStyle = FormBorderStyle.None;
+                ShowInTaskbar = false;
+                StartPosition = FormStartPosition.Manual;
+            }
+
+            protected override bool ShowWithoutActivation { get { return true; } }
         }
     }
 
@@ -239,7 +323,11 @@ namespace DevExpress.XtraEditors
 
         public new RepositoryItemPopupContainerEdit Properties { get { return (RepositoryItemPopupContainerEdit)base.Properties; } }
 
-        internal override bool AllowTyping { get { return false; } }
+        /// <summary>Typed text goes to EditValue on Enter or leaving, as in the other popups.</summary>
+        internal override bool CommitOnTyping { get { return false; } }
+
+        /// <summary>Typing goes on in the editor while the popup is open.</summary>
+        internal override bool PopupKeepsKeyboard { get { return AllowTyping; } }
 
         internal override Control GetPopupContent() { return Properties.PopupControl; }
 

@@ -23,7 +23,7 @@ namespace DevExpress.XtraEditors
             vrcTextBox.KeyDown += (s, e) => OnKeyDown(e);
             vrcTextBox.KeyUp += (s, e) => OnKeyUp(e);
             vrcTextBox.KeyPress += (s, e) => OnKeyPress(e);
-            vrcTextBox.Leave += (s, e) => CommitText();
+            vrcTextBox.Leave += (s, e) => OnTextLeave();
             vrcTextBox.MouseDown += (s, e) => OnTextMouseDown(e);
             Controls.Add(vrcTextBox);
             Size = new Size(100, 20);
@@ -57,6 +57,14 @@ namespace DevExpress.XtraEditors
             return IsNull(EditValue) ? (Properties.NullText ?? string.Empty) : Convert.ToString(EditValue);
         }
 
+        /// <summary>The display text after RaiseCustomDisplayText.</summary>
+        private string GetShownText()
+        {
+            CustomDisplayTextEventArgs vrlArgs = new CustomDisplayTextEventArgs(EditValue, GetDisplayText());
+            RaiseCustomDisplayText(vrlArgs);
+            return vrlArgs.DisplayText ?? string.Empty;
+        }
+
         /// <summary>Typed text turned into a value; false keeps the old value.</summary>
         internal virtual bool TryParseText(string text, out object value)
         {
@@ -70,7 +78,7 @@ namespace DevExpress.XtraEditors
             {
                 return;
             }
-            string vrlText = GetDisplayText();
+            string vrlText = GetShownText();
             if (vrcTextBox.Text != vrlText)
             {
                 vrcUpdating = true;
@@ -114,7 +122,7 @@ namespace DevExpress.XtraEditors
         /// <summary>Moves typed text into EditValue (or restores the display if it is refused).</summary>
         internal void CommitText()
         {
-            if (vrcUpdating || !AllowTyping || vrcTextBox.Text == GetDisplayText())
+            if (vrcUpdating || !AllowTyping || vrcTextBox.Text == GetShownText())
             {
                 return;
             }
@@ -139,6 +147,9 @@ namespace DevExpress.XtraEditors
         }
 
         internal virtual void OnTextMouseDown(MouseEventArgs e) { }
+
+        /// <summary>Leaving the text commits it.</summary>
+        internal virtual void OnTextLeave() { CommitText(); }
 
         protected override void OnGotFocus(EventArgs e)
         {

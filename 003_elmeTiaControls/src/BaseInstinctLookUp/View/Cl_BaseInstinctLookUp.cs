@@ -50,7 +50,6 @@ namespace elmeTia.Controls.BaseInstinctLookUp.View
             vrcGrid.MainView = vrcGridView;
             vrcGrid.Dock = DockStyle.Fill;
             vrcGrid.MouseClick += Grid_MouseClick;
-            vrcGrid.KeyDown += Grid_KeyDown;
 
             Properties.PopupControl = new PopupContainerControl();
             Properties.PopupControl.Controls.Add(vrcGrid);
@@ -134,23 +133,27 @@ namespace elmeTia.Controls.BaseInstinctLookUp.View
             {
                 Properties.PopupControl.Size = new Size(Math.Max(Width, 300), 200);
                 base.ShowPopup();
-                // Typing goes on in the editor; Down moves into the list.
-                Focus();
             }
         }
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
+            // While the popup is open the keys stay in the editor: Up/Down move in the list, Enter
+            // picks, Escape closes.
             if (IsPopupOpen)
             {
-                if (e.KeyCode == Keys.Down)
+                if (e.KeyCode == Keys.Down || e.KeyCode == Keys.Up)
                 {
-                    vrcGrid.Focus();
+                    int vrlHandle = vrcGridView.FocusedRowHandle + (e.KeyCode == Keys.Down ? 1 : -1);
+                    if (vrcGridView.IsValidRowHandle(vrlHandle))
+                        vrcGridView.FocusedRowHandle = vrlHandle;
                     e.Handled = true;
                 }
                 else if (e.KeyCode == Keys.Enter)
                 {
-                    PickFocusedRow();
+                    T vrlRow = vrcGridView.GetFocusedRow() as T;
+                    if (vrlRow != null)
+                        PickRow(vrlRow);
                     e.Handled = true;
                 }
                 else if (e.KeyCode == Keys.Escape)
@@ -184,27 +187,6 @@ namespace elmeTia.Controls.BaseInstinctLookUp.View
                 PickRow((T)vrcGridView.GetRow(vrlHitInfo.RowHandle));
         }
 
-        private void Grid_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Enter)
-            {
-                PickFocusedRow();
-                e.Handled = true;
-            }
-            else if (e.KeyCode == Keys.Escape)
-            {
-                CancelPopup();
-                e.Handled = true;
-            }
-        }
-
-        private void PickFocusedRow()
-        {
-            T vrlRow = vrcGridView.GetFocusedRow() as T;
-            if (vrlRow != null)
-                PickRow(vrlRow);
-        }
-
         private void PickRow(T vrpRow)
         {
             vrcValueObject = vrpRow;
@@ -212,6 +194,7 @@ namespace elmeTia.Controls.BaseInstinctLookUp.View
             ClosePopup();
             // Shows the row's text also when the same id is picked again over typed text.
             Refresh();
+            Focus();
         }
 
         protected override void Dispose(bool disposing)
