@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.DXErrorProvider;
 
 using elmeTia.Utilities;
-using elmeTia.Utilities.Extensions;
 using elmeTia.Utilities.Initializer;
 using elmeTia.Utilities.Utilities;
 
@@ -385,6 +384,9 @@ namespace elmeTia.Controls.SelectDatabase.View
 
         private void RefreshDatabaseList()
         {
+            // The presenter fills the list in place, which a BindingSource does not notice by itself.
+            this.bsDatabases.ResetBindings(false);
+
             // The group is only ever enabled here, never disabled, so it stays usable once it has
             // shown entries.
             if (this.DatabasesDataSource.Count() > 0)
