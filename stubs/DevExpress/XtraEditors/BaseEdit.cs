@@ -96,6 +96,8 @@ namespace DevExpress.XtraEditors
             {
                 vrcLoaded = true;
                 OnLoaded();
+                // An OnLoaded that ends with ResumeLayout(false) would leave the editor's buttons unplaced.
+                PerformLayout();
             }
         }
 
