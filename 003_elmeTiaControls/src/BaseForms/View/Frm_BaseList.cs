@@ -139,8 +139,8 @@ namespace elmeTia.Controls.BaseForms.View
         {
             vrcMultiSelectColumn = vrpUseMultiselectColumn;
 
-            // Applies to the lists present at the time of the call; lists added later by AddList
-            // do not get this value.
+            // Applies to the lists present at the time of the call; AddList passes it on to lists
+            // added later.
             foreach (var vrpList in UCList)
                 vrpList.MultiSelectColumn = vrpUseMultiselectColumn;
         }
@@ -348,9 +348,8 @@ namespace elmeTia.Controls.BaseForms.View
             else
                 ChangeButtonsMode(E_ButtonsMode.CloseOnly);
 
-            // Only the designer list gets the multiselect flag here; lists on tabs are not touched
-            // by this line.
-            vruList.MultiSelect = vrcMultiSelect;
+            foreach (UC_BaseList vrlList in UCList)
+                vrlList.MultiSelect = vrcMultiSelect;
 
             if (vrpChoosable)
             {
@@ -502,6 +501,17 @@ namespace elmeTia.Controls.BaseForms.View
             }
 
             vrcTabControl.TabPages.Add(CreateTabPage(vrpName, vrpList));
+
+            // A list added later gets the choose wiring and the selection settings of the form.
+            vrpList.MultiSelect = vrcMultiSelect;
+            vrpList.MultiSelectColumn = vrcMultiSelectColumn;
+            if (vrcChoose)
+            {
+                vrpList.ButtonEditVisibility = vrpList.ButtonDeleteVisibility = false;
+                vrpList.RemoveDoubleClickEvent();
+                vrpList.grcGridControl.MouseDoubleClick += new MouseEventHandler(vruList_MouseDoubleClick);
+                vrpList.GridControl.KeyDown += Grid_KeyDown;
+            }
         }
 
         #endregion
