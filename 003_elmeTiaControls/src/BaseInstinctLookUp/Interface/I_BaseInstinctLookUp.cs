@@ -12,6 +12,6 @@ namespace elmeTia.Controls.BaseInstinctLookUp.Interface
         IEnumerable<T> PopupDataSource { set; }
 
         /// <summary>Row of the current EditValue (null: unknown value or no value).</summary>
-        T ValueObject { get; set; }
+        T ValueObject { set; }
     }
 }

@@ -71,7 +71,6 @@ namespace elmeTia.Controls.BaseInstinctLookUp.View
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public T ValueObject
         {
-            get { return vrcValueObject; }
             set { vrcValueObject = value; }
         }
 
