@@ -16,6 +16,9 @@ namespace DevExpress.XtraTab
     {
         private XtraTabPage vrcPendingSelection;
 
+        /// <summary>True while the tab list is rebuilt: that activates no page.</summary>
+        internal bool Rebuilding { get; private set; }
+
         public XtraTabControl()
         {
             TabPages = new XtraTabPageCollection(this);
@@ -53,8 +56,10 @@ namespace DevExpress.XtraTab
             }
             TabPage vrlSelected = SelectedTab;
             SuspendLayout();
+            Rebuilding = true;
             base.TabPages.Clear();
             base.TabPages.AddRange(vrlVisible.ToArray());
+            Rebuilding = false;
             ResumeLayout();
             if (vrlSelected != null && vrlVisible.Contains(vrlSelected))
             {
@@ -113,6 +118,14 @@ namespace DevExpress.XtraTab
         }
 
         internal void RaiseEnter() { OnEnter(EventArgs.Empty); }
+
+        protected override void OnEnter(EventArgs e)
+        {
+            if (Owner == null || !Owner.Rebuilding)
+            {
+                base.OnEnter(e);
+            }
+        }
     }
 
     public class XtraTabPageCollection : IEnumerable<XtraTabPage>
