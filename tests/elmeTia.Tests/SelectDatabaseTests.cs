@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
+using elmeTia.Controls.Administration.View;
 using elmeTia.Controls.SelectDatabase.Entity;
 using elmeTia.Controls.SelectDatabase.Interface;
 using elmeTia.Controls.SelectDatabase.Presenter;
@@ -61,6 +62,44 @@ namespace elmeTia.Tests
             var vrlLicense = new UtilitiesTests.TestLicense { ProgramId = 7, System = E_SystemType.KadryPlus, Scripts = new string[0] };
 
             Assert.Throws<InvalidOperationException>(() => new Cl_DatabaseLoader("Data Source=nieistniejacy").GetDatabases(new[] { vrlLicense }).ToList());
+        }
+
+        private class TestAdministration : Frm_BaseAdministration
+        {
+            public TestAdministration(I_Common vrpCommon)
+                : base(vrpCommon, new[] { vrcLicense })
+            {
+            }
+
+            public IEnumerable<string> ShownAdministrationPages
+            {
+                get { return tabSettings.TabPages.Where(p => p.PageVisible && p.Name != "tabSkins").Select(p => p.Name); }
+            }
+        }
+
+        [Theory]
+        [InlineData(true, E_SystemType.SUBIEKT, "tabAdministration")]
+        [InlineData(true, E_SystemType.KadryPlus, "tabAdministrationNex")]
+        [InlineData(false, E_SystemType.InsERT, "tabAdministrationNav")]
+        public void SettingsShowTheAdministrationTabOfTheHost(bool vrpDesktop, E_SystemType vrpSystem, string vrpPage)
+        {
+            bool vrlDesktop = Cl_ProgramProperties.IsDesktopApplication;
+            Cl_ProgramProperties.IsDesktopApplication = vrpDesktop;
+            try
+            {
+                var vrlCommon = new UtilitiesTests.TestCommon { CurrentLicense = new UtilitiesTests.TestLicense { ProgramId = 7, System = vrpSystem, Scripts = new string[0] } };
+                using (var vrlForm = new TestAdministration(vrlCommon))
+                {
+                    vrlForm.Show();
+
+                    Assert.Equal(new[] { vrpPage }, vrlForm.ShownAdministrationPages);
+                    vrlForm.Close();
+                }
+            }
+            finally
+            {
+                Cl_ProgramProperties.IsDesktopApplication = vrlDesktop;
+            }
         }
 
         [Theory]
