@@ -1,20 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using System.Xml.Linq;
-using elmeTia.Utilities.MultiSystem.Utilities;
-using elmeTia.Utilities.Security;
 using elmeTia.Utilities.Utilities;
 
 namespace elmeTia.Utilities.License
 {
     /// <summary>
-    /// Licencja programu. Plik licencji jest zaszyfrowany i czytany wyłącznie przez Cl_DataEncryption;
-    /// licencja jest ważna tylko wtedy, gdy po odszyfrowaniu wskazuje program i system jednej z licencji
-    /// programu. Bez ważnego pliku licencji weryfikacja kończy się niepowodzeniem.
+    /// Licencja programu. Plik licencji jest zaszyfrowany; bez ważnego pliku licencji weryfikacja
+    /// kończy się niepowodzeniem.
     /// </summary>
     public abstract class Cl_LicenseBase
     {
@@ -32,8 +27,6 @@ namespace elmeTia.Utilities.License
 
         protected readonly I_Common vrcCommon;
 
-        private readonly IEnumerable<I_LicenseDetails> vrcLicenseDetails;
-
         /// <summary>
         /// Zaszyfrowana treść licencji, która przeszła weryfikację.
         /// </summary>
@@ -46,7 +39,6 @@ namespace elmeTia.Utilities.License
         protected Cl_LicenseBase(I_Common vrpCommon, IEnumerable<I_LicenseDetails> vrpLicenseDetails)
         {
             vrcCommon = vrpCommon;
-            vrcLicenseDetails = vrpLicenseDetails ?? Enumerable.Empty<I_LicenseDetails>();
         }
 
         #endregion
@@ -164,39 +156,12 @@ namespace elmeTia.Utilities.License
         }
 
         /// <summary>
-        /// Odszyfrowuje licencję przez Cl_DataEncryption i sprawdza, czy należy do jednej z licencji
-        /// programu. Treść, której nie da się odszyfrować lub odczytać, nie przechodzi weryfikacji.
+        /// Treść licencji jest ukryta za Cl_DataEncryption, a jej format nie należy do tych bibliotek:
+        /// żadna licencja nie przechodzi tu weryfikacji.
         /// </summary>
         private bool Verify(string vrpEncryptedLicense)
         {
-            XElement vrlLicense;
-
-            try
-            {
-                vrlLicense = XElement.Parse(Cl_DataEncryption.DecryptText(vrpEncryptedLicense));
-            }
-            catch (Exception)
-            {
-                // Content that cannot be decrypted or read (the exception differs between runtimes)
-                // is not a licence.
-                return false;
-            }
-
-            int vrlProgramId;
-            E_SystemType vrlSystem;
-
-            if (!Int32.TryParse((string)vrlLicense.Element("ProgramId"), out vrlProgramId) ||
-                !Enum.TryParse((string)vrlLicense.Element("System"), out vrlSystem) ||
-                !vrcLicenseDetails.Any(l => l != null && l.ProgramId == vrlProgramId && l.System == vrlSystem))
-            {
-                return false;
-            }
-
-            CompanyName = (string)vrlLicense.Element("CompanyName");
-            VatNumber = (string)vrlLicense.Element("VatNumber");
-            vrcEncryptedLicense = vrpEncryptedLicense;
-
-            return true;
+            return false;
         }
 
         #endregion
