@@ -53,6 +53,13 @@ namespace elmeTia.Tests
             public override IEnumerable<I_LicenseDetails> GetLicenses() { return new[] { new UtilitiesTests.TestLicense() }; }
         }
 
+        private class TestNexoPresenter : ClP_MainNexoBaseForm
+        {
+            public TestNexoPresenter() : base(null) { }
+            public override I_Common GetCommonObject() { return new UtilitiesTests.TestCommon(); }
+            public override IEnumerable<I_LicenseDetails> GetLicenses() { return new[] { new UtilitiesTests.TestLicense() }; }
+        }
+
         private class TestSaveView : I_SaveModule
         {
             public E_SaveVariant SaveType { get; set; }
@@ -80,6 +87,8 @@ namespace elmeTia.Tests
         public void WithoutSavedConfigurationStartGoesToDatabaseSelection()
         {
             Assert.True(new TestPresenter().SetBaseData(new UtilitiesTests.TestCommon()));
+            // Not started by the launcher, the Nexo presenter takes the saved configuration too.
+            Assert.True(new TestNexoPresenter().SetBaseData(new UtilitiesTests.TestCommon()));
         }
 
         [Fact]
