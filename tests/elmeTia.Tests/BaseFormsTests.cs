@@ -16,7 +16,6 @@ using elmeTia.Controls.BaseForms.Interface;
 using elmeTia.Controls.CalcEditMinMax.View;
 using elmeTia.Controls.DictionaryEnumLookUpEdit.View;
 using elmeTia.Utilities;
-using elmeTia.Utilities.Extensions.Dictionary;
 using elmeTia.Utilities.Session;
 using elmeTia.Utilities.Session.Entity;
 using elmeTia.Utilities.Session.Interface;
@@ -314,7 +313,7 @@ namespace elmeTia.Tests
         public void BaseLookUpShowsNullTextPicksRowValueAndRefusesFirstChangeToNull()
         {
             TypeLookUp vrlLookUp = new TypeLookUp();
-            vrlLookUp.DataSource = new Dictionary<int, string> { { 1, "Jeden" }, { 2, "Dwa" } }.ToLookUpDataSource();
+            vrlLookUp.DataSource = new List<KeyValuePair<int, string>>(new Dictionary<int, string> { { 1, "Jeden" }, { 2, "Dwa" } });
             Assert.Equal("Wybierz typ", vrlLookUp.Text);
 
             vrlLookUp.EditValue = 2;

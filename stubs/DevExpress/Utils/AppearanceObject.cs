@@ -16,8 +16,6 @@ namespace DevExpress.Utils
     public class AppearanceOptions
     {
         public bool UseBackColor { get; set; }
-        public bool UseForeColor { get; set; }
-        public bool UseFont { get; set; }
         public bool UseTextOptions { get; set; }
     }
 

@@ -71,12 +71,6 @@ namespace DevExpress.XtraBars
             set { vrcAlignment = value; UpdateViews(); }
         }
 
-        /// <summary>Raises ItemClick as a click on the item does.</summary>
-        public void PerformClick()
-        {
-            OnClick(null);
-        }
-
         protected virtual void OnClick(BarItemLink vrpLink)
         {
             if (ItemClick != null)

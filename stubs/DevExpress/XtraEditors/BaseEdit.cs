@@ -44,9 +44,6 @@ namespace DevExpress.XtraEditors
             return (RepositoryItem)Activator.CreateInstance(DefaultPropertiesType);
         }
 
-        public event ChangingEventHandler EditValueChanging;
-        public event EventHandler EditValueChanged;
-
         /// <summary>
         /// Equal values stop; OnEditValueChanging may cancel (old value stays) or rewrite NewValue,
         /// which is then stored raw; then the display is refreshed and OnEditValueChanged runs.
@@ -76,12 +73,10 @@ namespace DevExpress.XtraEditors
 
         protected virtual void OnEditValueChanging(ChangingEventArgs e)
         {
-            EditValueChanging?.Invoke(this, e);
         }
 
         protected virtual void OnEditValueChanged()
         {
-            EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>Runs once, when the control is first created.</summary>

@@ -59,8 +59,6 @@ namespace DevExpress.XtraNavBar
 
         public object LargeImages { get; set; }
 
-        public object SmallImages { get; set; }
-
         public BaseViewInfoRegistrator View { get; set; }
 
         public NavBarDragDrop DragDropFlags
@@ -306,10 +304,5 @@ namespace DevExpress.XtraNavBar
         public NavBarGroup Group { get; private set; }
 
         public NavBarItemLink Link { get; private set; }
-
-        public bool InLink
-        {
-            get { return Link != null; }
-        }
     }
 }

@@ -16,5 +16,4 @@ namespace DevExpress.XtraEditors.Controls
         public object NewValue { get; set; }
     }
 
-    public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
 }

@@ -80,8 +80,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             return vrcErrors.Where(p => p.Value == errorType).Select(p => p.Key).ToList();
         }
 
-        public bool HasErrors { get { return vrcErrors.Count > 0; } }
-
         public void ClearErrors()
         {
             foreach (Control vrlControl in vrcErrors.Keys.ToList())

@@ -159,23 +159,6 @@ namespace DevExpress.XtraGrid.Columns
             vrcView.EndUpdate();
         }
 
-        /// <summary>Adds a hidden column for the field.</summary>
-        public GridColumn AddField(string fieldName)
-        {
-            GridColumn vrlColumn = new GridColumn { FieldName = fieldName, Name = "col" + fieldName };
-            Add(vrlColumn);
-            return vrlColumn;
-        }
-
-        /// <summary>Adds a shown column for the field.</summary>
-        public GridColumn AddVisible(string fieldName, string caption)
-        {
-            GridColumn vrlColumn = AddField(fieldName);
-            vrlColumn.Caption = caption;
-            vrlColumn.Visible = true;
-            return vrlColumn;
-        }
-
         public GridColumn ColumnByFieldName(string fieldName)
         {
             return this.FirstOrDefault(c => c.FieldName == fieldName);

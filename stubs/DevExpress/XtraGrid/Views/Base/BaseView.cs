@@ -138,18 +138,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public abstract void RestoreLayoutFromStream(Stream stream);
 
-        public void SaveLayoutToXml(string xmlFile)
-        {
-            using (FileStream vrlStream = File.Create(xmlFile))
-                SaveLayoutToStream(vrlStream);
-        }
-
-        public void RestoreLayoutFromXml(string xmlFile)
-        {
-            using (FileStream vrlStream = File.OpenRead(xmlFile))
-                RestoreLayoutFromStream(vrlStream);
-        }
-
         internal void RaiseMouseDown(MouseEventArgs e) { MouseDown?.Invoke(this, e); }
         internal void RaiseMouseUp(MouseEventArgs e) { MouseUp?.Invoke(this, e); }
         internal void RaiseMouseMove(MouseEventArgs e) { MouseMove?.Invoke(this, e); }

@@ -162,11 +162,6 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         /// <summary>Reads the rows of the list again.</summary>
-        public void RefreshData()
-        {
-            ReloadRows();
-        }
-
         #endregion
 
         #region Rows
@@ -195,11 +190,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object GetFocusedRow()
         {
             return GetRow(FocusedRowHandle);
-        }
-
-        public int GetDataSourceRowIndex(int rowHandle)
-        {
-            return IsValidRowHandle(rowHandle) ? vrcOrder[rowHandle] : GridControl.InvalidRowHandle;
         }
 
         public int GetRowHandle(int dataSourceIndex)
@@ -277,26 +267,10 @@ namespace DevExpress.XtraGrid.Views.Base
             return GridControl.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i).ToArray();
         }
 
-        public int SelectedRowsCount
-        {
-            get { return GetSelectedRows().Length; }
-        }
-
         public void SelectRow(int rowHandle)
         {
             if (GridControl != null && rowHandle >= 0 && rowHandle < GridControl.RowCount)
                 GridControl.Rows[rowHandle].Selected = true;
-        }
-
-        public void UnselectRow(int rowHandle)
-        {
-            if (GridControl != null && rowHandle >= 0 && rowHandle < GridControl.RowCount)
-                GridControl.Rows[rowHandle].Selected = false;
-        }
-
-        public bool IsRowSelected(int rowHandle)
-        {
-            return GetSelectedRows().Contains(rowHandle);
         }
 
         public void SelectAll()

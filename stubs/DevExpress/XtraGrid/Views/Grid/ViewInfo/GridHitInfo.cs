@@ -37,15 +37,5 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         {
             get { return HitTest == GridHitTest.RowCell; }
         }
-
-        public bool InRowCell
-        {
-            get { return HitTest == GridHitTest.RowCell; }
-        }
-
-        public bool InColumn
-        {
-            get { return HitTest == GridHitTest.Column; }
-        }
     }
 }
