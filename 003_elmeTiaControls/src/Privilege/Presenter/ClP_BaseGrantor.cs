@@ -1,6 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using elmeTia.Controls.Privilege.Interface;
+using elmeTia.Controls.Privilege.Utilities;
+using elmeTia.Utilities.EntityInterfaces;
 using elmeTia.Utilities.User.Interface;
 
 namespace elmeTia.Controls.Privilege.Presenter
@@ -58,6 +61,49 @@ namespace elmeTia.Controls.Privilege.Presenter
         {
             RemoveUsers(GetUsersWith().ToList());
             RefreshUsers();
+        }
+    }
+
+    /// <summary>
+    /// Panel nadawania oparty na łączeniu uprawnień (Cl_BasePrivilegeMerger) dla elementów wybranych w widoku.
+    /// </summary>
+    public abstract class ClP_BaseGrantor<T, MAIN> : ClP_BaseGrantor
+        where T : I_UserId, new()
+        where MAIN : I_Id
+    {
+        private readonly Cl_BasePrivilegeMerger<T, MAIN> vrcMerger;
+        private readonly Func<IEnumerable<MAIN>> vrcFocusedItems;
+
+        protected ClP_BaseGrantor(I_BaseUserGrantor vrpView, Cl_BasePrivilegeMerger<T, MAIN> vrpMerger, Func<IEnumerable<MAIN>> vrpFocusedItems)
+            : base(vrpView)
+        {
+            vrcMerger = vrpMerger;
+            vrcFocusedItems = vrpFocusedItems;
+        }
+
+        protected override IEnumerable<I_User> GetUsersWith()
+        {
+            return vrcMerger.GetUsersWith(vrcFocusedItems());
+        }
+
+        protected override IEnumerable<I_User> GetUsersWithout()
+        {
+            return vrcMerger.GetUsersWithout(vrcFocusedItems());
+        }
+
+        protected override void AddUsers(IEnumerable<I_User> vrpUsers)
+        {
+            vrcMerger.AddUsers(vrcFocusedItems(), vrpUsers);
+        }
+
+        protected override void RemoveUsers(IEnumerable<I_User> vrpUsers)
+        {
+            vrcMerger.RemoveUsers(vrcFocusedItems(), vrpUsers);
+        }
+
+        public override void SaveChanges()
+        {
+            vrcMerger.SaveChanges();
         }
     }
 }
