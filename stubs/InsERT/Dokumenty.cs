@@ -85,7 +85,6 @@ namespace InsERT
             Identyfikator = 0;
             NumerPelny = string.Empty;
             DataWystawienia = DateTime.Today;
-            MagazynNadawczyId = vrpBaza.MagazynId;
             StatusDokumentu = (int)SubiektDokumentStatusEnum.gtaSubiektDokumentStatusOdlozony;
             AutoPrzeliczanie = true;
             Ustaw(new int[0], nameof(DokumentyZrodlowe));
@@ -136,6 +135,7 @@ namespace InsERT
             if (Convert.ToInt32(Identyfikator) == 0)
             {
                 Identyfikator = vrcBaza.NowyId();
+                if (MagazynNadawczyId == null) MagazynNadawczyId = vrcBaza.MagazynId;
                 NumerPelny = vrcSymbol + " " + Identyfikator;
             }
             vrcBaza.Dokumenty[(int)Identyfikator] = new SuDokument(this);

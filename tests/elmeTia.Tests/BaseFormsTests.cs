@@ -313,7 +313,7 @@ namespace elmeTia.Tests
         public void BaseLookUpShowsNullTextPicksRowValueAndRefusesFirstChangeToNull()
         {
             TypeLookUp vrlLookUp = new TypeLookUp();
-            vrlLookUp.DataSource = new List<KeyValuePair<int, string>>(new Dictionary<int, string> { { 1, "Jeden" }, { 2, "Dwa" } });
+            vrlLookUp.DataSource = new Dictionary<int, string> { { 1, "Jeden" }, { 2, "Dwa" } };
             Assert.Equal("Wybierz typ", vrlLookUp.Text);
 
             vrlLookUp.EditValue = 2;

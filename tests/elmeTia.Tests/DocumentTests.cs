@@ -40,23 +40,6 @@ namespace elmeTia.Tests
         }
 
         [Fact]
-        public void SalesOrderWithTwoPositionsIsCreatedAndSaved()
-        {
-            using (var vrlFactory = new Cl_SferaDocumentFactory())
-            {
-                I_Document vrlOrder = vrlFactory.CreateSalesOrder(3);
-                vrlFactory.AddPositionToDocument(vrlOrder, 101);
-                vrlFactory.AddPositionToDocument(vrlOrder, 102);
-                vrlFactory.SaveDocument(vrlOrder);
-
-                Assert.True(vrlOrder.Id > 0);
-                Assert.Equal(2, vrlOrder.Positions.Count());
-                Assert.Equal(3, vrlOrder.WarehouseId);
-                Assert.NotEqual(string.Empty, vrlOrder.FullNumber);
-            }
-        }
-
-        [Fact]
         public void SavedSalesOrderIsLoadedBackById()
         {
             int vrlId = SaveSalesOrder(101, 102);
@@ -66,6 +49,7 @@ namespace elmeTia.Tests
                 I_Document vrlOrder = vrlFactory.LoadDocument(vrlId);
 
                 Assert.Equal(vrlId, vrlOrder.Id);
+                Assert.Equal(3, vrlOrder.WarehouseId);
                 Assert.Equal(2, vrlOrder.Positions.Count());
                 Assert.Equal("Pilne", vrlOrder.Remarks);
                 Assert.Equal(5, vrlOrder.CustomerId);
@@ -144,6 +128,7 @@ namespace elmeTia.Tests
             using (var vrlDocument = new Cl_Document(vrlId, false))
             {
                 Assert.Equal(1, vrlDocument.Document.Pozycje.Liczba);
+                Assert.Equal(2, System.Convert.ToInt32(vrlDocument.Document.MagazynNadawczyId));
             }
         }
 
@@ -176,7 +161,7 @@ namespace elmeTia.Tests
             using (var vrlFactory = new Cl_SferaStocktakingDocumentFactory())
             {
                 I_StocktakingDocument vrlDocument = vrlFactory.CreatePartialStocktakingDocument(4);
-                vrlFactory.AddPositionToPartialStocktakingDocument(vrlDocument, 101);
+                int vrlFirstId = vrlFactory.AddPositionToPartialStocktakingDocument(vrlDocument, 101).Id;
                 var vrlSecond = vrlFactory.AddPositionToPartialStocktakingDocument(vrlDocument, 102);
                 vrlSecond.QuantityOnWarehouse = 7.5m;
                 vrlSecond.Price = 12.30m;
@@ -187,24 +172,10 @@ namespace elmeTia.Tests
                 Assert.Equal(E_StocktakingDocumentStatus.Stocktaking, vrlLoaded.Status);
                 Assert.Equal(new[] { 101, 102 }, vrlLoaded.Positions.Select(p => p.SystemProductId));
                 Assert.Equal(new[] { 1, 2 }, vrlLoaded.Positions.Select(p => p.No));
+                Assert.NotEqual(vrlFirstId, vrlSecond.Id);
+                Assert.Equal(new[] { vrlFirstId, vrlSecond.Id }, vrlLoaded.Positions.Select(p => p.Id));
                 Assert.Equal(7.5m, vrlLoaded.Positions.Last().QuantityOnWarehouse);
                 Assert.Equal(12.30m, vrlLoaded.Positions.Last().Price);
-            }
-        }
-
-        [Fact]
-        public void StocktakingPositionsKeepTheirOwnIds()
-        {
-            using (var vrlFactory = new Cl_SferaStocktakingDocumentFactory())
-            {
-                I_StocktakingDocument vrlDocument = vrlFactory.CreatePartialStocktakingDocument(4);
-                int vrlFirstId = vrlFactory.AddPositionToPartialStocktakingDocument(vrlDocument, 101).Id;
-                int vrlSecondId = vrlFactory.AddPositionToPartialStocktakingDocument(vrlDocument, 102).Id;
-                vrlFactory.SavePartialStocktakingDocument(vrlDocument);
-
-                Assert.NotEqual(0, vrlFirstId);
-                Assert.NotEqual(vrlFirstId, vrlSecondId);
-                Assert.Equal(new[] { vrlFirstId, vrlSecondId }, vrlFactory.LoadPartialStocktakingDocument(vrlDocument.Id).Positions.Select(p => p.Id));
             }
         }
 

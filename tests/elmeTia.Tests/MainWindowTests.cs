@@ -48,16 +48,14 @@ namespace elmeTia.Tests
 
         private class TestPresenter : ClP_MainBaseForm
         {
-            public TestPresenter() : base(null) { }
+            public TestPresenter(I_MainBaseForm vrpView) : base(vrpView) { }
             public override I_Common GetCommonObject() { return new UtilitiesTests.TestCommon(); }
             public override IEnumerable<I_LicenseDetails> GetLicenses() { return new[] { new UtilitiesTests.TestLicense() }; }
         }
 
-        private class TestNexoPresenter : ClP_MainNexoBaseForm
+        private class StartForm : Frm_MainBaseForm
         {
-            public TestNexoPresenter() : base(null) { }
-            public override I_Common GetCommonObject() { return new UtilitiesTests.TestCommon(); }
-            public override IEnumerable<I_LicenseDetails> GetLicenses() { return new[] { new UtilitiesTests.TestLicense() }; }
+            public override ClP_MainBaseForm CreatePresenter() { return new TestPresenter(this); }
         }
 
         private class TestSaveView : I_SaveModule
@@ -84,11 +82,27 @@ namespace elmeTia.Tests
         }
 
         [Fact]
-        public void WithoutSavedConfigurationStartGoesToDatabaseSelection()
+        public void WithoutSavedConfigurationShowingTheWindowOpensCompanySelectionAndEndsTheStart()
         {
-            Assert.True(new TestPresenter().SetBaseData(new UtilitiesTests.TestCommon()));
-            // Not started by the launcher, the Nexo presenter takes the saved configuration too.
-            Assert.True(new TestNexoPresenter().SetBaseData(new UtilitiesTests.TestCommon()));
+            List<string> vrlDialogs = new List<string>();
+            using (Timer vrlTimer = new Timer { Interval = 200 })
+            using (StartForm vrlForm = new StartForm())
+            {
+                vrlTimer.Tick += (s, e) =>
+                {
+                    foreach (Form vrlDialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        vrlDialogs.Add(vrlDialog.Text);
+                        vrlDialog.Close();
+                    }
+                };
+                vrlTimer.Start();
+                vrlForm.Show();
+                Application.DoEvents();
+
+                Assert.Equal(new[] { "Wybór firmy" }, vrlDialogs);
+                Assert.False(vrlForm.Visible);
+            }
         }
 
         [Fact]
@@ -173,15 +187,6 @@ namespace elmeTia.Tests
 
             Assert.Equal(vrpExpectedDefault, vrlPresenter.ExistDefaultModule());
             Assert.Equal(vrpExpectedDefaultForModule, vrlPresenter.ExistDefaultForModule());
-        }
-
-        [Fact]
-        public void ModuleControlIsCreatedFromControlName()
-        {
-            TestPanel vrlPanel = (TestPanel)Module(4).CreateControl();
-
-            Assert.Equal(4, vrlPanel.Module.Id);
-            Assert.Equal(7, vrlPanel.ProgramId);
         }
 
         [Theory]

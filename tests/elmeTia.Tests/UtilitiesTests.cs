@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using elmeTia.Utilities;
 using elmeTia.Utilities.MultiSystem.Utilities;
@@ -6,6 +7,7 @@ using elmeTia.Utilities.ProgramRegistration;
 using elmeTia.Utilities.ProgramRegistration.Business;
 using elmeTia.Utilities.Reflection;
 using elmeTia.Utilities.Scripts;
+using elmeTia.Utilities.Security;
 using elmeTia.Utilities.Utilities;
 using Xunit;
 
@@ -38,6 +40,23 @@ namespace elmeTia.Tests
             Assert.Equal("elmeTia.Utilities", vrlList[1]);
             Assert.Equal("SkeletonApplication.Department", vrlList[6]);
             Assert.Equal("Warehouse", vrlList[15]);
+        }
+
+        [Fact]
+        public void ScriptFileEncryptedWithTheProgramsKeyIsReadBackAsItsText()
+        {
+            const string cnsScript = "SELECT Nazwa FROM dbo.Firma WHERE Miasto = N'Łódź' -- zażółć gęślą jaźń";
+            string vrlFile = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllText(vrlFile, Cl_DataEncryption.EncryptText(cnsScript), System.Text.Encoding.GetEncoding(1250));
+
+                Assert.Equal(cnsScript, Cl_DataEncryption.DecryptFile(vrlFile));
+            }
+            finally
+            {
+                File.Delete(vrlFile);
+            }
         }
 
         [Fact]

@@ -160,9 +160,7 @@ namespace elmeTia.Controls.BaseLookUp.View
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public ICollection<T> DataSource
         {
-            // Returns null when the bound object is not an IList<T>, even if it was set as an
-            // ICollection<T>.
-            get { return vrcBindingSource.DataSource as IList<T>; }
+            get { return vrcBindingSource.DataSource as ICollection<T>; }
             set
             {
                 vrcBindingSource.DataSource = value;
