@@ -15,6 +15,7 @@ using elmeTia.Controls.BaseForms.View;
 using elmeTia.Controls.BaseForms.Interface;
 using elmeTia.Controls.CalcEditMinMax.View;
 using elmeTia.Controls.DictionaryEnumLookUpEdit.View;
+using elmeTia.Controls.FormManager.View;
 using elmeTia.Utilities;
 using elmeTia.Utilities.Session;
 using elmeTia.Utilities.Session.Entity;
@@ -425,6 +426,57 @@ namespace elmeTia.Tests
             object vrlChosen = vrpLayout == "single" ? new[] { vrlForm.SelectedObject } : vrlForm.SelectedObjects;
             Assert.Equal(vrpExpected, string.Concat(((IEnumerable<object>)vrlChosen).Cast<Row>().Select(r => r.Name)));
             vrlForm.Close();
+        }
+
+        private static void Click(Control vrpRoot, string vrpName)
+        {
+            Control vrlButton = vrpRoot.Controls.Find(vrpName, true).Single();
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(vrlButton, new object[] { EventArgs.Empty });
+        }
+
+        [Theory]
+        [InlineData("btnSave", true, "Moje wiersze")]
+        [InlineData("btnCancel", false, "grvGridView")]
+        public void ListOpensWidokAndSaveAppliesItsLayoutAndNameWhileCancelLeavesTheGrid(string vrpButton, bool vrpGroupPanel, string vrpName)
+        {
+            RowList vrlList = new RowList();
+            new RowPresenter(vrlList);
+            using (Frm_BaseList vrlForm = new Frm_BaseList(vrlList, false, new UtilitiesTests.TestCommon()))
+            using (Timer vrlTimer = new Timer { Interval = 200 })
+            {
+                vrlTimer.Tick += (s, e) =>
+                {
+                    Form vrlDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Widok");
+                    if (vrlDialog == null)
+                        return;
+                    vrlTimer.Stop();
+                    ((CheckEdit)vrlDialog.Controls.Find("frbitShowGroupPanel", true).Single()).Checked = true;
+                    vrlDialog.Controls.Find("frtxtNazwa", true).Single().Text = "Moje wiersze";
+                    Click(vrlDialog, vrpButton);
+                };
+                vrlForm.Show();
+                vrlTimer.Start();
+
+                Click(vrlList, "btnView");
+
+                Assert.Equal(vrpGroupPanel, vrlList.GridView.OptionsView.ShowGroupPanel);
+                Assert.Equal(vrpName, vrlList.GetViewsToSave().Single().Key);
+            }
+        }
+
+        [Fact]
+        public void ListOnModulePanelIsAViewControlThatGivesItsViewAndLayout()
+        {
+            RowList vrlList = new RowList();
+            UC_Panel vrlPanel = new UC_Panel();
+            vrlPanel.Controls.Add(new PanelControl { Controls = { vrlList } });
+            vrlList.GridView.OptionsView.ShowFooter = true;
+
+            var vrlView = Assert.Single(vrlPanel.ViewControls.Cast<UC_BaseList>()).GetViewsToSave().Single();
+            Assert.Same(vrlList.GridView, vrlView.Value);
+            DevExpress.XtraGrid.Views.Grid.GridView vrlRestored = new DevExpress.XtraGrid.Views.Grid.GridView();
+            vrlRestored.RestoreLayoutFromStream(new MemoryStream(vrlList.GetGridData()));
+            Assert.True(vrlRestored.OptionsView.ShowFooter);
         }
 
         #endregion

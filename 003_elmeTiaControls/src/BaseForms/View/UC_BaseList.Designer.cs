@@ -34,6 +34,7 @@ namespace elmeTia.Controls.BaseForms.View
             this.btnEdit = new DevExpress.XtraEditors.SimpleButton();
             this.btnDelete = new DevExpress.XtraEditors.SimpleButton();
             this.btnRefresh = new DevExpress.XtraEditors.SimpleButton();
+            this.btnView = new DevExpress.XtraEditors.SimpleButton();
             this.grcGridControl = new DevExpress.XtraGrid.GridControl();
             this.grvGridView = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.bsMain = new System.Windows.Forms.BindingSource(this.components);
@@ -46,6 +47,7 @@ namespace elmeTia.Controls.BaseForms.View
             // 
             // pnlButtons
             // 
+            this.pnlButtons.Controls.Add(this.btnView);
             this.pnlButtons.Controls.Add(this.btnRefresh);
             this.pnlButtons.Controls.Add(this.btnDelete);
             this.pnlButtons.Controls.Add(this.btnEdit);
@@ -92,6 +94,16 @@ namespace elmeTia.Controls.BaseForms.View
             this.btnRefresh.Text = "Odśwież";
             this.btnRefresh.Click += new System.EventHandler(this.btnRefresh_Click);
             // 
+            // btnView
+            // 
+            this.btnView.Dock = System.Windows.Forms.DockStyle.Right;
+            this.btnView.Name = "btnView";
+            this.btnView.Size = new System.Drawing.Size(75, 30);
+            this.btnView.TabIndex = 4;
+            this.btnView.Text = "Widok";
+            this.btnView.Visible = false;
+            this.btnView.Click += new System.EventHandler(this.btnView_Click);
+            // 
             // grcGridControl
             // 
             this.grcGridControl.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -130,6 +142,7 @@ namespace elmeTia.Controls.BaseForms.View
         private DevExpress.XtraEditors.SimpleButton btnEdit;
         private DevExpress.XtraEditors.SimpleButton btnDelete;
         private DevExpress.XtraEditors.SimpleButton btnRefresh;
+        private DevExpress.XtraEditors.SimpleButton btnView;
         protected internal DevExpress.XtraGrid.GridControl grcGridControl;
         private DevExpress.XtraGrid.Views.Grid.GridView grvGridView;
         private System.Windows.Forms.BindingSource bsMain;

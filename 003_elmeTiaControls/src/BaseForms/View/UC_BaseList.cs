@@ -1,16 +1,24 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
+using DevExpress.Utils.Serializing;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using elmeTia.Controls.BaseForms.Presenter;
+using elmeTia.Controls.FormManager.View;
 using elmeTia.Controls.Utilities;
+using elmeTia.Controls.ViewControl.Entity;
+using elmeTia.Controls.ViewControl.Inteface;
+using elmeTia.Controls.ViewControl.Manager;
+using elmeTia.Controls.ViewControl.Presenter;
 using elmeTia.Controls.ViewControl.Utilities;
+using elmeTia.Controls.ViewControl.View;
 
 namespace elmeTia.Controls.BaseForms.View
 {
@@ -19,9 +27,10 @@ namespace elmeTia.Controls.BaseForms.View
     /// (PresenterBase): najpierw zdarzenie "przed" (może anulować), potem akcja, odświeżenie i
     /// zdarzenie "po". Podwójne kliknięcie wiersza edytuje. Dane wczytuje prezenter przy pierwszym
     /// pokazaniu listy i po Odśwież. Typowana lista dziedziczy po tej klasie i implementuje
-    /// I_BaseList&lt;T&gt; (DataSource).
+    /// I_BaseList&lt;T&gt; (DataSource). Układ siatki jest widokiem (I_ViewControl) zapisywanym w wariancie
+    /// modułu, a lista z IsViewControl pokazuje przycisk Widok.
     /// </summary>
-    public partial class UC_BaseList : XtraUserControl, I_AllowChangeProperties
+    public partial class UC_BaseList : XtraUserControl, I_AllowChangeProperties, I_ViewControl
     {
         #region Fields
 
@@ -29,6 +38,9 @@ namespace elmeTia.Controls.BaseForms.View
         private bool vrcMultiSelect;
         private bool vrcMultiSelectColumn;
         private bool vrcDataLoaded;
+        private bool vrcIsViewControl;
+        private ClE_View vrcView;
+        private byte[] vrcDefaultData;
 
         #endregion
 
@@ -43,6 +55,7 @@ namespace elmeTia.Controls.BaseForms.View
             grcGridControl.MouseDoubleClick += grcGridControl_MouseDoubleClick;
 
             Cl_AllowChangeGridPropertiesHelper.SetDefault(this, E_ControlType.GridView);
+            vrcView = new ClE_View { Name = GridView.Name, Type = 1 };
         }
 
         public UC_BaseList(elmeTia.Utilities.I_Common vrpCommon)
@@ -62,6 +75,7 @@ namespace elmeTia.Controls.BaseForms.View
             if (!vrcDataLoaded && !DesignMode && !Cl_Utilities.IsInDesignMode())
             {
                 LoadData();
+                LoadModuleView();
             }
         }
 
@@ -101,6 +115,11 @@ namespace elmeTia.Controls.BaseForms.View
             LoadData();
         }
 
+        private void btnView_Click(object sender, EventArgs e)
+        {
+            ShowView();
+        }
+
         #endregion
 
         #region Actions
@@ -129,6 +148,11 @@ namespace elmeTia.Controls.BaseForms.View
             }
 
             RefreshDataSource();
+
+            if (vrcDefaultData == null)
+            {
+                vrcDefaultData = GetGridData();
+            }
         }
 
         public void AddObject()
@@ -228,6 +252,93 @@ namespace elmeTia.Controls.BaseForms.View
 
         #endregion
 
+        #region View
+
+        /// <summary>
+        /// Okno "Widok" dla siatki listy; Zapisz nakłada ustawiony układ na siatkę.
+        /// </summary>
+        public void ShowView()
+        {
+            using (Frm_GridView vrlForm = new Frm_GridView(vrcView, GridView, vrcDefaultData ?? GetGridData(), true, null, Common))
+            {
+                Cl_AllowChangeGridPropertiesHelper.Rewrite(this, vrlForm);
+
+                if (vrlForm.ShowDialog() == DialogResult.OK)
+                {
+                    SetGridData(vrcView.Data);
+                }
+            }
+        }
+
+        public bool SaveAs { get; set; }
+
+        /// <summary>
+        /// Zapisuje układ siatki dla modułu panelu, na którym leży lista.
+        /// </summary>
+        public void Save()
+        {
+            new ClM_ModuleView().ModuleViewSave(new ClE_ModuleView
+            {
+                ModuleId = Panel.Module.Id,
+                ParentName = new Cl_GridHelper().GetUniqueName(this),
+                GridControlName = Name,
+                Name = vrcView.Name,
+                DefaultData = GetGridData()
+            });
+        }
+
+        public IEnumerable<KeyValuePair<string, ISupportXtraSerializer>> GetViewsToSave()
+        {
+            return new[] { new KeyValuePair<string, ISupportXtraSerializer>(vrcView.Name, GridView) };
+        }
+
+        public byte[] GetGridData()
+        {
+            return ClP_View.SaveLayout(GridView);
+        }
+
+        private void SetGridData(byte[] vrpData)
+        {
+            using (MemoryStream vrlStream = new MemoryStream(vrpData))
+            {
+                GridView.RestoreLayoutFromStream(vrlStream);
+            }
+        }
+
+        /// <summary>
+        /// Lista na panelu modułu bierze układ siatki zapisany dla tego modułu.
+        /// </summary>
+        private void LoadModuleView()
+        {
+            if (Panel == null || Panel.Module == null)
+            {
+                return;
+            }
+
+            ClE_ModuleView vrlModuleView = new ClM_ModuleView().ModuleViewGet(Panel.Module.Id, new Cl_GridHelper().GetUniqueName(this), Name);
+
+            if (vrlModuleView != null && vrlModuleView.DefaultData != null)
+            {
+                SetGridData(vrlModuleView.DefaultData);
+                vrcView = new ClE_View { Name = vrlModuleView.Name, Type = 1, Data = vrlModuleView.DefaultData };
+            }
+        }
+
+        private UC_Panel Panel
+        {
+            get
+            {
+                Control vrlControl = Parent;
+                while (vrlControl != null && !(vrlControl is UC_Panel))
+                {
+                    vrlControl = vrlControl.Parent;
+                }
+                return (UC_Panel)vrlControl;
+            }
+        }
+
+        #endregion
+
         #region Methods
 
         /// <summary>
@@ -312,7 +423,11 @@ namespace elmeTia.Controls.BaseForms.View
         /// Lista z zapisywanymi widokami siatki (ViewControl) programu ProgramId.
         /// </summary>
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public bool IsViewControl { get; set; }
+        public bool IsViewControl
+        {
+            get { return vrcIsViewControl; }
+            set { vrcIsViewControl = value; btnView.Visible = value; }
+        }
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public int ProgramId { get; set; }

@@ -20,19 +20,21 @@ namespace elmeTia.Controls.ViewControl.Presenter
     {
         private readonly I_View vrcViewForm;
         private readonly byte[] vrcDefaultData;
+        private readonly I_Common vrcCommon;
         private GridControl vrcPreviewGrid;
         private GridView vrcPreviewView;
 
-        public ClP_View(I_View vrpView, ClE_View vrpEntity, byte[] vrpDefaultData)
+        public ClP_View(I_View vrpView, ClE_View vrpEntity, byte[] vrpDefaultData, I_Common vrpCommon)
             : base(vrpView, vrpEntity)
         {
             vrcViewForm = vrpView;
             vrcDefaultData = vrpDefaultData;
+            vrcCommon = vrpCommon;
         }
 
         protected override I_Common GetCommon()
         {
-            return null;
+            return vrcCommon;
         }
 
         /// <summary>
@@ -134,7 +136,7 @@ namespace elmeTia.Controls.ViewControl.Presenter
             Entity.Data = SaveLayout(vrcPreviewView);
         }
 
-        private static byte[] SaveLayout(BaseView vrpView)
+        internal static byte[] SaveLayout(BaseView vrpView)
         {
             using (MemoryStream vrlStream = new MemoryStream())
             {

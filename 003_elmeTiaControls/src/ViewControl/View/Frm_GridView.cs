@@ -15,18 +15,20 @@ namespace elmeTia.Controls.ViewControl.View
     {
         private readonly ClE_View vrcView;
         private readonly byte[] vrcDefaultData;
+        private readonly elmeTia.Utilities.I_Common vrcCommon;
         private Control vrcGridControl;
 
-        public Frm_GridView(ClE_View vrpView, ISupportXtraSerializer vrpBaseView, byte[] vrpDefaultData, bool vrpCanEditRange, byte[] vrpDataToLoad)
+        public Frm_GridView(ClE_View vrpView, ISupportXtraSerializer vrpBaseView, byte[] vrpDefaultData, bool vrpCanEditRange, byte[] vrpDataToLoad, elmeTia.Utilities.I_Common vrpCommon)
             : base(vrpView, vrpBaseView, vrpDefaultData, vrpCanEditRange, vrpDataToLoad)
         {
             vrcView = vrpView;
             vrcDefaultData = vrpDefaultData;
+            vrcCommon = vrpCommon;
         }
 
         protected override ClP_BaseForm CreatePresenter()
         {
-            return new ClP_View(this, vrcView, vrcDefaultData);
+            return new ClP_View(this, vrcView, vrcDefaultData, vrcCommon);
         }
 
         /// <summary>
