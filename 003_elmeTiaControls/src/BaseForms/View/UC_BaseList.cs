@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
@@ -265,7 +264,7 @@ namespace elmeTia.Controls.BaseForms.View
 
                 if (vrlForm.ShowDialog() == DialogResult.OK)
                 {
-                    SetGridData(vrcView.Data);
+                    ClP_View.LoadLayout(GridView, vrcView.Data);
                 }
             }
         }
@@ -297,29 +296,22 @@ namespace elmeTia.Controls.BaseForms.View
             return ClP_View.SaveLayout(GridView);
         }
 
-        private void SetGridData(byte[] vrpData)
-        {
-            using (MemoryStream vrlStream = new MemoryStream(vrpData))
-            {
-                GridView.RestoreLayoutFromStream(vrlStream);
-            }
-        }
-
         /// <summary>
         /// Lista na panelu modułu bierze układ siatki zapisany dla tego modułu.
         /// </summary>
         private void LoadModuleView()
         {
-            if (Panel == null || Panel.Module == null)
+            UC_Panel vrlPanel = Panel;
+            if (vrlPanel == null || vrlPanel.Module == null)
             {
                 return;
             }
 
-            ClE_ModuleView vrlModuleView = new ClM_ModuleView().ModuleViewGet(Panel.Module.Id, new Cl_GridHelper().GetUniqueName(this), Name);
+            ClE_ModuleView vrlModuleView = new ClM_ModuleView().ModuleViewGet(vrlPanel.Module.Id, new Cl_GridHelper().GetUniqueName(this), Name);
 
             if (vrlModuleView != null && vrlModuleView.DefaultData != null)
             {
-                SetGridData(vrlModuleView.DefaultData);
+                ClP_View.LoadLayout(GridView, vrlModuleView.DefaultData);
                 vrcView = new ClE_View { Name = vrlModuleView.Name, Type = 1, Data = vrlModuleView.DefaultData };
             }
         }

@@ -54,7 +54,7 @@ namespace elmeTia.Controls.ViewControl.Presenter
                 {
                     vrcPreviewView.Columns.Add(new GridColumn { Name = vrlColumn.Name, FieldName = vrlColumn.FieldName, Caption = vrlColumn.Caption });
                 }
-                LoadLayout(SaveLayout(vrlBaseView));
+                LoadLayout(vrcPreviewView, SaveLayout(vrlBaseView));
 
                 if (vrlBaseView.GridControl != null)
                 {
@@ -66,7 +66,7 @@ namespace elmeTia.Controls.ViewControl.Presenter
 
             if (vrpDataToLoad != null)
             {
-                LoadLayout(vrpDataToLoad);
+                LoadLayout(vrcPreviewView, vrpDataToLoad);
             }
 
             vrcViewForm.GridControl = vrcPreviewGrid;
@@ -76,7 +76,7 @@ namespace elmeTia.Controls.ViewControl.Presenter
         {
             if (vrcDefaultData != null)
             {
-                LoadLayout(vrcDefaultData);
+                LoadLayout(vrcPreviewView, vrcDefaultData);
             }
         }
 
@@ -145,11 +145,11 @@ namespace elmeTia.Controls.ViewControl.Presenter
             }
         }
 
-        private void LoadLayout(byte[] vrpData)
+        internal static void LoadLayout(BaseView vrpView, byte[] vrpData)
         {
             using (MemoryStream vrlStream = new MemoryStream(vrpData))
             {
-                vrcPreviewView.RestoreLayoutFromStream(vrlStream);
+                vrpView.RestoreLayoutFromStream(vrlStream);
             }
         }
     }
