@@ -13,7 +13,9 @@ using elmeTia.Controls.BaseForms.Utilities.ControlEntityConnections;
 using elmeTia.Controls.BaseForms.Utilities.ErrorProvider;
 using elmeTia.Controls.BaseForms.View;
 using elmeTia.Controls.BaseForms.Interface;
+using elmeTia.Controls.BaseLookUp.Presenter;
 using elmeTia.Controls.CalcEditMinMax.View;
+using elmeTia.Controls.DictionaryEnumLookUpEdit.Presenter;
 using elmeTia.Controls.DictionaryEnumLookUpEdit.View;
 using elmeTia.Controls.FormManager.View;
 using elmeTia.Utilities;
@@ -36,6 +38,11 @@ namespace elmeTia.Tests
             public int Kind { get; set; }
             public int Color { get; set; }
             public int? Type { get; set; }
+        }
+
+        public class Holder
+        {
+            public Item Inner { get; set; }
         }
 
         private class Common : I_Common
@@ -263,6 +270,25 @@ namespace elmeTia.Tests
         }
 
         [Fact]
+        public void BinderClearsEditorsOfNullValuesAndSkipsAMissingSubEntity()
+        {
+            TextEdit vrlName = new TextEdit();
+            Cl_DictionaryEnumLookUpEdit vrlType = new Cl_DictionaryEnumLookUpEdit();
+            LookUpEdit vrlKind = new LookUpEdit();
+            Cl_Binder<Item> vrlItemBinder = new Cl_Binder<Item>().Bind(x => x.Name, vrlName).Bind(x => x.Type, vrlType).Bind(x => x.Type, vrlKind);
+            Cl_Binder<Holder> vrlBinder = new Cl_Binder<Holder>().AddionalBinder(x => x.Inner, vrlItemBinder);
+
+            vrlBinder.ConnectEntityValuesToControl(new Holder { Inner = new Item { Name = "Kowalski", Type = 2 } });
+            vrlBinder.ConnectEntityValuesToControl(new Holder { Inner = new Item() });
+            Assert.Equal("", vrlName.Text);
+            Assert.Null(vrlType.EditValue);
+            Assert.Null(vrlKind.EditValue);
+
+            vrlBinder.ConnectEntityValuesToControl(new Holder());
+            vrlBinder.ConnectControlValuesToEntity(new Holder());
+        }
+
+        [Fact]
         public void BlockerMakesEditorsReadOnlyHidesTheirButtonsAndUnblocksThem()
         {
             PanelControl vrlPanel = new PanelControl();
@@ -310,6 +336,17 @@ namespace elmeTia.Tests
             }
         }
 
+        private class FailingTypeLookUp : Cl_DictionaryEnumLookUpEdit
+        {
+            protected override ClP_BaseLookUp<KeyValuePair<int, string>> CreatePresenter() { return new FailingPresenter(this); }
+
+            private class FailingPresenter : ClP_DictionaryEnumLookUpEdit
+            {
+                public FailingPresenter(I_BaseList<KeyValuePair<int, string>> vrpView) : base(vrpView) { }
+                public override void LoadDataSource() { throw new InvalidOperationException("Brak połączenia"); }
+            }
+        }
+
         [Fact]
         public void BaseLookUpShowsNullTextPicksRowValueAndRefusesFirstChangeToNull()
         {
@@ -324,6 +361,23 @@ namespace elmeTia.Tests
             TypeLookUp vrlFresh = new TypeLookUp();
             Assert.False(vrlFresh.Change(2, null));
             Assert.True(vrlFresh.Change(2, null));
+
+            // A load that fails when the editor is created is reported.
+            List<string> vrlDialogs = new List<string>();
+            using (Timer vrlTimer = new Timer { Interval = 200 })
+            {
+                vrlTimer.Tick += (s, e) =>
+                {
+                    foreach (Form vrlDialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        vrlDialogs.Add(vrlDialog.Text);
+                        vrlDialog.Close();
+                    }
+                };
+                vrlTimer.Start();
+                new FailingTypeLookUp().CreateControl();
+            }
+            Assert.Single(vrlDialogs);
         }
 
         #endregion

@@ -63,12 +63,12 @@ namespace elmeTia.Tests
             GridControl vrlGrid = new GridControl();
             GridView vrlView = new GridView();
             vrlGrid.MainView = vrlView;
-            vrlGrid.DataSource = new[] { "1/2024", "10/2023", "3", "2/2024", "9/2023" }.Select(n => new Row { Number = n }).ToList();
+            vrlGrid.DataSource = new[] { "1/2024", "10/2023", "3", null, "2/2024", "9/2023" }.Select(n => new Row { Number = n }).ToList();
             new Cl_SortNumberColumn(vrlView, vrlView.Columns.ColumnByFieldName("Number"));
 
             vrlView.Columns.ColumnByFieldName("Number").SortOrder = SortOrder.Ascending;
 
-            Assert.Equal(new[] { "3", "9/2023", "10/2023", "1/2024", "2/2024" },
+            Assert.Equal(new[] { null, "3", "9/2023", "10/2023", "1/2024", "2/2024" },
                 Enumerable.Range(0, vrlView.RowCount).Select(i => ((Row)vrlView.GetRow(i)).Number));
         }
 
@@ -89,12 +89,13 @@ namespace elmeTia.Tests
         }
 
         [Theory]
-        [InlineData(true, "ACE")]
-        [InlineData(false, "ABCDE")]
-        public void DragMoverRemovesDroppedRowsOnlyWhenAccepted(bool vrpAccept, string vrpLeft)
+        [InlineData(true, true, "ACE")]
+        [InlineData(false, true, "ABCDE")]
+        [InlineData(true, false, "ABCDE")]
+        public void DragMoverRemovesDroppedRowsOnlyWhenAccepted(bool vrpAccept, bool vrpBindingSource, string vrpLeft)
         {
             List<Row> vrlRows = Queue();
-            GridControl vrlSource = new GridControl { MainView = new GridView(), DataSource = new BindingSource { DataSource = vrlRows } };
+            GridControl vrlSource = new GridControl { MainView = new GridView(), DataSource = vrpBindingSource ? new BindingSource { DataSource = vrlRows } : (object)vrlRows };
             Panel vrlTarget = new Panel { AllowDrop = true };
             Mover vrlMover = new Mover(vrlSource, vrlTarget);
             List<Row> vrlDropped = null;
@@ -105,8 +106,8 @@ namespace elmeTia.Tests
             Raise(vrlTarget, "OnDragDrop", new DragEventArgs(vrlData, 0, 10, 10, DragDropEffects.Move, DragDropEffects.Move));
 
             Assert.Equal("BD", string.Concat(vrlDropped.Select(r => r.Name)));
-            BindingSource vrlSourceList = (BindingSource)vrlSource.DataSource;
-            Assert.Equal(vrpLeft, string.Concat(((IEnumerable<Row>)vrlSourceList.DataSource).Select(r => r.Name)));
+            object vrlLeft = vrlSource.DataSource is BindingSource vrlSourceList ? vrlSourceList.DataSource : vrlSource.DataSource;
+            Assert.Equal(vrpLeft, string.Concat(((IEnumerable<Row>)vrlLeft).Select(r => r.Name)));
             Assert.Equal(vrpLeft.Length, ((GridView)vrlSource.MainView).RowCount);
         }
     }

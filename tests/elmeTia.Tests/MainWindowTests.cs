@@ -53,9 +53,16 @@ namespace elmeTia.Tests
             public override IEnumerable<I_LicenseDetails> GetLicenses() { return new[] { new UtilitiesTests.TestLicense() }; }
         }
 
+        private class FailingPresenter : TestPresenter
+        {
+            public FailingPresenter(I_MainBaseForm vrpView) : base(vrpView) { }
+            public override bool SetBaseData(I_Common vrpCommon) { throw new InvalidOperationException("Brak konfiguracji"); }
+        }
+
         private class StartForm : Frm_MainBaseForm
         {
-            public override ClP_MainBaseForm CreatePresenter() { return new TestPresenter(this); }
+            public bool Fails;
+            public override ClP_MainBaseForm CreatePresenter() { return Fails ? new FailingPresenter(this) : new TestPresenter(this); }
         }
 
         private class TestSaveView : I_SaveModule
@@ -81,12 +88,14 @@ namespace elmeTia.Tests
             return new Cl_Module(new ClE_Module { Id = vrpId, Type = 1, ProgramId = 7, ControlName = typeof(TestPanel).AssemblyQualifiedName });
         }
 
-        [Fact]
-        public void WithoutSavedConfigurationShowingTheWindowOpensCompanySelectionAndEndsTheStart()
+        [Theory]
+        [InlineData(false, "Wybór firmy")]
+        [InlineData(true, "elmeTia.Controls")]
+        public void WithoutSavedConfigurationShowingTheWindowOpensCompanySelectionAndEndsTheStart(bool vrpFails, string vrpDialogs)
         {
             List<string> vrlDialogs = new List<string>();
             using (Timer vrlTimer = new Timer { Interval = 200 })
-            using (StartForm vrlForm = new StartForm())
+            using (StartForm vrlForm = new StartForm { Fails = vrpFails })
             {
                 vrlTimer.Tick += (s, e) =>
                 {
@@ -100,7 +109,7 @@ namespace elmeTia.Tests
                 vrlForm.Show();
                 Application.DoEvents();
 
-                Assert.Equal(new[] { "Wybór firmy" }, vrlDialogs);
+                Assert.Equal(vrpDialogs, string.Join(" | ", vrlDialogs));
                 Assert.False(vrlForm.Visible);
             }
         }

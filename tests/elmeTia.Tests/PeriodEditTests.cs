@@ -88,7 +88,7 @@ namespace elmeTia.Tests
         }
 
         /// <summary>
-        /// Any month and any period keep the saved dates through the XML memento, and the list text
+        /// Any month and any period keep the saved dates through the XML memento, restored from its text, and the list text
         /// names the chosen month or the days of the period (last day included).
         /// </summary>
         [Theory]
@@ -107,7 +107,8 @@ namespace elmeTia.Tests
             else ((Cl_PeriodEditAccounting)vrlSource).SetEditorValues(vrpType, vrlFrom, vrlTo, 3, 2024);
 
             XElement vrlSaved = new XElement("Value", ((I_PanelControlData)vrlSource).GetControlData());
-            ((I_PanelControlData)vrlTarget).RestoreControlData(XElement.Parse(vrlSaved.ToString()));
+            if (vrlTarget is Cl_PeriodEdit vrlRestored) vrlRestored.RestoreControlData(vrlSaved.ToString());
+            else ((Cl_PeriodEditAccounting)vrlTarget).RestoreControlData(vrlSaved.ToString());
 
             Assert.Equal(Tuple.Create(vrpType, vrlFrom, vrlTo, 3, 2024), State(vrlTarget));
             Assert.Equal(vrpText.Replace("2024-03-01", vrlFrom.ToShortDateString()).Replace("2024-03-15", new DateTime(2024, 3, 15).ToShortDateString()), vrlTarget.Text);

@@ -28,6 +28,7 @@ namespace elmeTia.Tests
             private readonly List<ClE_UserPrivilege> vrcGrants;
             public readonly List<ClE_UserPrivilege> Updated = new List<ClE_UserPrivilege>();
             public readonly List<ClE_UserPrivilege> Removed = new List<ClE_UserPrivilege>();
+            public bool FailRemove;
 
             public TestPrivilegeMerger(I_Common vrpCommon, IEnumerable<I_User> vrpUsers, params ClE_UserPrivilege[] vrpGrants)
                 : base(vrpCommon, vrpUsers)
@@ -37,7 +38,7 @@ namespace elmeTia.Tests
 
             protected override IEnumerable<ClE_UserPrivilege> LoadData() { return vrcGrants; }
             protected override void Update(ClE_UserPrivilege vrpEntity) { Updated.Add(vrpEntity); WithoutDatabase(() => base.Update(vrpEntity)); }
-            protected override void Remove(ClE_UserPrivilege vrpEntity) { Removed.Add(vrpEntity); WithoutDatabase(() => base.Remove(vrpEntity)); }
+            protected override void Remove(ClE_UserPrivilege vrpEntity) { if (FailRemove) throw new InvalidOperationException(); Removed.Add(vrpEntity); WithoutDatabase(() => base.Remove(vrpEntity)); }
         }
 
         private class TestRoleMerger : Cl_UserRoleMerger
@@ -124,6 +125,11 @@ namespace elmeTia.Tests
             // User 1 already holds 10: only user 3 is written as a new grant.
             vrlMerger.AddUsers(new[] { P(10) }, new[] { vrsUsers[0], vrsUsers[2] });
             vrlMerger.RemoveUsers(new[] { P(10) }, new[] { vrsUsers[1] });
+            // A failed write rolls the save back and keeps it pending for the next save.
+            vrlMerger.FailRemove = true;
+            Assert.Throws<InvalidOperationException>(() => vrlMerger.SaveChanges());
+            vrlMerger.FailRemove = false;
+            vrlMerger.Updated.Clear();
             vrlMerger.SaveChanges();
 
             var vrlGrant = Assert.Single(vrlMerger.Updated);

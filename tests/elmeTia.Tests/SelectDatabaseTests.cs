@@ -7,6 +7,7 @@ using elmeTia.Controls.SelectDatabase.Entity;
 using elmeTia.Controls.SelectDatabase.Interface;
 using elmeTia.Controls.SelectDatabase.Presenter;
 using elmeTia.Controls.SelectDatabase.Utilities;
+using elmeTia.Controls.SelectDatabase.View;
 using elmeTia.Utilities;
 using elmeTia.Utilities.Initializer;
 using elmeTia.Utilities.License;
@@ -54,6 +55,21 @@ namespace elmeTia.Tests
             Assert.Equal(vrpUser, vrlView.UserText);
             Assert.Equal(vrpWindows, vrlView.AuthorizationChecked);
             Assert.Equal(new[] { vrpDatabase }, vrlView.DatabasesDataSource.Select(d => d.Name));
+        }
+
+        [Theory]
+        [InlineData("Data Source=srv;Initial Catalog=Firma;Integrated Security=False;User ID=sa", false)]
+        [InlineData("Data Source=srv;Initial Catalog=Firma;Integrated Security=SSPI", true)]
+        public void DialogShowsTheSavedDatabaseWithItsAuthentication(string vrpConnectionString, bool vrpWindows)
+        {
+            using (var vrlForm = new Frm_SelectDatabase(vrpConnectionString, false, false, new[] { vrcLicense }, new UtilitiesTests.TestCommon()))
+            {
+                vrlForm.Show();
+
+                Assert.Equal(vrpWindows, vrlForm.AuthorizationChecked);
+                Assert.Equal(new[] { "Firma" }, vrlForm.DatabasesDataSource.Select(d => d.Name));
+                vrlForm.Close();
+            }
         }
 
         [Fact]

@@ -89,20 +89,20 @@ namespace elmeTia.Controls.DragAndDrop
                     if (RemoveFromGridWhenDropSuccess)
                     {
                         // Rows are removed only through a BindingSource set as the grid's
-                        // DataSource.
+                        // DataSource; a grid bound to its list directly keeps its rows.
                         var vrcGridDataSource = vrpParentGridControl.DataSource as System.Windows.Forms.BindingSource;
 
                         IEnumerable<E> vrcGridParentList = null;
 
-                        if (vrcGridDataSource.DataSource is List<E>)
+                        if (vrcGridDataSource != null && vrcGridDataSource.DataSource is List<E>)
                         {
                             vrcGridParentList = vrcGridDataSource.DataSource as List<E>;
                         }
-                        else if (vrcGridDataSource.DataSource is ICollection<E>)
+                        else if (vrcGridDataSource != null && vrcGridDataSource.DataSource is ICollection<E>)
                         {
                             vrcGridParentList = vrcGridDataSource.DataSource as ICollection<E>;
                         }
-                        else if (vrcGridDataSource.DataSource is IEnumerable<E>)
+                        else if (vrcGridDataSource != null && vrcGridDataSource.DataSource is IEnumerable<E>)
                         {
                             vrcGridParentList = vrcGridDataSource.DataSource as IEnumerable<E>;
                         }

@@ -137,8 +137,9 @@ namespace elmeTia.Controls.GridUtils
                 // filtered out here.
                 if (vrsNumberColumns.Where(g => g.Value == llcGrid && g.Key == e.Column).Any())
                 {
-                    string llcValue1 = e.Value1.ToString();
-                    string llcValue2 = e.Value2.ToString();
+                    // An empty cell compares as empty text.
+                    string llcValue1 = Convert.ToString(e.Value1);
+                    string llcValue2 = Convert.ToString(e.Value2);
                     int llnResult = CompareRowsBase(llcValue1, llcValue2, vrcSplitChar);
                     e.Result = llnResult;
                     // Equal values are left unhandled, so the grid's default comparison orders

@@ -106,15 +106,17 @@ namespace elmeTia.Controls.BaseLookUp.View
                     i--;
                 }
 
-                // In the designer nothing is loaded, yet the load is still marked done.
+                // In the designer nothing is loaded, yet the load is still marked done. A failed
+                // load is reported; RefreshDataSource loads again.
                 if (!DesignMode && vrcPresenter != null)
                 {
                     try
                     {
                         vrcPresenter.LoadDataSource();
                     }
-                    catch
+                    catch (Exception exc)
                     {
+                        elmeTia.Controls.Utilities.Cl_Message.Messages.Error(exc.Message);
                     }
                 }
 
@@ -151,9 +153,9 @@ namespace elmeTia.Controls.BaseLookUp.View
             get
             {
                 // EditValue and the value member are compared as Int32, so the value member must
-                // convert to int. A null EditValue converts to 0. SingleOrDefault throws if more
+                // convert to int. A null EditValue selects nothing. SingleOrDefault throws if more
                 // than one item matches.
-                return DataSource.SingleOrDefault(e => Convert.ToInt32(vrcPresenter.ValueMember.GetValue(e, null)) == Convert.ToInt32(EditValue));
+                return EditValue == null ? default(T) : DataSource.SingleOrDefault(e => Convert.ToInt32(vrcPresenter.ValueMember.GetValue(e, null)) == Convert.ToInt32(EditValue));
             }
         }
 

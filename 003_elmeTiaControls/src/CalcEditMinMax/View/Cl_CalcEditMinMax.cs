@@ -45,13 +45,11 @@ namespace elmeTia.Controls.CalcEditMinMax.View
         /// </summary>
         protected override void OnEditValueChanging(ChangingEventArgs e)
         {
-            // A null value is left unchecked.
+            // A null value is left unchecked. Any other number is converted to decimal.
             if (e.NewValue != null)
             {
-                // The cast requires the new value to be a boxed decimal. Any other type throws
-                // InvalidCastException.
-                bool vrlCheckMinValue = vrcPresenter.CheckMinValue((decimal)e.NewValue);
-                bool vrlCheckMaxValue = vrcPresenter.CheckMaxValue((decimal)e.NewValue);
+                bool vrlCheckMinValue = vrcPresenter.CheckMinValue(Convert.ToDecimal(e.NewValue));
+                bool vrlCheckMaxValue = vrcPresenter.CheckMaxValue(Convert.ToDecimal(e.NewValue));
 
                 // The minimum is checked first. With MinValue 10 and MaxValue 100, entering 5
                 // gives 10 and entering 150 gives 100. If MinValue exceeds MaxValue, a value below
@@ -64,11 +62,10 @@ namespace elmeTia.Controls.CalcEditMinMax.View
                 {
                     e.NewValue = MaxValue;
                 }
-                else
-                {
-                    base.OnEditValueChanging(e);
-                }
             }
+
+            // Every change, clamped or cleared too, goes on to the base handler and its event.
+            base.OnEditValueChanging(e);
         }
 
         /// <summary>

@@ -31,8 +31,7 @@ namespace elmeTia.Controls.DragAndDrop.AutoScroll
             Rectangle gridRect = vrcView.ViewRect;
 
             vrcScrollInfo.GoLeft = cursorPos.X > gridRect.Left - (int)vrcScrollType && cursorPos.X < gridRect.Left + (int)vrcScrollType;
-            // The band outside the right edge is a fixed 100 pixels, unlike the other sides.
-            vrcScrollInfo.GoRight = cursorPos.X > gridRect.Right - (int)vrcScrollType && cursorPos.X < gridRect.Right + 100;
+            vrcScrollInfo.GoRight = cursorPos.X > gridRect.Right - (int)vrcScrollType && cursorPos.X < gridRect.Right + (int)vrcScrollType;
             vrcScrollInfo.GoUp = cursorPos.Y < gridRect.Top + (int)vrcScrollType && cursorPos.Y > gridRect.Top - (int)vrcScrollType;
             vrcScrollInfo.GoDown = cursorPos.Y > gridRect.Bottom - (int)vrcScrollType && cursorPos.Y < gridRect.Bottom + (int)vrcScrollType;
 

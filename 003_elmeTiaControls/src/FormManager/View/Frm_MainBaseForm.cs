@@ -258,8 +258,8 @@ namespace elmeTia.Controls.FormManager.View
 			try
 			{
 				// The result decides whether startup goes to database selection instead of login.
-				// On failure the exception is logged and the form closes, and vrcSelectDatabase
-				// keeps its previous value.
+				// On failure the exception is logged and the form closes without the exit
+				// question, as it does in selection mode, so the start ends there.
 				vrcSelectDatabase = vrcBasePresenter.SetBaseData(vrcCommon);
 			}
 			catch (Exception exc)
@@ -269,6 +269,7 @@ namespace elmeTia.Controls.FormManager.View
 
 				crlStandardLog.HandleException(exc);
 
+				vrcSelectDatabase = true;
 				Close();
 			}
 		}

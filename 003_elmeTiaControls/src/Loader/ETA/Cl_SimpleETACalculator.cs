@@ -22,10 +22,10 @@ namespace elmeTia.Controls.Loader.ETA
 
         protected override TimeSpan CalculateETR()
         {
-            // Integer math: 1500 ms at progress 2 with maximum 10 gives 750 * 8 = 6000 ms.
+            // Integer math, multiplied first: 1500 ms at progress 2 with maximum 10 gives 1500 * 8 / 2 = 6000 ms.
             // Progress must be non-zero.
             return TimeSpan.FromMilliseconds(
-                vrcTimer.ElapsedMilliseconds / Progress * (vrcMaximum - Progress)
+                vrcTimer.ElapsedMilliseconds * (vrcMaximum - Progress) / Progress
             ).Round(0);
         }
     }

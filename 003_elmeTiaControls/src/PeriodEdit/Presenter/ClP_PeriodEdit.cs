@@ -119,6 +119,7 @@ namespace elmeTia.Controls.PeriodEdit.Presenter
                     {
                         vrlOk = false;
                     }
+                    vrlMonthForm.Dispose();
                     break;
                 case 9:
                     Frm_PeriodSelect vrlPeriodForm = new Frm_PeriodSelect();
@@ -150,6 +151,7 @@ namespace elmeTia.Controls.PeriodEdit.Presenter
                     {
                         vrlOk = false;
                     }
+                    vrlPeriodForm.Dispose();
                     break;
                 case 11:
                     // No limit means the widest range the boundaries allow. This path sets no

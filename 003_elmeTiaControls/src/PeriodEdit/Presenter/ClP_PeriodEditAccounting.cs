@@ -121,6 +121,7 @@ namespace elmeTia.Controls.PeriodEdit.Presenter
                     {
                         vrlOk = false;
                     }
+                    vrlMonthForm.Dispose();
                     break;
                 case 9:
                     Frm_PeriodSelect vrlPeriodForm = new Frm_PeriodSelect();
@@ -144,6 +145,7 @@ namespace elmeTia.Controls.PeriodEdit.Presenter
                     { 
                         vrlOk = false;
                     }
+                    vrlPeriodForm.Dispose();
                     break;
                 case 10:
                     // The financial year is read from the database again on every selection of
@@ -151,9 +153,10 @@ namespace elmeTia.Controls.PeriodEdit.Presenter
                     this.LoadAccountingData();
 
                     // Only the first row returned is used. Rebuilding from Year, Month and Day
-                    // drops any time of day. DateTo is used as stored, with no day added.
+                    // drops any time of day. The stored DateTo is the year's last day, so one day
+                    // is added for the exclusive end the view holds.
                     DateTime vrlDateFrom10 = new DateTime(vrcView.DataSourceAccounting[0].DateFrom.Year, vrcView.DataSourceAccounting[0].DateFrom.Month, vrcView.DataSourceAccounting[0].DateFrom.Day);
-                    DateTime vrlDateTo10 = new DateTime(vrcView.DataSourceAccounting[0].DateTo.Year, vrcView.DataSourceAccounting[0].DateTo.Month, vrcView.DataSourceAccounting[0].DateTo.Day);
+                    DateTime vrlDateTo10 = new DateTime(vrcView.DataSourceAccounting[0].DateTo.Year, vrcView.DataSourceAccounting[0].DateTo.Month, vrcView.DataSourceAccounting[0].DateTo.Day).AddDays(1);
 
                     vrcView.SetEditorValues(vrlDateFrom10, vrlDateTo10);
 

@@ -5,6 +5,7 @@ using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraEditors.Registrator;
+using elmeTia.Controls.PeriodEdit.View;
 using System;
 
 namespace elmeTia.Controls.PeriodEdit.Utilities
@@ -41,7 +42,7 @@ namespace elmeTia.Controls.PeriodEdit.Utilities
         static public void Register()
         {
             // The editor is registered under the key vrcEditorTypeName.
-            EditorRegistrationInfo.Default.Editors.Add(new EditorClassInfo(vrcEditorTypeName, typeof(Cl_PeriodEditAccountingProperties), typeof(Cl_PeriodEditAccountingProperties),
+            EditorRegistrationInfo.Default.Editors.Add(new EditorClassInfo(vrcEditorTypeName, typeof(Cl_PeriodEditAccounting), typeof(Cl_PeriodEditAccountingProperties),
                 typeof(LookUpEditViewInfo), new ButtonEditPainter(), true));
         }
 

@@ -460,7 +460,7 @@ namespace elmeTia.Controls.PeriodEdit.View
         /// <param name="vrpValue">Zapisane dane kontrolki w formacie XML.</param>
         public void RestoreControlData(string vrpValue)
         {
-            XElement vrpControlElement = XElement.Load(vrpValue);
+            XElement vrpControlElement = XElement.Parse(vrpValue);
             RestoreControlData(vrpControlElement);
         }
 

@@ -330,8 +330,7 @@ namespace elmeTia.Controls.PeriodEdit.View
         /// <param name="vrpValue">Zapisane dane kontrolki w formacie XML.</param>
         public void RestoreControlData(string vrpValue)
         {
-            // XElement.Load(string) reads the argument as a file path or URI, not as XML markup.
-            XElement vrpControlElement = XElement.Load(vrpValue);
+            XElement vrpControlElement = XElement.Parse(vrpValue);
             RestoreControlData(vrpControlElement);
         }
 

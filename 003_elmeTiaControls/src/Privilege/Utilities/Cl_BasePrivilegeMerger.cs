@@ -83,16 +83,16 @@ namespace elmeTia.Controls.Privilege.Utilities
 					Update(vrlAddedUser);
 
 				// Removals are matched to the loaded records so Remove receives the stored entity;
-				// a null means nothing was stored, and it is skipped.
+				// a null means nothing was stored, and it is skipped. The loaded records change only
+				// once every write has passed, so a failed save finds them again.
 				IEnumerable<T> vrlRemovedPrivileges = GetLoadedPrivilegesFromRemoved().ToList();
 				foreach (T vrlRemovedUserPrivilege in vrlRemovedPrivileges)
 					if (vrlRemovedUserPrivilege != null)
 					{
-						vrcLoadedUserPrivileges = vrcLoadedUserPrivileges.Except(new T[] { vrlRemovedUserPrivilege });
 						Remove(vrlRemovedUserPrivilege);
 					}
 
-				vrcLoadedUserPrivileges = vrcLoadedUserPrivileges.Union(vrlAddedPrivileges);
+				vrcLoadedUserPrivileges = vrcLoadedUserPrivileges.Except(vrlRemovedPrivileges).Union(vrlAddedPrivileges);
 				vrcAddedUserPrivileges.Clear();
 				vrcRemovedUserPrivilege.Clear();
 

@@ -259,10 +259,10 @@ namespace elmeTia.Controls.SelectDatabase.View
 
                 this.bsDatabases.DataSource = lcDataBaseList;
 
-                // Only the presence of the key is checked, not its value.
+                // The value decides, as the connection reads it: True, Yes or SSPI tick the box.
                 if (lcConnectionStringList.ContainsKey("integrated security"))
                 {
-                    this.frbitAuthorization.Checked = true;
+                    this.frbitAuthorization.Checked = new[] { "true", "yes", "sspi" }.Contains(lcConnectionStringList["integrated security"].Trim().ToLower());
                 }
 
                 if (lcConnectionStringList.ContainsKey("user id"))

@@ -43,7 +43,7 @@ namespace elmeTia.Controls.BaseForms.Utilities.ControlEntityConnections
             else if (vrpControl is Cl_DictionaryEnumLookUpEdit)
             {
                 int pvcValue;
-                if (int.TryParse(vrpValue.ToString(), out pvcValue))
+                if (int.TryParse(Convert.ToString(vrpValue), out pvcValue))
                 {
                     (vrpControl as Cl_DictionaryEnumLookUpEdit).EditValue = pvcValue;
                 }
@@ -56,8 +56,8 @@ namespace elmeTia.Controls.BaseForms.Utilities.ControlEntityConnections
             {
                 // The type comparison is exact, so editors derived from TextEdit, such as
                 // ComboBoxEdit or DateEdit, go on to their own branches instead of getting plain
-                // text.
-                vrpControl.Text = vrpValue.ToString();
+                // text. Null clears the text.
+                vrpControl.Text = Convert.ToString(vrpValue);
             }
             else if (vrpControl is ColorEdit)
             {
@@ -113,10 +113,10 @@ namespace elmeTia.Controls.BaseForms.Utilities.ControlEntityConnections
             else if (vrpControl is LookUpEdit)
             {
                 int pvcValue;
-                if (int.TryParse(vrpValue.ToString(), out pvcValue))
+                if (int.TryParse(Convert.ToString(vrpValue), out pvcValue))
                 {
-                    // Zero means no selection and clears the editor. Values that are not integers
-                    // are assigned as they are.
+                    // Zero means no selection and clears the editor. Values that are not integers,
+                    // null among them, are assigned as they are.
                     if (pvcValue == 0)
                     {
                         (vrpControl as LookUpEdit).EditValue = null;

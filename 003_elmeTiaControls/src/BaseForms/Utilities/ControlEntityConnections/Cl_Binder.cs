@@ -79,9 +79,11 @@ namespace elmeTia.Controls.BaseForms.Utilities.ControlEntityConnections
             // powiązania z SUB encjami
             foreach (KeyValuePair<PropertyInfo, I_Binder<Control>> vrlAddionalBinder in vrcAddionalBinders)
             {
-                // The sub-entity is read from the property and passed on as is, even when it is
-                // null.
-                vrlAddionalBinder.Value.ConnectControlValuesToEntity(vrlAddionalBinder.Key.GetValue(vrpEntity, null));
+                // The sub-entity is read from the property; a null one has nothing to bind and is
+                // skipped.
+                object vrlSubEntity = vrlAddionalBinder.Key.GetValue(vrpEntity, null);
+                if (vrlSubEntity != null)
+                    vrlAddionalBinder.Value.ConnectControlValuesToEntity(vrlSubEntity);
             }
         }
         public virtual void ConnectEntityValuesToControl(object vrpEntity)
@@ -95,7 +97,9 @@ namespace elmeTia.Controls.BaseForms.Utilities.ControlEntityConnections
             // powiązania z SUB encjami
             foreach (KeyValuePair<PropertyInfo, I_Binder<Control>> vrlAddionalBinder in vrcAddionalBinders)
             {
-                vrlAddionalBinder.Value.ConnectEntityValuesToControl(vrlAddionalBinder.Key.GetValue(vrpEntity, null));
+                object vrlSubEntity = vrlAddionalBinder.Key.GetValue(vrpEntity, null);
+                if (vrlSubEntity != null)
+                    vrlAddionalBinder.Value.ConnectEntityValuesToControl(vrlSubEntity);
             }
         }
 

@@ -88,12 +88,10 @@ namespace elmeTia.Controls.BaseForms.Utilities.ControlEntityConnections
             {
                 object pvcEntityValue = EntityProperty.GetValue(vrpEntity, null);
 
-                // A null entity value leaves the control showing whatever it had before.
-                if (pvcEntityValue != null)
-                {
-                    Cl_BindHelper pvcBindHelper = new Cl_BindHelper();
-                    pvcBindHelper.SetValueToControl(Control, pvcEntityValue);
-                }
+                // A null entity value goes to the control too, so it does not keep the previous
+                // entity's value.
+                Cl_BindHelper pvcBindHelper = new Cl_BindHelper();
+                pvcBindHelper.SetValueToControl(Control, pvcEntityValue);
             }
         }
 

@@ -30,7 +30,7 @@ namespace elmeTia.Controls.BaseForms.Utilities.ErrorProvider
                 }
 
                 // Forms, UserControls and Buttons cannot carry an icon and get a message box
-                // instead. With vrpShowError false this returns false and shows nothing.
+                // instead. With vrpShowError false this shows nothing but still reports the error.
                 if (!CanProvideError())
                 {
                     if (vrpShowError)
@@ -45,8 +45,8 @@ namespace elmeTia.Controls.BaseForms.Utilities.ErrorProvider
                         // makes Last throw.
                         string vrcErrorMessage = ErrorMessage.Last() == '.' ? ErrorMessage : ErrorMessage + '.';
                         Cl_Message.Messages.Error(vrcErrorMessage);
-                        return true;
                     }
+                    return true;
                 }
                 // sprawdź czy już dodany
                 else if (!vrpErrorProvider.GetControlsWithError(ErrorType).Any(c => c == (Control as Control)))

@@ -77,8 +77,8 @@ namespace elmeTia.Controls.BaseForms.Utilities.ErrorProvider
                 {
                     anyErrorOccure = true;
                 
-                    // For such a control, true means a message box was shown, so it is listed here
-                    // instead of receiving an icon.
+                    // Such a control is listed here instead of receiving an icon; only the first
+                    // one shows a message box.
                     if (!item.CanProvideError())
                     {
                         if (item.ErrorType == E_ErrorType.Critical)
