@@ -122,8 +122,10 @@ namespace elmeTia.Tests
                 Assert.NotNull(vrlDocument.AddPosition(101, 3m, "szt."));
                 vrlDocument.Save(false);
                 vrlId = (int)vrlDocument.Document.Identyfikator;
+                Assert.Equal(1, System.Convert.ToInt32(Cl_ProgramProperties.vrsSubiekt.MagazynId));
+                Cl_ProgramProperties.vrsSubiekt.MagazynId = 4;
             }
-            Assert.Equal(1, System.Convert.ToInt32(Cl_ProgramProperties.vrsSubiekt.MagazynId));
+            Assert.Equal(4, System.Convert.ToInt32(Cl_ProgramProperties.vrsSubiekt.MagazynId));
 
             using (var vrlDocument = new Cl_Document(vrlId, false))
             {
@@ -193,6 +195,13 @@ namespace elmeTia.Tests
 
                 vrlFactory.BasedOnAnotherDocument(vrlOrder, vrlBaseId);
                 Assert.Equal(3, vrlOrder.Positions.Count());
+
+                InsERT.SuDokument vrlReturn = Cl_ProgramProperties.vrsSubiekt.SuDokumentyManager.DodajKFS();
+                vrlReturn.Pozycje.Dodaj(101);
+                vrlReturn.Zapisz();
+                I_Document vrlLoaded = vrlFactory.LoadDocument((int)vrlReturn.Identyfikator);
+                vrlFactory.ShowDocument(vrlLoaded, false);
+                Assert.Equal("Cl_SferaInvoiceReturnLine", vrlLoaded.Positions.Single().GetType().Name);
             }
         }
 
@@ -202,6 +211,9 @@ namespace elmeTia.Tests
             using (var vrlCorrection = new Cl_Document(E_Type.KFS, E_SubType.No, 2, false))
             {
                 Assert.Throws<System.NotImplementedException>(() => vrlCorrection.AddPosition(101, 1m, "szt."));
+                vrlCorrection.Save(false);
+                using (var vrlLoaded = new Cl_Document((int)vrlCorrection.Document.Identyfikator, false))
+                    Assert.Throws<System.NotImplementedException>(() => vrlLoaded.AddPosition(101, 1m, "szt."));
             }
 
             var vrlOrder = new Cl_Document(E_Type.ZK, E_SubType.No, 2, false);

@@ -286,7 +286,7 @@ namespace elmeTia.Document.Business
             }
             finally
             {
-                if (vlCommand.Connection.State == ConnectionState.Open)
+                if (vlCommand.Connection != null && vlCommand.Connection.State == ConnectionState.Open)
                 {
                     vlCommand.Connection.Close();
                 }

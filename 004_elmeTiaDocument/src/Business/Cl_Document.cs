@@ -20,8 +20,8 @@ namespace elmeTia.Document.Business
         private int vrcWarehouseId;
         private int vrcSecondWarehouseId;
         /// <summary>
-        /// Session warehouse captured by ChangeWarehouse. It stays 0 until the first Save, and 0
-        /// means "nothing to restore".
+        /// Session warehouse captured by ChangeWarehouse. It is 0 before a Save and again once
+        /// the warehouse is restored, and 0 means "nothing to restore".
         /// </summary>
         private int vrcOryginalWarehouseId;
         private bool vrcNavireo;
@@ -65,7 +65,7 @@ namespace elmeTia.Document.Business
         }
         /// <summary>
         /// Loads an existing document. Its sending warehouse becomes the warehouse that Save
-        /// switches the session to.
+        /// switches the session to, and its type the one AddPosition checks.
         /// </summary>
         public Cl_Document(int vrpDocumentId, bool vrpNavireo)
         {
@@ -75,6 +75,7 @@ namespace elmeTia.Document.Business
 
             LoadDocument(vrpDocumentId);
             vrcWarehouseId = Convert.ToInt32(Document.MagazynNadawczyId);
+            vrcType = (E_Type)Convert.ToInt32(Document.Typ);
         }
 
         #endregion //Constructors
@@ -236,6 +237,7 @@ namespace elmeTia.Document.Business
                     elmeTia.Utilities.Cl_ProgramProperties.vrsSubiekt.MagazynId = vrcOryginalWarehouseId;
                 }
             }
+            vrcOryginalWarehouseId = 0;
         }
         private void CreateDocumentManager()
         {

@@ -137,6 +137,9 @@ namespace elmeTia.Document.Wrapper.Document
         /// <param name="vrpDisposing">Czy zwalniane</param>
         protected void Dispose(bool vrpDisposing)
         {
+            //z destruktora nie są ruszane pozycje ani obiekt Sfery, zwalniają je ich własne finalizatory
+            if (!vrpDisposing) return;
+
             //zwalaniane są pozycje
             foreach (I_DocumentPosition vrlDocumentPosition in Positions)
                 vrlDocumentPosition.Dispose();

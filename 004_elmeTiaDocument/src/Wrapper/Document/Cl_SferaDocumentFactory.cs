@@ -147,7 +147,8 @@ namespace elmeTia.Document.Wrapper.Document
                 // are read back afterwards to pick up what it left.
                 vrlSferaDocument.InsertDocument.Wyswietl(vrpShowOnly);
 
-                List<I_DocumentPosition> vrlNewPositions = GetPositions(vrlSferaDocument);
+                // Correction lines are read with their own wrapper, as in LoadDocument.
+                IEnumerable<I_DocumentPosition> vrlNewPositions = IsDocumentInvoiceReturn(vrlSferaDocument) ? GetInvoiceReturnLines(vrlSferaDocument) : GetPositions(vrlSferaDocument);
                 vrlSferaDocument.Positions = vrlNewPositions;
                 // Values read back after the window closes are flagged as changed, unlike the
                 // false used on load and create.
@@ -346,9 +347,8 @@ namespace elmeTia.Document.Wrapper.Document
             {
                 vrlPositions = vrpDocument.InsertDocument.Pozycje;
 
-                // Starts from the wrapper's current Positions and appends every Sfera line after
-                // them.
-                List<I_DocumentPosition> vrlNewPositions = new List<I_DocumentPosition>(vrpDocument.Positions);
+                // A fresh list of every Sfera line; the wrappers already held are not kept.
+                List<I_DocumentPosition> vrlNewPositions = new List<I_DocumentPosition>();
                 // The Sfera line collection is indexed from 1, so a document with 3 lines is read
                 // at 1, 2 and 3. An empty document leaves the loop without reading anything.
                 for (int vrPosition = 1; vrPosition <= vrlPositions.Liczba; vrPosition++)
@@ -438,6 +438,9 @@ namespace elmeTia.Document.Wrapper.Document
 		
 		protected void Dispose(bool vrpDisposing)
 		{
+            // From the finalizer nothing is touched: the tracked documents have their own finalizers.
+            if (!vrpDisposing) return;
+
             // Each tracked document is disposed and the list cleared, so a repeated Dispose does
             // not touch them again. Documents are released before the Sfera connection they were
             // created through.
