@@ -1,4 +1,6 @@
+using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraEditors.Registrator;
 using elmeTia.Customer.CustomerLookUpEdit.Utilities;
 using elmeTia.Customer.CustomerLookUpEdit.View;
 using Xunit;
@@ -32,6 +34,20 @@ namespace elmeTia.Tests
                 Assert.Equal(string.Empty, vrlEdit.Text);
                 Assert.False(vrlEdit.IsPopupOpen);
             }
+        }
+
+        /// <summary>
+        /// The designer registers the editor through the static method named by UserRepositoryItem.
+        /// </summary>
+        [Fact]
+        public void Properties_AttributeNamesTheRegistrationMethod()
+        {
+            var vrlAttribute = typeof(Cl_CustomerLookUpEditProperties).GetCustomAttribute<UserRepositoryItemAttribute>();
+            MethodInfo vrlRegister = typeof(Cl_CustomerLookUpEditProperties).GetMethod(vrlAttribute.RegisterMethodName, BindingFlags.Public | BindingFlags.Static);
+
+            Assert.NotNull(vrlRegister);
+            vrlRegister.Invoke(null, null);
+            Assert.Equal(typeof(Cl_CustomerLookUpEdit), EditorRegistrationInfo.Default.Editors["CustomerLookUpEdit"].EditorType);
         }
     }
 }

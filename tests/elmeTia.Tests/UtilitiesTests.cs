@@ -42,16 +42,18 @@ namespace elmeTia.Tests
             Assert.Equal("Warehouse", vrlList[15]);
         }
 
-        [Fact]
-        public void ScriptFileEncryptedWithTheProgramsKeyIsReadBackAsItsText()
+        [Theory]
+        [InlineData("SELECT Nazwa FROM dbo.Firma WHERE Miasto = N'Łódź' -- zażółć gęślą jaźń")]
+        [InlineData("FV 5100/2024")]
+        public void ScriptFileEncryptedWithTheProgramsKeyIsReadBackAsItsText(string vrpScript)
         {
-            const string cnsScript = "SELECT Nazwa FROM dbo.Firma WHERE Miasto = N'Łódź' -- zażółć gęślą jaźń";
             string vrlFile = Path.GetTempFileName();
             try
             {
-                File.WriteAllText(vrlFile, Cl_DataEncryption.EncryptText(cnsScript), System.Text.Encoding.GetEncoding(1250));
+                File.WriteAllText(vrlFile, Cl_DataEncryption.EncryptText(vrpScript), System.Text.Encoding.GetEncoding(1250));
 
-                Assert.Equal(cnsScript, Cl_DataEncryption.DecryptFile(vrlFile));
+                Assert.Equal(vrpScript, Cl_DataEncryption.DecryptFile(vrlFile));
+                Assert.Equal(vrpScript, Cl_DataEncryption.DecryptText(Cl_DataEncryption.EncryptText(vrpScript)));
             }
             finally
             {

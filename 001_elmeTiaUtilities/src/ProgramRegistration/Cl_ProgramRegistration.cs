@@ -258,10 +258,8 @@ namespace elmeTia.Utilities.ProgramRegistration.Business
             SqlParameter lclProgramRegistrationIdParameter = new SqlParameter("@pre_prid", SqlDbType.Int);
             lclProgramRegistrationIdParameter.Direction = ParameterDirection.Input;
 
-            // Size 10 truncates longer input: "1.2.3456.7890" is sent as "1.2.3456.7". Save sends
-            // the full string, so a longer stored version differs from the value this filter
-            // sends.
-            SqlParameter lclApplicationFrameVersionParameter = new SqlParameter("@pre_appframver", SqlDbType.VarChar, 10);
+            // No size is set, as in Save, so the filter sends the full version string.
+            SqlParameter lclApplicationFrameVersionParameter = new SqlParameter("@pre_appframver", SqlDbType.VarChar);
             lclApplicationFrameVersionParameter.Direction = ParameterDirection.Input;
 
             lclSqlCommand.Parameters.Add(lclProgramRegistrationIdParameter);
@@ -373,7 +371,7 @@ namespace elmeTia.Utilities.ProgramRegistration.Business
             SqlParameter lclProgramRegistrationIdParameter = new SqlParameter("@prh_prid", SqlDbType.Int);
             lclProgramRegistrationIdParameter.Direction = ParameterDirection.Input;
 
-            SqlParameter lclApplicationFrameVersionParameter = new SqlParameter("@prh_appframver", SqlDbType.VarChar, 10);
+            SqlParameter lclApplicationFrameVersionParameter = new SqlParameter("@prh_appframver", SqlDbType.VarChar);
             lclApplicationFrameVersionParameter.Direction = ParameterDirection.Input;
 
             lclSqlCommand.Parameters.Add(lclProgramRegistrationIdParameter);
@@ -393,6 +391,11 @@ namespace elmeTia.Utilities.ProgramRegistration.Business
                     if (lclSqlDataReader["prh_id"] != DBNull.Value)
                     {
                         lclProgramRegistration.Id = Convert.ToInt32(lclSqlDataReader["prh_id"]);
+                    }
+
+                    if (lclSqlDataReader["prh_pre_id"] != DBNull.Value)
+                    {
+                        lclProgramRegistration.ProgramRegistrationId = Convert.ToInt32(lclSqlDataReader["prh_pre_id"]);
                     }
 
                     if (lclSqlDataReader["prh_prid"] != DBNull.Value)

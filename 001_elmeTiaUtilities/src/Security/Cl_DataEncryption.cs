@@ -84,8 +84,8 @@ namespace elmeTia.Utilities.Security
                 //Create the stream for encrypting. 
                 using (CryptoStream cs = new CryptoStream(ms, sCrypt.CreateEncryptor(sCrypt.Key, sCrypt.IV), CryptoStreamMode.Read))
                 {
-                    // Create a stream to read the encrypted data from.
-                    using (StreamReader sr = new StreamReader(cs, Encoding.GetEncoding(1250)))
+                    // Create a stream to read the encrypted data from; no BOM detection, so leading bytes that look like one are kept.
+                    using (StreamReader sr = new StreamReader(cs, Encoding.GetEncoding(1250), false))
                     {
                         lvrTextEncrypted = sr.ReadToEnd();
                     }

@@ -161,9 +161,9 @@ namespace elmeTia.Utilities.Privilege.Business
             // Sent as the current Id, which is zero or negative on insert.
             vrcPr_PrivilegeId.Value = vrpPrivilege.Id;
             vrcPr_PrivilegeGroupId.Value = vrpPrivilege.GroupId;
-            vrcPr_PrivilegeSymbol.Value = vrpPrivilege.Symbol;
-            vrcPr_PrivilegeName.Value = vrpPrivilege.Name;
-            vrcPr_PrivilegeDesc.Value = vrpPrivilege.Description;
+            vrcPr_PrivilegeSymbol.Value = (object)vrpPrivilege.Symbol ?? DBNull.Value;
+            vrcPr_PrivilegeName.Value = (object)vrpPrivilege.Name ?? DBNull.Value;
+            vrcPr_PrivilegeDesc.Value = (object)vrpPrivilege.Description ?? DBNull.Value;
             vrcPr_ProgramId.Value = vrpPrivilege.ProgramId;
             vrcPr_Active.Value = vrpPrivilege.Active;
 

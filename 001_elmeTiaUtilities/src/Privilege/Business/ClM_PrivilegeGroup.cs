@@ -120,8 +120,8 @@ namespace elmeTia.Utilities.Privilege.Business
             vrlCommand.Connection = vrpConnection;
 
             vrcPr_PrivilegeId.Value = vrpPrivilegeGroup.Id;
-            vrcPr_PrivilegeName.Value = vrpPrivilegeGroup.Name;
-            vrcPr_PrivilegeDesc.Value = vrpPrivilegeGroup.Description;
+            vrcPr_PrivilegeName.Value = (object)vrpPrivilegeGroup.Name ?? DBNull.Value;
+            vrcPr_PrivilegeDesc.Value = (object)vrpPrivilegeGroup.Description ?? DBNull.Value;
             vrcPr_ProgramId.Value = vrpPrivilegeGroup.ProgramId;
 
             // Has to execute before AfterSave reads the output key.

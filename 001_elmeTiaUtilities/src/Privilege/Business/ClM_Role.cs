@@ -184,9 +184,9 @@ namespace elmeTia.Utilities.Privilege.Business
             vrlCommand.Connection = vrpConnection;
 
             vrcPr_RoleId.Value = vrpRole.Id;
-            vrcPr_RoleSymbol.Value = vrpRole.Symbol;
-            vrcPr_RoleName.Value = vrpRole.Name;
-            vrcPr_RoleDesc.Value = vrpRole.Description;
+            vrcPr_RoleSymbol.Value = (object)vrpRole.Symbol ?? DBNull.Value;
+            vrcPr_RoleName.Value = (object)vrpRole.Name ?? DBNull.Value;
+            vrcPr_RoleDesc.Value = (object)vrpRole.Description ?? DBNull.Value;
             vrcPr_ProgramId.Value = vrpRole.ProgramId;
             vrcPr_Active.Value = vrpRole.Active;
 

@@ -4,7 +4,7 @@ using elmeTia.Customer.CustomerLookUpEdit.View;
 
 namespace elmeTia.Customer.CustomerLookUpEdit.Utilities;
 
-[UserRepositoryItem("RegisterCustomerLookUpEditProperties")]
+[UserRepositoryItem("Register")]
 public class Cl_CustomerLookUpEditProperties : RepositoryItemPopupContainerEdit
 {
     /// <summary>
