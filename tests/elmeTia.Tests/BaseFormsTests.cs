@@ -500,8 +500,9 @@ namespace elmeTia.Tests
             {
                 vrlTimer.Tick += (s, e) =>
                 {
-                    Form vrlDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Widok");
-                    if (vrlDialog == null)
+                    // The dialog pumps messages while it loads, so it is used only once loaded.
+                    Frm_BaseForm vrlDialog = Application.OpenForms.OfType<Frm_BaseForm>().FirstOrDefault(f => f.Text == "Widok");
+                    if (vrlDialog == null || !vrlDialog.Visible || vrlDialog.IsLoading)
                         return;
                     vrlTimer.Stop();
                     ((CheckEdit)vrlDialog.Controls.Find("frbitShowGroupPanel", true).Single()).Checked = true;
