@@ -347,6 +347,26 @@ namespace elmeTia.Tests
             }
         }
 
+        /// <summary>Runs the action while a timer closes each modal dialog it opens; gives their titles.</summary>
+        internal static List<string> ShownDialogs(Action vrpAction)
+        {
+            List<string> vrlDialogs = new List<string>();
+            using (Timer vrlTimer = new Timer { Interval = 200 })
+            {
+                vrlTimer.Tick += (s, e) =>
+                {
+                    foreach (Form vrlDialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        vrlDialogs.Add(vrlDialog.Text);
+                        vrlDialog.Close();
+                    }
+                };
+                vrlTimer.Start();
+                vrpAction();
+            }
+            return vrlDialogs;
+        }
+
         [Fact]
         public void BaseLookUpShowsNullTextPicksRowValueAndRefusesFirstChangeToNull()
         {
@@ -363,21 +383,7 @@ namespace elmeTia.Tests
             Assert.True(vrlFresh.Change(2, null));
 
             // A load that fails when the editor is created is reported.
-            List<string> vrlDialogs = new List<string>();
-            using (Timer vrlTimer = new Timer { Interval = 200 })
-            {
-                vrlTimer.Tick += (s, e) =>
-                {
-                    foreach (Form vrlDialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    {
-                        vrlDialogs.Add(vrlDialog.Text);
-                        vrlDialog.Close();
-                    }
-                };
-                vrlTimer.Start();
-                new FailingTypeLookUp().CreateControl();
-            }
-            Assert.Single(vrlDialogs);
+            Assert.Single(ShownDialogs(() => new FailingTypeLookUp().CreateControl()));
         }
 
         #endregion

@@ -93,21 +93,9 @@ namespace elmeTia.Tests
         [InlineData(true, "elmeTia.Controls")]
         public void WithoutSavedConfigurationShowingTheWindowOpensCompanySelectionAndEndsTheStart(bool vrpFails, string vrpDialogs)
         {
-            List<string> vrlDialogs = new List<string>();
-            using (Timer vrlTimer = new Timer { Interval = 200 })
             using (StartForm vrlForm = new StartForm { Fails = vrpFails })
             {
-                vrlTimer.Tick += (s, e) =>
-                {
-                    foreach (Form vrlDialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    {
-                        vrlDialogs.Add(vrlDialog.Text);
-                        vrlDialog.Close();
-                    }
-                };
-                vrlTimer.Start();
-                vrlForm.Show();
-                Application.DoEvents();
+                List<string> vrlDialogs = BaseFormsTests.ShownDialogs(() => { vrlForm.Show(); Application.DoEvents(); });
 
                 Assert.Equal(vrpDialogs, string.Join(" | ", vrlDialogs));
                 Assert.False(vrlForm.Visible);
