@@ -70,42 +70,42 @@ namespace elmeTia.Utilities.Privilege.Business
             if (Convert.ToInt32(vrcPropertyInfo.GetValue(vrcEntity, null)) > 0)
             {
                 //Update
-                SqlParameter vfcPr_UserIdUpdate = new SqlParameter(vrpColumnPrefix + "_us_idupd", SqlDbType.Int);
-                vfcPr_UserIdUpdate.Direction = ParameterDirection.Input;
+                SqlParameter vrcPr_UserIdUpdate = new SqlParameter(vrpColumnPrefix + "_us_idupd", SqlDbType.Int);
+                vrcPr_UserIdUpdate.Direction = ParameterDirection.Input;
 
-                SqlParameter vfcPr_UserNameUpdate = new SqlParameter(vrpColumnPrefix + "_usnameupd", SqlDbType.VarChar);
-                vfcPr_UserNameUpdate.Direction = ParameterDirection.Input;
+                SqlParameter vrcPr_UserNameUpdate = new SqlParameter(vrpColumnPrefix + "_usnameupd", SqlDbType.VarChar);
+                vrcPr_UserNameUpdate.Direction = ParameterDirection.Input;
 
-                SqlParameter vfcPr_DateUpdate = new SqlParameter(vrpColumnPrefix + "_dateupd", SqlDbType.DateTime);
-                vfcPr_DateUpdate.Direction = ParameterDirection.Input;
+                SqlParameter vrcPr_DateUpdate = new SqlParameter(vrpColumnPrefix + "_dateupd", SqlDbType.DateTime);
+                vrcPr_DateUpdate.Direction = ParameterDirection.Input;
 
-                vfcPr_UserIdUpdate.Value = Cl_ProgramProperties.User.Id;
-                vfcPr_UserNameUpdate.Value = Cl_ProgramProperties.User.FullName;
-                vfcPr_DateUpdate.Value = DateTime.Now;
+                vrcPr_UserIdUpdate.Value = Cl_ProgramProperties.User.Id;
+                vrcPr_UserNameUpdate.Value = Cl_ProgramProperties.User.FullName;
+                vrcPr_DateUpdate.Value = DateTime.Now;
 
-                vrpCommand.Parameters.Add(vfcPr_UserIdUpdate);
-                vrpCommand.Parameters.Add(vfcPr_UserNameUpdate);
-                vrpCommand.Parameters.Add(vfcPr_DateUpdate);
+                vrpCommand.Parameters.Add(vrcPr_UserIdUpdate);
+                vrpCommand.Parameters.Add(vrcPr_UserNameUpdate);
+                vrpCommand.Parameters.Add(vrcPr_DateUpdate);
             }
             else
             {
                 //Save
-                SqlParameter vfcPr_UserIdInsert = new SqlParameter(vrpColumnPrefix + "_us_idins", SqlDbType.Int);
-                vfcPr_UserIdInsert.Direction = ParameterDirection.Input;
+                SqlParameter vrcPr_UserIdInsert = new SqlParameter(vrpColumnPrefix + "_us_idins", SqlDbType.Int);
+                vrcPr_UserIdInsert.Direction = ParameterDirection.Input;
 
-                SqlParameter vfcPr_UserNameInsert = new SqlParameter(vrpColumnPrefix + "_usnameins", SqlDbType.VarChar);
-                vfcPr_UserNameInsert.Direction = ParameterDirection.Input;
+                SqlParameter vrcPr_UserNameInsert = new SqlParameter(vrpColumnPrefix + "_usnameins", SqlDbType.VarChar);
+                vrcPr_UserNameInsert.Direction = ParameterDirection.Input;
 
-                SqlParameter vfcPr_DateInsert = new SqlParameter(vrpColumnPrefix + "_dateins", SqlDbType.DateTime);
-                vfcPr_DateInsert.Direction = ParameterDirection.Input;
+                SqlParameter vrcPr_DateInsert = new SqlParameter(vrpColumnPrefix + "_dateins", SqlDbType.DateTime);
+                vrcPr_DateInsert.Direction = ParameterDirection.Input;
 
-                vfcPr_UserIdInsert.Value = Cl_ProgramProperties.User.Id;
-                vfcPr_UserNameInsert.Value = Cl_ProgramProperties.User.FullName;
-                vfcPr_DateInsert.Value = DateTime.Now;
+                vrcPr_UserIdInsert.Value = Cl_ProgramProperties.User.Id;
+                vrcPr_UserNameInsert.Value = Cl_ProgramProperties.User.FullName;
+                vrcPr_DateInsert.Value = DateTime.Now;
 
-                vrpCommand.Parameters.Add(vfcPr_UserIdInsert);
-                vrpCommand.Parameters.Add(vfcPr_UserNameInsert);
-                vrpCommand.Parameters.Add(vfcPr_DateInsert);
+                vrpCommand.Parameters.Add(vrcPr_UserIdInsert);
+                vrpCommand.Parameters.Add(vrcPr_UserNameInsert);
+                vrpCommand.Parameters.Add(vrcPr_DateInsert);
             }
         }
         
