@@ -22,22 +22,22 @@ namespace elmeTia.Utilities.Privilege.Business
             //Save Entity 
             vrcEntity = vrpEntity;
 
-            Expression expression = vrpFieldSelector;
+            Expression vrlExpression = vrpFieldSelector;
 
             // The selector arrives as a lambda, and only its body, such as e.Id, names the key
             // member.
-            if (expression is LambdaExpression)
+            if (vrlExpression is LambdaExpression)
             {
-                expression = ((LambdaExpression)expression).Body;
+                vrlExpression = ((LambdaExpression)vrlExpression).Body;
             }
 
             // The expression should now be a "ExpressionType.MemberAccess"
-            switch (expression.NodeType)
+            switch (vrlExpression.NodeType)
             {
                 case ExpressionType.MemberAccess:
                     // A field selector would fail this PropertyInfo cast with an
                     // InvalidCastException.
-                    vrcPropertyInfo = (PropertyInfo)((MemberExpression)(expression)).Member;
+                    vrcPropertyInfo = (PropertyInfo)((MemberExpression)(vrlExpression)).Member;
 
                     break;
 
