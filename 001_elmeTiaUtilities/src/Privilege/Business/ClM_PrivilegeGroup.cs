@@ -41,8 +41,8 @@ namespace elmeTia.Utilities.Privilege.Business
                                                                    int vrpPrivilegeGroupId,
                                                                    int vrpProgramId)
         {
-            List<ClE_PrivilegeGroup> vrrPrivilegeGroup = new List<ClE_PrivilegeGroup>();
-            ClE_PrivilegeGroup vrpPrivilegeGroup = null;
+            List<ClE_PrivilegeGroup> vrlPrivilegeGroups = new List<ClE_PrivilegeGroup>();
+            ClE_PrivilegeGroup vrlPrivilegeGroup = null;
 
             SqlCommand vrfCommand = new SqlCommand("sp_pri_GroupLoad");
             vrfCommand.CommandType = CommandType.StoredProcedure;
@@ -66,24 +66,24 @@ namespace elmeTia.Utilities.Privilege.Business
                 {
                     // Only id, name and description are read, so ProgramId stays 0 on every loaded
                     // group.
-                    vrpPrivilegeGroup = new ClE_PrivilegeGroup();
+                    vrlPrivilegeGroup = new ClE_PrivilegeGroup();
 
                     if (vrfReader["xpg_id"] != DBNull.Value)
-                        vrpPrivilegeGroup.Id = Convert.ToInt32(vrfReader["xpg_id"]);
+                        vrlPrivilegeGroup.Id = Convert.ToInt32(vrfReader["xpg_id"]);
 
                     if (vrfReader["xpg_name"] != DBNull.Value)
-                        vrpPrivilegeGroup.Name = Convert.ToString(vrfReader["xpg_name"]);
+                        vrlPrivilegeGroup.Name = Convert.ToString(vrfReader["xpg_name"]);
 
                     if (vrfReader["xpg_desc"] != DBNull.Value)
-                        vrpPrivilegeGroup.Description = Convert.ToString(vrfReader["xpg_desc"]);
+                        vrlPrivilegeGroup.Description = Convert.ToString(vrfReader["xpg_desc"]);
 
-                    vrrPrivilegeGroup.Add(vrpPrivilegeGroup);
+                    vrlPrivilegeGroups.Add(vrlPrivilegeGroup);
                 }
 
                 vrfReader.Close();
             }
 
-            return vrrPrivilegeGroup;
+            return vrlPrivilegeGroups;
         }
 
         #endregion
