@@ -100,34 +100,34 @@ namespace elmeTia.Utilities.Privilege.Business
 
             vrlCommand.CommandType = CommandType.StoredProcedure;
 
-            SqlParameter vrcPr_PrivilegeId = new SqlParameter("@xpg_id", SqlDbType.Int);
+            SqlParameter vrcPr_PrivilegeGroupId = new SqlParameter("@xpg_id", SqlDbType.Int);
             // InputOutput, so an insert can return the new key for AfterSave.
-            vrcPr_PrivilegeId.Direction = ParameterDirection.InputOutput;
+            vrcPr_PrivilegeGroupId.Direction = ParameterDirection.InputOutput;
 
-            SqlParameter vrcPr_PrivilegeName = new SqlParameter("@xpg_name", SqlDbType.VarChar);
-            vrcPr_PrivilegeName.Direction = ParameterDirection.Input;
+            SqlParameter vrcPr_PrivilegeGroupName = new SqlParameter("@xpg_name", SqlDbType.VarChar);
+            vrcPr_PrivilegeGroupName.Direction = ParameterDirection.Input;
 
-            SqlParameter vrcPr_PrivilegeDesc = new SqlParameter("@xpg_desc", SqlDbType.VarChar);
-            vrcPr_PrivilegeDesc.Direction = ParameterDirection.Input;
+            SqlParameter vrcPr_PrivilegeGroupDesc = new SqlParameter("@xpg_desc", SqlDbType.VarChar);
+            vrcPr_PrivilegeGroupDesc.Direction = ParameterDirection.Input;
 
             SqlParameter vrcPr_ProgramId = new SqlParameter("xpg_pr_id", SqlDbType.Int);
             vrcPr_ProgramId.Direction = ParameterDirection.Input;
 
-            vrlCommand.Parameters.Add(vrcPr_PrivilegeId);
-            vrlCommand.Parameters.Add(vrcPr_PrivilegeName);
-            vrlCommand.Parameters.Add(vrcPr_PrivilegeDesc);
+            vrlCommand.Parameters.Add(vrcPr_PrivilegeGroupId);
+            vrlCommand.Parameters.Add(vrcPr_PrivilegeGroupName);
+            vrlCommand.Parameters.Add(vrcPr_PrivilegeGroupDesc);
             vrlCommand.Parameters.Add(vrcPr_ProgramId);
             vrlCommand.Connection = vrpConnection;
 
-            vrcPr_PrivilegeId.Value = vrpPrivilegeGroup.Id;
-            vrcPr_PrivilegeName.Value = (object)vrpPrivilegeGroup.Name ?? DBNull.Value;
-            vrcPr_PrivilegeDesc.Value = (object)vrpPrivilegeGroup.Description ?? DBNull.Value;
+            vrcPr_PrivilegeGroupId.Value = vrpPrivilegeGroup.Id;
+            vrcPr_PrivilegeGroupName.Value = (object)vrpPrivilegeGroup.Name ?? DBNull.Value;
+            vrcPr_PrivilegeGroupDesc.Value = (object)vrpPrivilegeGroup.Description ?? DBNull.Value;
             vrcPr_ProgramId.Value = vrpPrivilegeGroup.ProgramId;
 
             // Has to execute before AfterSave reads the output key.
             vrlCommand.ExecuteNonQuery();
 
-            vrlManagerUtils.AfterSave(vrcPr_PrivilegeId);
+            vrlManagerUtils.AfterSave(vrcPr_PrivilegeGroupId);
         }
 
         /// <summary>
