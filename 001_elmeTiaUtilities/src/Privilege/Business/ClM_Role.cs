@@ -49,7 +49,7 @@ namespace elmeTia.Utilities.Privilege.Business
         /// </summary>
         private IEnumerable<ClE_Role> RoleLoad(SqlConnection vrpConnection, int vrpRoleId, int vrpProgramId, string vrpSymbol)
         {
-            List<ClE_Role> vrlRole = new List<ClE_Role>();
+            List<ClE_Role> vrlRoles = new List<ClE_Role>();
             ClE_Role vrcRole = null;
 
             SqlCommand vrfCommand = new SqlCommand("sp_pri_RoleLoad");
@@ -118,13 +118,13 @@ namespace elmeTia.Utilities.Privilege.Business
                     if (vrfReader["ro_dateupd"] != DBNull.Value)
                         vrcRole.DateUpdate = Convert.ToDateTime(vrfReader["ro_dateupd"]);
 
-                    vrlRole.Add(vrcRole);
+                    vrlRoles.Add(vrcRole);
                 }
 
                 vrfReader.Close();
             }
 
-            return vrlRole;
+            return vrlRoles;
         }
 
         #endregion
