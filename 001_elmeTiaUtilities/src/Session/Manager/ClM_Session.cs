@@ -97,31 +97,31 @@ namespace elmeTia.Utilities.Session.Manager
             }
         }
 
-        private ClE_Session GetSessionFromDR(SqlDataReader readerp)
+        private ClE_Session GetSessionFromDR(SqlDataReader vrpReader)
         {
             ClE_Session lvrSession = null;
 
-            if (readerp.Read())
+            if (vrpReader.Read())
             {
                 lvrSession = new ClE_Session();
-                if (readerp["se_guid"] != DBNull.Value)
+                if (vrpReader["se_guid"] != DBNull.Value)
                 {
-                    lvrSession.Guid = Guid.Parse(Convert.ToString(readerp["se_guid"]));
+                    lvrSession.Guid = Guid.Parse(Convert.ToString(vrpReader["se_guid"]));
                 }
-                if (readerp["se_createddate"] != DBNull.Value)
+                if (vrpReader["se_createddate"] != DBNull.Value)
                 {
-                    lvrSession.Date = Convert.ToDateTime(readerp["se_createddate"]);
+                    lvrSession.Date = Convert.ToDateTime(vrpReader["se_createddate"]);
                 }
-                if (readerp["se_machinename"] != DBNull.Value)
+                if (vrpReader["se_machinename"] != DBNull.Value)
                 {
-                    lvrSession.Computer = Convert.ToString(readerp["se_machinename"]);
+                    lvrSession.Computer = Convert.ToString(vrpReader["se_machinename"]);
                 }
-                if (readerp["se_usname"] != DBNull.Value)
+                if (vrpReader["se_usname"] != DBNull.Value)
                 {
-                    lvrSession.UserName = Convert.ToString(readerp["se_usname"]);
+                    lvrSession.UserName = Convert.ToString(vrpReader["se_usname"]);
                 }
             }
-            readerp.Close();
+            vrpReader.Close();
             return lvrSession;
         }
 
