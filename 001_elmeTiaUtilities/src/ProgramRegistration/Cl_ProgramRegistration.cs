@@ -484,11 +484,11 @@ namespace elmeTia.Utilities.ProgramRegistration.Business
             lclSqlCommand.ExecuteNonQuery();
         }
 
-        public void AddToHistory(ClE_ProgramRegistration vroProgramRegistration)
+        public void AddToHistory(ClE_ProgramRegistration vrpProgramRegistration)
         {
             using (Cl_Connection lclConnection = new Cl_Connection())
             {
-                this.AddToHistory(lclConnection.GetConnection(), vroProgramRegistration);
+                this.AddToHistory(lclConnection.GetConnection(), vrpProgramRegistration);
             }
         }
     }
