@@ -74,8 +74,7 @@ namespace elmeTia.Utilities.ProgramRegistration
         /// </summary>
         public bool CanRegister()
         {
-            Cl_DatabaseManager lclDatabaseManager = new Cl_DatabaseManager();
-            return lclDatabaseManager.IsTableExists("tb_pre_ProgramRegistration");
+            return new Cl_DatabaseManager().IsTableExists("tb_pre_ProgramRegistration");
         }
 
         /// <summary>
@@ -84,8 +83,7 @@ namespace elmeTia.Utilities.ProgramRegistration
         /// </summary>
         private string GetApplicationFrameVersion()
         {
-            FileVersionInfo lrFileVersionInfo = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location);
-            return lrFileVersionInfo.FileVersion;
+            return FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).FileVersion;
         }
 
         public ClM_ProgramRegistration GetDbManager()
