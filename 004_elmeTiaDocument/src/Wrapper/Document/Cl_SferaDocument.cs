@@ -15,7 +15,7 @@ namespace elmeTia.Document.Wrapper.Document
     internal class Cl_SferaDocument : I_Document, IDisposable
     {
         /// <summary>Statusy dokumentu</summary>
-        private static readonly Dictionary<E_DocumentStatus, SubiektDokumentStatusEnum> vrcStatusConnector;
+        private static readonly Dictionary<E_DocumentStatus, SubiektDokumentStatusEnum> vrsStatusConnector;
     
         /// <summary>Pola niestandardowe obiektu</summary>
         private I_ObjectField vrcObjectField;
@@ -29,7 +29,7 @@ namespace elmeTia.Document.Wrapper.Document
         {
             // Each Sfera status must appear only once here, because the Status getter looks
             // entries up by value with Single.
-            vrcStatusConnector = new Dictionary<E_DocumentStatus, SubiektDokumentStatusEnum>()
+            vrsStatusConnector = new Dictionary<E_DocumentStatus, SubiektDokumentStatusEnum>()
             {
                 {E_DocumentStatus.Ordered, SubiektDokumentStatusEnum.gtaSubiektDokumentStatusWywolany },
                 {E_DocumentStatus.Delayed, SubiektDokumentStatusEnum.gtaSubiektDokumentStatusOdlozony },
@@ -195,12 +195,12 @@ namespace elmeTia.Document.Wrapper.Document
                 // Single requires the stored status to match exactly one mapped value, so a status
                 // outside the six entries throws InvalidOperationException instead of returning a
                 // default.
-                return vrcStatusConnector
-                    .Single(vrmSphereStatus => (int)vrmSphereStatus.Value == Convert.ToInt32(InsertDocument.StatusDokumentu)).Key;
+                return vrsStatusConnector
+                    .Single(vrlSphereStatus => (int)vrlSphereStatus.Value == Convert.ToInt32(InsertDocument.StatusDokumentu)).Key;
             }
             // The dictionary indexer throws KeyNotFoundException for any E_DocumentStatus value
-            // that has no entry in vrcStatusConnector.
-            set { InsertDocument.StatusDokumentu = (int)vrcStatusConnector[value]; }
+            // that has no entry in vrsStatusConnector.
+            set { InsertDocument.StatusDokumentu = (int)vrsStatusConnector[value]; }
         }
 
         /// <summary>Tablica dokumentów źródłowych</summary>
