@@ -13,7 +13,7 @@ namespace elmeTia.Document.Business
     {
         #region Fields
 
-        private SuDokumentyManager vrlDocumentManager;
+        private SuDokumentyManager vrcDocumentManager;
         private bool vrcDispose;
         private E_Type vrcType;
         private E_SubType vrcSubType;
@@ -190,8 +190,8 @@ namespace elmeTia.Document.Business
                 {
                     ChangeToOryginalWarehouse();
                     Document.Zamknij();
-                    elmeTia.Utilities.Cl_ComObjectManager.ReleaseObject(vrlDocumentManager);
-                    vrlDocumentManager = null;
+                    elmeTia.Utilities.Cl_ComObjectManager.ReleaseObject(vrcDocumentManager);
+                    vrcDocumentManager = null;
                     elmeTia.Utilities.Cl_ComObjectManager.ReleaseObject(Document);
                     Document = null;
                 }
@@ -243,10 +243,10 @@ namespace elmeTia.Document.Business
         {
             if (vrcNavireo)
             {
-                vrlDocumentManager = elmeTia.Utilities.Cl_ProgramProperties.vrsNavireo.SuDokumentyManager;
+                vrcDocumentManager = elmeTia.Utilities.Cl_ProgramProperties.vrsNavireo.SuDokumentyManager;
                 return;
             }
-            vrlDocumentManager = elmeTia.Utilities.Cl_ProgramProperties.vrsSubiekt.SuDokumentyManager;
+            vrcDocumentManager = elmeTia.Utilities.Cl_ProgramProperties.vrsSubiekt.SuDokumentyManager;
         }
         /// <summary>
         /// A type with no case here leaves Document null.
@@ -257,62 +257,62 @@ namespace elmeTia.Document.Business
             {
                 case E_Type.FS:
                     {
-                        Document = vrlDocumentManager.DodajFS();
+                        Document = vrcDocumentManager.DodajFS();
                         break;
                     }
                 case E_Type.FZ:
                     {
-                        Document = vrlDocumentManager.DodajFZ();
+                        Document = vrcDocumentManager.DodajFZ();
                         break;
                     }
                 case E_Type.KFS:
                     {
-                        Document = vrlDocumentManager.DodajKFS();
+                        Document = vrcDocumentManager.DodajKFS();
                         break;
                     }
                 case E_Type.KFZ:
                     {
-                        Document = vrlDocumentManager.DodajKFZ();
+                        Document = vrcDocumentManager.DodajKFZ();
                         break;
                     }
                 case E_Type.PZ:
                     {
-                        Document = vrlDocumentManager.DodajPZ();
+                        Document = vrcDocumentManager.DodajPZ();
                         break;
                     }
                 case E_Type.WZ:
                     {
-                        Document = vrlDocumentManager.DodajWZ();
+                        Document = vrcDocumentManager.DodajWZ();
                         break;
                     }
                 case E_Type.ZD:
                     {
-                        Document = vrlDocumentManager.DodajZD();
+                        Document = vrcDocumentManager.DodajZD();
                         break;
                     }
                 case E_Type.ZK:
                     {
-                        Document = vrlDocumentManager.DodajZK();
+                        Document = vrcDocumentManager.DodajZK();
                         break;
                     }
                 case E_Type.ZW:
                     {
-                        Document = vrlDocumentManager.DodajZW();
+                        Document = vrcDocumentManager.DodajZW();
                         break;
                     }
                 case E_Type.RW:
                     {
-                        Document = vrlDocumentManager.DodajRW();
+                        Document = vrcDocumentManager.DodajRW();
                         break;
                     }
                 case E_Type.PW:
                     {
-                        Document = vrlDocumentManager.DodajPW();
+                        Document = vrcDocumentManager.DodajPW();
                         break;
                     }
                 case E_Type.MM:
                     {
-                        Document = vrlDocumentManager.DodajMM();
+                        Document = vrcDocumentManager.DodajMM();
                         // Only MM takes a receiving warehouse. It comes from the second
                         // constructor's vrpSecondWarehouseId.
                         Document.MagazynOdbiorczyId = vrcSecondWarehouseId;
@@ -324,7 +324,7 @@ namespace elmeTia.Document.Business
         {
             try
             {
-                Document = vrlDocumentManager.WczytajDokument(vrpDocumentId);// create from id
+                Document = vrcDocumentManager.WczytajDokument(vrpDocumentId);// create from id
             }
             catch
             {
