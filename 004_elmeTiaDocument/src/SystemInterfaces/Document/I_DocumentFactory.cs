@@ -37,7 +37,7 @@ namespace elmeTia.SystemInterfaces.Document
 
         void RemovePositionFromDocument(I_Document vrpDocument, I_DocumentPosition vrpPosition);
 
-        void BasedOnAnotherDocument(I_Document vrlChildDocument, int vrpBaseDocumentId);
+        void BasedOnAnotherDocument(I_Document vrpChildDocument, int vrpBaseDocumentId);
 
         void SaveDocument(I_Document vrpDocument);
 

@@ -510,9 +510,9 @@ namespace elmeTia.Document.Wrapper.Document
             return this.CreateDocument(E_SphereDocumentType.ParagonImienny, vrpWarehouseId);
         }
 
-        public void BasedOnAnotherDocument(I_Document vrlChildDocument, int vrpBaseDocumentId)
+        public void BasedOnAnotherDocument(I_Document vrpChildDocument, int vrpBaseDocumentId)
         {
-            Cl_SferaDocument vrlSferaDocument = vrlChildDocument as Cl_SferaDocument;
+            Cl_SferaDocument vrlSferaDocument = vrpChildDocument as Cl_SferaDocument;
 
             if (vrlSferaDocument != null)
             {
