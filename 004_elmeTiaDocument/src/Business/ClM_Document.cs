@@ -43,11 +43,11 @@ namespace elmeTia.Document.Business
 
         public IEnumerable<ClE_Document> DocumentLoad(Cl_DocumentFilter vrpDocumentFilter)
         {
-            // The list is complete before vlCo is disposed, so the returned documents do not
+            // The list is complete before vlConnection is disposed, so the returned documents do not
             // depend on that connection.
-            using (Cl_Connection vlCo = new Cl_Connection())
+            using (Cl_Connection vlConnection = new Cl_Connection())
             {
-                return DocumentLoad(vlCo.GetConnection(),vrpDocumentFilter);
+                return DocumentLoad(vlConnection.GetConnection(),vrpDocumentFilter);
             }
         }
          /// <summary>Public metoda klasy M_Document - która pobiera listę dokumentów za pomocą podanego połączenia</summary>
