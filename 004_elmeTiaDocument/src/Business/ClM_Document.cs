@@ -84,8 +84,8 @@ namespace elmeTia.Document.Business
             ParDateTo.Direction = ParameterDirection.Input;
 
             //!Parametr_Warehouse!//
-            SqlParameter vrpParWarehouse = new SqlParameter("@dok_WarehouseId", SqlDbType.Int);
-            vrpParWarehouse.Direction = ParameterDirection.Input;
+            SqlParameter ParWarehouse = new SqlParameter("@dok_WarehouseId", SqlDbType.Int);
+            ParWarehouse.Direction = ParameterDirection.Input;
 
             vlCommand.Connection = vrpConnection;
             // The id is passed as is. Type and warehouse values are assigned per call in the loop
@@ -118,7 +118,7 @@ namespace elmeTia.Document.Business
             vlCommand.Parameters.Add(ParType);
             vlCommand.Parameters.Add(ParDateFrom);
             vlCommand.Parameters.Add(ParDateTo);
-            vlCommand.Parameters.Add(vrpParWarehouse);
+            vlCommand.Parameters.Add(ParWarehouse);
             
 
             // The procedure runs once per type and warehouse pair, and all results are appended in
@@ -129,7 +129,7 @@ namespace elmeTia.Document.Business
                 ParType.Value = vlDocumentType;
                 foreach (int vlwarehouse in vrpDocumentFilter.Warehouse)
                 {
-                    vrpParWarehouse.Value = vlwarehouse;
+                    ParWarehouse.Value = vlwarehouse;
                     // Each reader is disposed before the next ExecuteReader on the same
                     // connection, because a connection allows only one open reader unless MARS is
                     // enabled.
