@@ -168,24 +168,24 @@ namespace elmeTia.Document.Business
          public void GetPayer(IEnumerable<ClE_Document> vrpDocuments)
          {
              List <ClE_Customer> vlCustomerList= new List<ClE_Customer>();
-             foreach (ClE_Document vrpDocument in vrpDocuments)
+             foreach (ClE_Document vrlDocument in vrpDocuments)
              {
-                 ClE_Customer vlCustomer = vlCustomerList.SingleOrDefault(vrlItem => vrlItem.Id == vrpDocument.PayerId);
+                 ClE_Customer vlCustomer = vlCustomerList.SingleOrDefault(vrlItem => vrlItem.Id == vrlDocument.PayerId);
 
                  if (vlCustomer == null)
                  {
-                     if (vrpDocument.PayerId > 0)
+                     if (vrlDocument.PayerId > 0)
                      {
                          // SingleOrDefault throws InvalidOperationException if the id filter
                          // matches more than one customer. If none match, Payer is set to null.
-                         vlCustomer = ClM_Customer.LoadCustomer(new Cl_CustomerFilter(){Id=vrpDocument.PayerId}).SingleOrDefault();
-                         vrpDocument.Payer = vlCustomer;
+                         vlCustomer = ClM_Customer.LoadCustomer(new Cl_CustomerFilter(){Id=vrlDocument.PayerId}).SingleOrDefault();
+                         vrlDocument.Payer = vlCustomer;
                          if (vlCustomer != null) vlCustomerList.Add(vlCustomer);
                      }
                  }
                  else
                  {
-                     vrpDocument.Payer = vlCustomer;
+                     vrlDocument.Payer = vlCustomer;
                  }
              }
          }
@@ -209,14 +209,14 @@ namespace elmeTia.Document.Business
              // A null dictionary leaves every document's Warehouse untouched.
              if (vlWarehouseList != null)
              {
-                 foreach (ClE_Document vrpDocument in vrpDocuments)
+                 foreach (ClE_Document vrlDocument in vrpDocuments)
                  {
                      // Documents with WarehouseId 0 or below keep their current Warehouse.
-                     if (vrpDocument.WarehouseId > 0)
+                     if (vrlDocument.WarehouseId > 0)
                      {
                          // If no warehouse matches, Warehouse becomes null. SingleOrDefault throws
                          // if two dictionary entries share the same Id.
-                         vrpDocument.Warehouse = vlWarehouseList.SingleOrDefault(vrpWarhouse => vrpWarhouse.Id == vrpDocument.WarehouseId);
+                         vrlDocument.Warehouse = vlWarehouseList.SingleOrDefault(vrlWarehouse => vrlWarehouse.Id == vrlDocument.WarehouseId);
                      }
                  }
              }
@@ -234,24 +234,24 @@ namespace elmeTia.Document.Business
          public void GetRecipient(IEnumerable<ClE_Document> vrpDocuments)
          {
              List<ClE_Customer> vlCustomerList = new List<ClE_Customer>();
-             foreach (ClE_Document vrpDocument in vrpDocuments)
+             foreach (ClE_Document vrlDocument in vrpDocuments)
              {
-                 ClE_Customer vlCustomer = vlCustomerList.SingleOrDefault(vrlItem => vrlItem.Id == vrpDocument.RecipientId);
+                 ClE_Customer vlCustomer = vlCustomerList.SingleOrDefault(vrlItem => vrlItem.Id == vrlDocument.RecipientId);
 
                  if (vlCustomer == null)
                  {
-                     if (vrpDocument.RecipientId > 0)
+                     if (vrlDocument.RecipientId > 0)
                      {
                          // Throws InvalidOperationException if more than one customer matches the
                          // id. If none match, Recipient is set to null.
-                         vlCustomer = ClM_Customer.LoadCustomer(new Cl_CustomerFilter() { Id = vrpDocument.RecipientId }).SingleOrDefault();
-                         vrpDocument.Recipient = vlCustomer;
+                         vlCustomer = ClM_Customer.LoadCustomer(new Cl_CustomerFilter() { Id = vrlDocument.RecipientId }).SingleOrDefault();
+                         vrlDocument.Recipient = vlCustomer;
                          if (vlCustomer != null) vlCustomerList.Add(vlCustomer);
                      }
                  }
                  else
                  {
-                     vrpDocument.Recipient = vlCustomer;
+                     vrlDocument.Recipient = vlCustomer;
                  }
              }
          }
