@@ -291,154 +291,154 @@ namespace elmeTia.Document.Business
          /// indexer throws IndexOutOfRangeException. A NULL column leaves the property at its
          /// default value.
          /// </summary>
-         private static void GetDocumentData(SqlDataReader vrlReader, ClE_Document vrlDocumentSys)
+         private static void GetDocumentData(SqlDataReader vrpReader, ClE_Document vrpDocument)
          {
              //dok_Id 1
-             if (vrlReader["dok_Id"] != System.DBNull.Value)
+             if (vrpReader["dok_Id"] != System.DBNull.Value)
              {
-                 vrlDocumentSys.Id = Convert.ToInt32(vrlReader["dok_Id"]);
+                 vrpDocument.Id = Convert.ToInt32(vrpReader["dok_Id"]);
              }
 
              //dok_Typ 4
-             if (vrlReader["dok_Typ"] != System.DBNull.Value)
+             if (vrpReader["dok_Typ"] != System.DBNull.Value)
              {
-                 vrlDocumentSys.Type = Convert.ToInt32(vrlReader["dok_Typ"]);
+                 vrpDocument.Type = Convert.ToInt32(vrpReader["dok_Typ"]);
              }
 
              //dok_Podtyp 5
-             if (vrlReader["dok_Podtyp"] != System.DBNull.Value)
+             if (vrpReader["dok_Podtyp"] != System.DBNull.Value)
              {
-                 vrlDocumentSys.Subtype = Convert.ToInt32(vrlReader["dok_Podtyp"]);
+                 vrpDocument.Subtype = Convert.ToInt32(vrpReader["dok_Podtyp"]);
              }
 
              //dok_MagId 6
-             if (vrlReader["dok_MagId"] != System.DBNull.Value)
+             if (vrpReader["dok_MagId"] != System.DBNull.Value)
              {
-                 vrlDocumentSys.WarehouseId = Convert.ToInt32(vrlReader["dok_MagId"]);
+                 vrpDocument.WarehouseId = Convert.ToInt32(vrpReader["dok_MagId"]);
              }
 
              //dok_Nr 101
-             if (vrlReader["dok_Nr"] != System.DBNull.Value)
+             if (vrpReader["dok_Nr"] != System.DBNull.Value)
              {
-                 vrlDocumentSys.Number = Convert.ToInt32(vrlReader["dok_Nr"]);
+                 vrpDocument.Number = Convert.ToInt32(vrpReader["dok_Nr"]);
              }
 
              //dok_NrPelny 102
-             if (vrlReader["dok_NrPelny"] != System.DBNull.Value)
+             if (vrpReader["dok_NrPelny"] != System.DBNull.Value)
              {
-                 vrlDocumentSys.FullNumber = Convert.ToString(vrlReader["dok_NrPelny"]);
+                 vrpDocument.FullNumber = Convert.ToString(vrpReader["dok_NrPelny"]);
              }
 
              //dok_DoDokId 103
-             if (vrlReader["dok_DoDokId"] != System.DBNull.Value)
+             if (vrpReader["dok_DoDokId"] != System.DBNull.Value)
              {
-                 vrlDocumentSys.RelatedDocumentId = Convert.ToInt32(vrlReader["dok_DoDokId"]);
+                 vrpDocument.RelatedDocumentId = Convert.ToInt32(vrpReader["dok_DoDokId"]);
              }
 
              //dok_DoDokNrPelny 104
-             if (vrlReader["dok_DoDokNrPelny"] != System.DBNull.Value)
+             if (vrpReader["dok_DoDokNrPelny"] != System.DBNull.Value)
              {
-                 vrlDocumentSys.RelatedDocumentFullNumber = Convert.ToString(vrlReader["dok_DoDokNrPelny"]);
+                 vrpDocument.RelatedDocumentFullNumber = Convert.ToString(vrpReader["dok_DoDokNrPelny"]);
              }
 
              //dok_PlatnikId 105
-             if (vrlReader["dok_PlatnikId"] != System.DBNull.Value)
+             if (vrpReader["dok_PlatnikId"] != System.DBNull.Value)
              {
-                 vrlDocumentSys.PayerId = Convert.ToInt32(vrlReader["dok_PlatnikId"]);
+                 vrpDocument.PayerId = Convert.ToInt32(vrpReader["dok_PlatnikId"]);
              }
 
              //dok_OdbiorcaId 106
-             if (vrlReader["dok_OdbiorcaId"] != System.DBNull.Value)
+             if (vrpReader["dok_OdbiorcaId"] != System.DBNull.Value)
              {
-                 vrlDocumentSys.RecipientId = Convert.ToInt32(vrlReader["dok_OdbiorcaId"]);
+                 vrpDocument.RecipientId = Convert.ToInt32(vrpReader["dok_OdbiorcaId"]);
              }
 
              //dok_Wystawil 108
-             if (vrlReader["dok_Wystawil"] != System.DBNull.Value)
+             if (vrpReader["dok_Wystawil"] != System.DBNull.Value)
              {
-                 vrlDocumentSys.Issued = Convert.ToString(vrlReader["dok_Wystawil"]);
+                 vrpDocument.Issued = Convert.ToString(vrpReader["dok_Wystawil"]);
              }
 
              //dok_Odebral 109
-             if (vrlReader["dok_Odebral"] != System.DBNull.Value)
+             if (vrpReader["dok_Odebral"] != System.DBNull.Value)
              {
-                 vrlDocumentSys.Received = Convert.ToString(vrlReader["dok_Odebral"]);
+                 vrpDocument.Received = Convert.ToString(vrpReader["dok_Odebral"]);
              }
 
              //dok_WartMag 202
-             if (vrlReader["dok_WartMag"] != System.DBNull.Value)
+             if (vrpReader["dok_WartMag"] != System.DBNull.Value)
              {
                  // Money columns are read with Convert.ToDecimal, so the values stay exact with no
                  // floating-point rounding.
-                 vrlDocumentSys.WarehouseValue = Convert.ToDecimal(vrlReader["dok_WartMag"]);
+                 vrpDocument.WarehouseValue = Convert.ToDecimal(vrpReader["dok_WartMag"]);
              }
 
              //dok_WartNetto 203
-             if (vrlReader["dok_WartNetto"] != System.DBNull.Value)
+             if (vrpReader["dok_WartNetto"] != System.DBNull.Value)
              {
-                 vrlDocumentSys.NetValue = Convert.ToDecimal(vrlReader["dok_WartNetto"]);
+                 vrpDocument.NetValue = Convert.ToDecimal(vrpReader["dok_WartNetto"]);
              }
 
              //dok_WartVat 204
-             if (vrlReader["dok_WartVat"] != System.DBNull.Value)
+             if (vrpReader["dok_WartVat"] != System.DBNull.Value)
              {
-                 vrlDocumentSys.VATValue = Convert.ToDecimal(vrlReader["dok_WartVat"]);
+                 vrpDocument.VATValue = Convert.ToDecimal(vrpReader["dok_WartVat"]);
              }
 
              //dok_WartBrutto 205
-             if (vrlReader["dok_WartBrutto"] != System.DBNull.Value)
+             if (vrpReader["dok_WartBrutto"] != System.DBNull.Value)
              {
-                 vrlDocumentSys.GrossValue = Convert.ToDecimal(vrlReader["dok_WartBrutto"]);
+                 vrpDocument.GrossValue = Convert.ToDecimal(vrpReader["dok_WartBrutto"]);
              }
 
              //dok_Waluta 206
-             if (vrlReader["dok_Waluta"] != System.DBNull.Value)
+             if (vrpReader["dok_Waluta"] != System.DBNull.Value)
              {
-                 vrlDocumentSys.Currency = Convert.ToString(vrlReader["dok_Waluta"]);
+                 vrpDocument.Currency = Convert.ToString(vrpReader["dok_Waluta"]);
              }
 
              //dok_Uwagi 251
-             if (vrlReader["dok_Uwagi"] != System.DBNull.Value)
+             if (vrpReader["dok_Uwagi"] != System.DBNull.Value)
              {
-                 vrlDocumentSys.Notes= Convert.ToString(vrlReader["dok_Uwagi"]);
+                 vrpDocument.Notes= Convert.ToString(vrpReader["dok_Uwagi"]);
              }
 
              //dok_Tytul 256
-             if (vrlReader["dok_Tytul"] != System.DBNull.Value)
+             if (vrpReader["dok_Tytul"] != System.DBNull.Value)
              {
-                 vrlDocumentSys.Title = Convert.ToString(vrlReader["dok_Tytul"]);
+                 vrpDocument.Title = Convert.ToString(vrpReader["dok_Tytul"]);
              }
 
              //dok_Status 501
-             if (vrlReader["dok_Status"] != System.DBNull.Value)
+             if (vrpReader["dok_Status"] != System.DBNull.Value)
              {
-                 vrlDocumentSys.Status = Convert.ToInt32(vrlReader["dok_Status"]);
+                 vrpDocument.Status = Convert.ToInt32(vrpReader["dok_Status"]);
              }
 
              //dok_OdbiorcaAdreshId 804
-             if (vrlReader["dok_OdbiorcaAdreshId"] != System.DBNull.Value)
+             if (vrpReader["dok_OdbiorcaAdreshId"] != System.DBNull.Value)
              {
-                 vrlDocumentSys.AddressHistoryId = Convert.ToInt32(vrlReader["dok_OdbiorcaAdreshId"]);
+                 vrpDocument.AddressHistoryId = Convert.ToInt32(vrpReader["dok_OdbiorcaAdreshId"]);
              }
 
              // dok_MscWyst
-             if (vrlReader["dok_MscWyst"] != (object)System.DBNull.Value)
+             if (vrpReader["dok_MscWyst"] != (object)System.DBNull.Value)
              {
-                 vrlDocumentSys.City = Convert.ToString(vrlReader["dok_MscWyst"]);
+                 vrpDocument.City = Convert.ToString(vrpReader["dok_MscWyst"]);
              }
 
              // dok_DataWyst
-             if (vrlReader["dok_DataWyst"] != (object)System.DBNull.Value)
+             if (vrpReader["dok_DataWyst"] != (object)System.DBNull.Value)
              {
                  // Convert.ToDateTime takes the column's DateTime as is. No time zone or kind
                  // adjustment is applied.
-                 vrlDocumentSys.Date = Convert.ToDateTime(vrlReader["dok_DataWyst"]);
+                 vrpDocument.Date = Convert.ToDateTime(vrpReader["dok_DataWyst"]);
              }
 
              // dok_OdbiorcaAdreshId 804
-             if (vrlReader["dok_OdbiorcaAdreshId"] != (object)System.DBNull.Value)
+             if (vrpReader["dok_OdbiorcaAdreshId"] != (object)System.DBNull.Value)
              {
-                 vrlDocumentSys.AddressHistoryId = Convert.ToInt32(vrlReader["dok_OdbiorcaAdreshId"]);
+                 vrpDocument.AddressHistoryId = Convert.ToInt32(vrpReader["dok_OdbiorcaAdreshId"]);
              }
          }
          #endregion
