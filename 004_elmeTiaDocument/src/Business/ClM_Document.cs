@@ -422,13 +422,13 @@ namespace elmeTia.Document.Business
              }
 
              // dok_MscWyst
-             if (vrpReader["dok_MscWyst"] != (object)System.DBNull.Value)
+             if (vrpReader["dok_MscWyst"] != System.DBNull.Value)
              {
                  vrpDocument.City = Convert.ToString(vrpReader["dok_MscWyst"]);
              }
 
              // dok_DataWyst
-             if (vrpReader["dok_DataWyst"] != (object)System.DBNull.Value)
+             if (vrpReader["dok_DataWyst"] != System.DBNull.Value)
              {
                  // Convert.ToDateTime takes the column's DateTime as is. No time zone or kind
                  // adjustment is applied.
@@ -436,7 +436,7 @@ namespace elmeTia.Document.Business
              }
 
              // dok_OdbiorcaAdreshId 804
-             if (vrpReader["dok_OdbiorcaAdreshId"] != (object)System.DBNull.Value)
+             if (vrpReader["dok_OdbiorcaAdreshId"] != System.DBNull.Value)
              {
                  vrpDocument.AddressHistoryId = Convert.ToInt32(vrpReader["dok_OdbiorcaAdreshId"]);
              }
