@@ -199,9 +199,9 @@ namespace elmeTia.Document.Wrapper.Stocktaking
     /// </summary>
     protected void Dispose(bool vrpDisposing)
     {
-      foreach (var vrzcInsertPartialStocktakingDocument in vrcObjectsToDispose)
+      foreach (var vrlObject in vrcObjectsToDispose)
       {
-        vrzcInsertPartialStocktakingDocument.Dispose();
+        vrlObject.Dispose();
       }
 
       vrcObjectsToDispose.Clear();
