@@ -114,9 +114,9 @@ namespace elmeTia.Document.Wrapper.SalesChance
                     List<I_DocumentPosition> vrlLocalPositions = new List<I_DocumentPosition>();
                     // The external collection is indexed from 1 to Liczba, e.g. Liczba 3 gives
                     // items 1, 2, 3; with Liczba 0 the offer keeps an empty list.
-                    for (int vrpOfferPosition = 1; vrpOfferPosition <= vrlSfereDocumentPositions.Liczba; vrpOfferPosition++)
+                    for (int vrlOfferPosition = 1; vrlOfferPosition <= vrlSfereDocumentPositions.Liczba; vrlOfferPosition++)
                     {
-                        InsERT.SuPozycja vrlSferePosition = (InsERT.SuPozycja)vrlSfereDocumentPositions[vrpOfferPosition];
+                        InsERT.SuPozycja vrlSferePosition = (InsERT.SuPozycja)vrlSfereDocumentPositions[vrlOfferPosition];
 
                         Cl_SferaDocumentPosition vrlPosition = new Cl_SferaDocumentPosition(vrlSferePosition);
                         vrlLocalPositions.Add(vrlPosition);
@@ -180,14 +180,14 @@ namespace elmeTia.Document.Wrapper.SalesChance
                     vrlSuPozycje = vrlPositionsHelper.Offer.Pozycje;
                     // Dodaj adds the product to the external offer first; the wrapper then joins
                     // the local list.
-                    Cl_SferaDocumentPosition vrlCahcley = new Cl_SferaDocumentPosition((InsERT.SuPozycja)vrlSuPozycje.Dodaj(vrpSystemProductId));
+                    Cl_SferaDocumentPosition vrlNewPosition = new Cl_SferaDocumentPosition((InsERT.SuPozycja)vrlSuPozycje.Dodaj(vrpSystemProductId));
                     // Positions is typed as IEnumerable, so a copy is built and swapped in instead
                     // of adding in place.
                     List<I_DocumentPosition> vrlTmpPositions = new List<I_DocumentPosition>(vrlPositionsHelper.Positions);
-                    vrlTmpPositions.Add(vrlCahcley);
+                    vrlTmpPositions.Add(vrlNewPosition);
 
                     vrlPositionsHelper.Positions = vrlTmpPositions;
-                    return vrlCahcley;
+                    return vrlNewPosition;
                 }
                 finally
                 {
