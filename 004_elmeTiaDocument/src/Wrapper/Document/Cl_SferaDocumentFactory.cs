@@ -148,8 +148,7 @@ namespace elmeTia.Document.Wrapper.Document
                 vrlSferaDocument.InsertDocument.Wyswietl(vrpShowOnly);
 
                 // Correction lines are read with their own wrapper, as in LoadDocument.
-                IEnumerable<I_DocumentPosition> vrlNewPositions = IsDocumentInvoiceReturn(vrlSferaDocument) ? GetInvoiceReturnLines(vrlSferaDocument) : GetPositions(vrlSferaDocument);
-                vrlSferaDocument.Positions = vrlNewPositions;
+                vrlSferaDocument.Positions = IsDocumentInvoiceReturn(vrlSferaDocument) ? GetInvoiceReturnLines(vrlSferaDocument) : GetPositions(vrlSferaDocument);
                 // Values read back after the window closes are flagged as changed, unlike the
                 // false used on load and create.
                 this.GetDocumentOwnFields(vrlSferaDocument, true);
@@ -353,8 +352,7 @@ namespace elmeTia.Document.Wrapper.Document
                 // at 1, 2 and 3. An empty document leaves the loop without reading anything.
                 for (int vrPosition = 1; vrPosition <= vrlPositions.Liczba; vrPosition++)
                 {
-                    Cl_SferaInvoiceReturnLine vrlLine = new Cl_SferaInvoiceReturnLine((InsERT.SuPozycjaKorekty)vrlPositions[vrPosition]);
-                    vrlNewPositions.Add(vrlLine);
+                    vrlNewPositions.Add(new Cl_SferaInvoiceReturnLine((InsERT.SuPozycjaKorekty)vrlPositions[vrPosition]));
                 }
                 return vrlNewPositions;
             }
@@ -378,8 +376,7 @@ namespace elmeTia.Document.Wrapper.Document
                 List<I_DocumentPosition> vrlNewPositions = new List<I_DocumentPosition>();
                 for (int vrPosition = 1; vrPosition <= vrlPositions.Liczba; vrPosition++)
                 {
-                    Cl_SferaDocumentPosition vrlPosition = new Cl_SferaDocumentPosition((InsERT.SuPozycja)vrlPositions[vrPosition]);
-                    vrlNewPositions.Add(vrlPosition);
+                    vrlNewPositions.Add(new Cl_SferaDocumentPosition((InsERT.SuPozycja)vrlPositions[vrPosition]));
                 }
                 return vrlNewPositions;
             }

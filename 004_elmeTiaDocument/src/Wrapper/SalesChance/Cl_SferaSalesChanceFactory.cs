@@ -116,10 +116,7 @@ namespace elmeTia.Document.Wrapper.SalesChance
                     // items 1, 2, 3; with Liczba 0 the offer keeps an empty list.
                     for (int vrlOfferPosition = 1; vrlOfferPosition <= vrlSfereDocumentPositions.Liczba; vrlOfferPosition++)
                     {
-                        InsERT.SuPozycja vrlSferePosition = (InsERT.SuPozycja)vrlSfereDocumentPositions[vrlOfferPosition];
-
-                        Cl_SferaDocumentPosition vrlPosition = new Cl_SferaDocumentPosition(vrlSferePosition);
-                        vrlLocalPositions.Add(vrlPosition);
+                        vrlLocalPositions.Add(new Cl_SferaDocumentPosition((InsERT.SuPozycja)vrlSfereDocumentPositions[vrlOfferPosition]));
                     }
 
                     (vrlOffer as Cl_SferaOffer).Positions = vrlLocalPositions;

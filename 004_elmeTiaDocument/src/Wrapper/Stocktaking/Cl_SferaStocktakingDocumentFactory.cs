@@ -102,9 +102,7 @@ namespace elmeTia.Document.Wrapper.Stocktaking
           throw new InvalidOperationException("Dokument nie istnieje");
         }
         
-        var strPositions = GetPositions(strPartialStocktakingDocument);
-
-        strPartialStocktakingDocument.Positions = strPositions;
+        strPartialStocktakingDocument.Positions = GetPositions(strPartialStocktakingDocument);
 
         // Registered so the factory's Dispose releases it along with the documents it created.
         vrcObjectsToDispose.Add(strPartialStocktakingDocument);
@@ -250,8 +248,7 @@ namespace elmeTia.Document.Wrapper.Stocktaking
         // lines gives an empty list.
         for(var strCounter = 1; strCounter <= strPositions.Liczba; strCounter++)
         {
-          var strPosition = new Cl_SferaStocktakingDocumentPosition((IWcPozycja)strPositions[strCounter]);
-          strResult.Add(strPosition);
+          strResult.Add(new Cl_SferaStocktakingDocumentPosition((IWcPozycja)strPositions[strCounter]));
         }
 
         return strResult;
