@@ -350,9 +350,9 @@ namespace elmeTia.Document.Wrapper.Document
                 List<I_DocumentPosition> vrlNewPositions = new List<I_DocumentPosition>();
                 // The Sfera line collection is indexed from 1, so a document with 3 lines is read
                 // at 1, 2 and 3. An empty document leaves the loop without reading anything.
-                for (int vrPosition = 1; vrPosition <= vrlPositions.Liczba; vrPosition++)
+                for (int vrlPosition = 1; vrlPosition <= vrlPositions.Liczba; vrlPosition++)
                 {
-                    vrlNewPositions.Add(new Cl_SferaInvoiceReturnLine((InsERT.SuPozycjaKorekty)vrlPositions[vrPosition]));
+                    vrlNewPositions.Add(new Cl_SferaInvoiceReturnLine((InsERT.SuPozycjaKorekty)vrlPositions[vrlPosition]));
                 }
                 return vrlNewPositions;
             }
@@ -374,9 +374,9 @@ namespace elmeTia.Document.Wrapper.Document
                 vrlPositions = vrpDocument.InsertDocument.Pozycje;
 
                 List<I_DocumentPosition> vrlNewPositions = new List<I_DocumentPosition>();
-                for (int vrPosition = 1; vrPosition <= vrlPositions.Liczba; vrPosition++)
+                for (int vrlPosition = 1; vrlPosition <= vrlPositions.Liczba; vrlPosition++)
                 {
-                    vrlNewPositions.Add(new Cl_SferaDocumentPosition((InsERT.SuPozycja)vrlPositions[vrPosition]));
+                    vrlNewPositions.Add(new Cl_SferaDocumentPosition((InsERT.SuPozycja)vrlPositions[vrlPosition]));
                 }
                 return vrlNewPositions;
             }
