@@ -65,10 +65,10 @@ namespace elmeTia.Controls.DragAndDrop
             vrcParentGridControl.MouseMove += new MouseEventHandler(vrcParentGridControl_MouseMove);
             vrcParentGridControl.MouseDown += new MouseEventHandler(vrcParentGridControl_MouseDown);
 
-            foreach (U vrpChildControl in vrcChildGridControls)
+            foreach (U vrlChildControl in vrcChildGridControls)
             {
-                vrpChildControl.DragOver += new DragEventHandler(vrcChildGridControl_DragOver);
-                vrpChildControl.DragDrop += new DragEventHandler(vrcChildGridControl_DragDrop);
+                vrlChildControl.DragOver += new DragEventHandler(vrcChildGridControl_DragOver);
+                vrlChildControl.DragDrop += new DragEventHandler(vrcChildGridControl_DragDrop);
             }
         }
 
@@ -187,14 +187,14 @@ namespace elmeTia.Controls.DragAndDrop
         {
             if (AllowDrag)
             {
-                var vrpDragParameters = GetContainerFromEventArgs(vrpDragEventArgs);
-                if (vrpDragParameters != null)
+                var vrlDragParameters = GetContainerFromEventArgs(vrpDragEventArgs);
+                if (vrlDragParameters != null)
                 {
                     // Only containers whose Parent is this mover's own source set an effect. Drags
                     // from other sources keep the effect they already had.
-                    if (ReferenceEquals(vrpDragParameters.Parent, vrcParentGridControl))
+                    if (ReferenceEquals(vrlDragParameters.Parent, vrcParentGridControl))
                     {
-                        vrpDragEventArgs.Effect = vrcDragEffectAction(vrpChildGridControl, vrpDragParameters.Rows);
+                        vrpDragEventArgs.Effect = vrcDragEffectAction(vrpChildGridControl, vrlDragParameters.Rows);
                     }
                 }
             }
@@ -207,10 +207,10 @@ namespace elmeTia.Controls.DragAndDrop
             {
                 if (vrcCanDrop)
                 {
-                    var vrpDragParameters = GetContainerFromEventArgs(vrpDragEventArgs);
-                    if (vrpDragParameters != null)
+                    var vrlDragParameters = GetContainerFromEventArgs(vrpDragEventArgs);
+                    if (vrlDragParameters != null)
                     {
-                        if (ReferenceEquals(vrpDragParameters.Parent, vrcParentGridControl))
+                        if (ReferenceEquals(vrlDragParameters.Parent, vrcParentGridControl))
                         {
                             // Cleared before the handler runs, so a repeated DragDrop without a
                             // new press is ignored.
@@ -218,7 +218,7 @@ namespace elmeTia.Controls.DragAndDrop
 
                             var vrcArgs = new Cl_DropEventArgs<T, U, E>(vrpDragEventArgs.X, vrpDragEventArgs.Y,
                                                                         vrcParentGridControl,
-                                                                        vrpChildGridControl, vrpDragParameters.Rows);
+                                                                        vrpChildGridControl, vrlDragParameters.Rows);
 
                             OnDragDropped(this, vrcArgs);
 
@@ -255,10 +255,10 @@ namespace elmeTia.Controls.DragAndDrop
             vrcParentGridControl.MouseMove -= new MouseEventHandler(vrcParentGridControl_MouseMove);
             vrcParentGridControl.MouseDown -= new MouseEventHandler(vrcParentGridControl_MouseDown);
 
-            foreach (U vrpChildControl in vrcChildGridControls)
+            foreach (U vrlChildControl in vrcChildGridControls)
             {
-                vrpChildControl.DragOver -= new DragEventHandler(vrcChildGridControl_DragOver);
-                vrpChildControl.DragDrop -= new DragEventHandler(vrcChildGridControl_DragDrop);
+                vrlChildControl.DragOver -= new DragEventHandler(vrcChildGridControl_DragOver);
+                vrlChildControl.DragDrop -= new DragEventHandler(vrcChildGridControl_DragDrop);
             }
 
             // Drops all subscribers, so a disposed mover raises no further drop events.

@@ -78,11 +78,11 @@ namespace elmeTia.Controls.DragAndDrop
         {
             if (base.DragDropOnChild(vrpChildGridControl, vrpDragEventArgs))
             {
-                var vrpDragParameter = GetContainerFromEventArgs(vrpDragEventArgs);
-                var vrpParentGridControl = vrpDragParameter.Parent;
+                var vrlDragParameter = GetContainerFromEventArgs(vrpDragEventArgs);
+                var vrlParentGridControl = vrlDragParameter.Parent;
 
                 // A drop back onto the source grid never removes rows.
-                if (!ReferenceEquals(vrpParentGridControl, vrpChildGridControl))
+                if (!ReferenceEquals(vrlParentGridControl, vrpChildGridControl))
                 {
                     // When this is false, the method returns false even if the handler accepted
                     // the drop.
@@ -90,7 +90,7 @@ namespace elmeTia.Controls.DragAndDrop
                     {
                         // Rows are removed only through a BindingSource set as the grid's
                         // DataSource; a grid bound to its list directly keeps its rows.
-                        var vrcGridDataSource = vrpParentGridControl.DataSource as System.Windows.Forms.BindingSource;
+                        var vrcGridDataSource = vrlParentGridControl.DataSource as System.Windows.Forms.BindingSource;
 
                         IEnumerable<E> vrcGridParentList = null;
 
@@ -112,8 +112,8 @@ namespace elmeTia.Controls.DragAndDrop
                             // Except compares with E's default equality and yields distinct items,
                             // so duplicates among the remaining rows collapse to one. A new list
                             // replaces the source, and the original collection is left unchanged.
-                            vrcGridDataSource.DataSource = vrcGridParentList.Except(vrpDragParameter.Rows).ToList();
-                            vrpDragParameter.Parent.RefreshDataSource();
+                            vrcGridDataSource.DataSource = vrcGridParentList.Except(vrlDragParameter.Rows).ToList();
+                            vrlDragParameter.Parent.RefreshDataSource();
 
                             if (OnRemovedRowsFromParentGrid != null)
                             {
@@ -121,8 +121,8 @@ namespace elmeTia.Controls.DragAndDrop
                                                             new Cl_DropEventArgs<GridControl,
                                                                 System.Windows.Forms.
                                                                 Control, E>(vrpDragEventArgs.X, vrpDragEventArgs.Y,
-                                                                            vrpDragParameter.Parent, vrpChildGridControl,
-                                                                            vrpDragParameter.Rows));
+                                                                            vrlDragParameter.Parent, vrpChildGridControl,
+                                                                            vrlDragParameter.Rows));
                             }
                         }
                         // True once the drop is accepted and removal is on, whether or not a

@@ -47,14 +47,14 @@ namespace elmeTia.Controls.GridUtils
                 GridControl vrlGridControl = sender as GridControl;
                 if (vrlGridControl != null)
                 {
-                    GridView view = vrlGridControl.FocusedView as GridView;
+                    GridView vrlView = vrlGridControl.FocusedView as GridView;
                     // Cleared on each press so a press outside a data row cannot reuse an earlier
                     // hit.
                     vrcDownHitInfo = null;
 
-                    if (view != null)
+                    if (vrlView != null)
                     {
-                        GridHitInfo vrlHitInfo = view.CalcHitInfo(new System.Drawing.Point(e.X, e.Y));
+                        GridHitInfo vrlHitInfo = vrlView.CalcHitInfo(new System.Drawing.Point(e.X, e.Y));
 
                         // Negative handles, such as group rows, don't start a drag.
                         if (e.Button == MouseButtons.Left && vrlHitInfo.RowHandle >= 0)
@@ -74,7 +74,7 @@ namespace elmeTia.Controls.GridUtils
                 GridControl vrlGridControl = sender as GridControl;
                 if (vrlGridControl != null)
                 {
-                    GridView view = vrlGridControl.FocusedView as GridView;
+                    GridView vrlView = vrlGridControl.FocusedView as GridView;
                     if (e.Button == MouseButtons.Left && vrcDownHitInfo != null)
                     {
                         System.Drawing.Size vrlDragSize = System.Windows.Forms.SystemInformation.DragSize;
@@ -87,8 +87,8 @@ namespace elmeTia.Controls.GridUtils
                         {
                             // The row is read before the hit info is cleared, since GetRow depends
                             // on it.
-                            object vrlObject = this.GetRow(view);
-                            DoDrag(view, vrlObject);
+                            object vrlObject = this.GetRow(vrlView);
+                            DoDrag(vrlView, vrlObject);
 
                             vrcDownHitInfo = null;
                             // Marked handled so the grid does not also process this move.

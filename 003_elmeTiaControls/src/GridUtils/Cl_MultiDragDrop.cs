@@ -87,8 +87,8 @@ namespace elmeTia.Controls.GridUtils
                         {
                             // ToList reads the selection now rather than whenever the iterator is
                             // enumerated.
-                            var vrpObjects = this.GetRow(vrlView).ToList();
-                            DoDrag(vrlView, vrpObjects);
+                            var vrlObjects = this.GetRow(vrlView).ToList();
+                            DoDrag(vrlView, vrlObjects);
 
                             vrcDownHitInfo = null;
                             // Marked handled so the grid does not also process this move.

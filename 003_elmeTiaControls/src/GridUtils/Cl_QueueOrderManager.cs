@@ -25,17 +25,17 @@ namespace elmeTia.Controls.GridUtils
         /// <param name="vrpFieldSelector">Pole, po którym będzie następowała zmiana kolejności.</param>
         public Cl_QueueOrderManager(Expression<Func<T, int>> vrpFieldSelector)
         {
-            Expression lvrlBody = vrpFieldSelector;
-            if (lvrlBody is LambdaExpression) 
+            Expression vrlBody = vrpFieldSelector;
+            if (vrlBody is LambdaExpression) 
             {
-                lvrlBody = ((LambdaExpression)lvrlBody).Body;
+                vrlBody = ((LambdaExpression)vrlBody).Body;
             }
-            switch (lvrlBody.NodeType) 
+            switch (vrlBody.NodeType) 
             {
                 case ExpressionType.MemberAccess: 
                     // Only a direct property access works: a field makes this cast throw, and a
                     // converted value such as a short property hits the default branch.
-                    vrcPropertyInfo = (PropertyInfo)((MemberExpression)lvrlBody).Member;
+                    vrcPropertyInfo = (PropertyInfo)((MemberExpression)vrlBody).Member;
                     break;
                 default:
                     throw new System.InvalidOperationException();

@@ -141,8 +141,8 @@ namespace elmeTia.Controls.BaseForms.View
 
             // Applies to the lists present at the time of the call; AddList passes it on to lists
             // added later.
-            foreach (var vrpList in UCList)
-                vrpList.MultiSelectColumn = vrpUseMultiselectColumn;
+            foreach (var vrlList in UCList)
+                vrlList.MultiSelectColumn = vrpUseMultiselectColumn;
         }
 
         [Browsable(true)]
@@ -290,8 +290,8 @@ namespace elmeTia.Controls.BaseForms.View
             // Grid option rewriting runs only when a common object was given, after the handle
             // exists.
             if (this.gg != null)
-                foreach (UC_BaseList vrpList in UCList)
-                    Cl_AllowChangeGridPropertiesHelper.Rewrite(this, vrpList);
+                foreach (UC_BaseList vrlList in UCList)
+                    Cl_AllowChangeGridPropertiesHelper.Rewrite(this, vrlList);
         }
 
         private void Choose()
@@ -355,19 +355,19 @@ namespace elmeTia.Controls.BaseForms.View
             {
                 btnSave.Visible = true;
 
-                foreach (UC_BaseList vrpList in UCList)
+                foreach (UC_BaseList vrlList in UCList)
                 {
-                    vrpList.ButtonEditVisibility = vrpList.ButtonDeleteVisibility = false;
+                    vrlList.ButtonEditVisibility = vrlList.ButtonDeleteVisibility = false;
 
                     if (vrpChoosable)
                     {
                         // Takes the list's own double-click handling off the grid so a
                         // double-click on a row only chooses. Each call adds the handlers again,
                         // so this must run once per form.
-                        vrpList.RemoveDoubleClickEvent();
-                        vrpList.grcGridControl.MouseDoubleClick += new MouseEventHandler(vruList_MouseDoubleClick);
+                        vrlList.RemoveDoubleClickEvent();
+                        vrlList.grcGridControl.MouseDoubleClick += new MouseEventHandler(vruList_MouseDoubleClick);
 
-                        vrpList.GridControl.KeyDown += Grid_KeyDown;
+                        vrlList.GridControl.KeyDown += Grid_KeyDown;
                     }                    
                 }  
 
@@ -389,8 +389,8 @@ namespace elmeTia.Controls.BaseForms.View
             vrlTabControl.Name = "frmTab";
             vrlTabControl.TabIndex = 0;
 
-            foreach (KeyValuePair<string, UC_BaseList> vrpList in vrpLists)
-                vrlTabControl.TabPages.Add(CreateTabPage(vrpList.Key, vrpList.Value));
+            foreach (KeyValuePair<string, UC_BaseList> vrlList in vrpLists)
+                vrlTabControl.TabPages.Add(CreateTabPage(vrlList.Key, vrlList.Value));
 
             // With an empty dictionary no tab is selected until a page is added.
             if (vrlTabControl.TabPages.Any())

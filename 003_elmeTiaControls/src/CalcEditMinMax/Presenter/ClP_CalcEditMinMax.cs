@@ -17,27 +17,27 @@ namespace elmeTia.Controls.CalcEditMinMax.Presenter
 
         public bool CheckMinValue(decimal vrpNewValue)
         {
-            bool vrcOk = true;
+            bool vrlOk = true;
 
             // A null MinValue makes the lifted comparison false, so there is no lower bound.
             if (vrpNewValue < View.MinValue && View.MinValue != null)
             {
-                vrcOk = false;
+                vrlOk = false;
             }
-            return vrcOk;
+            return vrlOk;
         }
 
         public bool CheckMaxValue(decimal vrpNewValue)
         {
-            bool vrcOk = true;
+            bool vrlOk = true;
 
             // A null MaxValue means there is no upper bound.
             if (vrpNewValue > View.MaxValue && View.MaxValue != null)
             {
-                vrcOk = false;
+                vrlOk = false;
             }
 
-            return vrcOk;
+            return vrlOk;
         }
 
         public I_CalcEditMinMax View

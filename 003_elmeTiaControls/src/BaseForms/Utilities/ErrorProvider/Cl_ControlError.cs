@@ -43,8 +43,8 @@ namespace elmeTia.Controls.BaseForms.Utilities.ErrorProvider
                         }
                         // Example: "Name required" becomes "Name required.". An empty message
                         // makes Last throw.
-                        string vrcErrorMessage = ErrorMessage.Last() == '.' ? ErrorMessage : ErrorMessage + '.';
-                        Cl_Message.Messages.Error(vrcErrorMessage);
+                        string vrlErrorMessage = ErrorMessage.Last() == '.' ? ErrorMessage : ErrorMessage + '.';
+                        Cl_Message.Messages.Error(vrlErrorMessage);
                     }
                     return true;
                 }
