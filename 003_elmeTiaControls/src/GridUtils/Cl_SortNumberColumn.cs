@@ -18,7 +18,7 @@ namespace elmeTia.Controls.GridUtils
         /// Maps each registered column to the view it belongs to. The sort handler acts only on
         /// pairs listed here, so one instance can serve several columns.
         /// </summary>
-        private readonly Dictionary<GridColumn, GridView> vrsNumberColumns = new Dictionary<GridColumn, GridView>();
+        private readonly Dictionary<GridColumn, GridView> vrcNumberColumns = new Dictionary<GridColumn, GridView>();
         private readonly Char vrcSplitChar = '/';
         #endregion
 
@@ -56,12 +56,12 @@ namespace elmeTia.Controls.GridUtils
         {
             // A column is registered only once, so a repeated call does not subscribe the sort
             // handler to the view a second time.
-            if (!vrsNumberColumns.ContainsKey(vrpNumberColumn))
+            if (!vrcNumberColumns.ContainsKey(vrpNumberColumn))
             {
                 vrpGridView.CustomColumnSort += vrpGridView_CustomColumnSort;
                 // Custom sort mode makes the grid raise CustomColumnSort for this column.
                 vrpNumberColumn.SortMode = ColumnSortMode.Custom;
-                vrsNumberColumns.Add(vrpNumberColumn, vrpGridView);
+                vrcNumberColumns.Add(vrpNumberColumn, vrpGridView);
             }
         }
         #endregion
@@ -135,7 +135,7 @@ namespace elmeTia.Controls.GridUtils
             {
                 // The handler is attached to the whole view, so other columns and views are
                 // filtered out here.
-                if (vrsNumberColumns.Where(g => g.Value == llcGrid && g.Key == e.Column).Any())
+                if (vrcNumberColumns.Where(g => g.Value == llcGrid && g.Key == e.Column).Any())
                 {
                     // An empty cell compares as empty text.
                     string llcValue1 = Convert.ToString(e.Value1);

@@ -40,7 +40,7 @@ namespace elmeTia.Controls.BaseForms.Utilities
             else
             {
                 // sprawdź czy kontrolka pasuje do jednego z grup
-                if (vrlDisableTypes.Contains(vrpControl.GetType()))
+                if (vrcDisableTypes.Contains(vrpControl.GetType()))
                 {
                     // ustaw na Enabled = !vrpBlock
                     if (vrpControl.InvokeRequired)
@@ -54,7 +54,7 @@ namespace elmeTia.Controls.BaseForms.Utilities
                         vrpControl.Enabled = !vrpBlock;
                     }
                 }
-                else if (vrlReadonlyTypes.Contains(vrpControl.GetType()))
+                else if (vrcReadonlyTypes.Contains(vrpControl.GetType()))
                 {
                     // ustaw składowe: Properties.ReadOnly = vrpBlock
                     if (vrpControl.InvokeRequired)
@@ -66,7 +66,7 @@ namespace elmeTia.Controls.BaseForms.Utilities
                         (vrpControl as BaseEdit).Properties.ReadOnly = vrpBlock;
                     }
                 }
-                else if (vrlReadonlyAndButtonTypes.Contains(vrpControl.GetType()) || vrpControl is ButtonEdit)
+                else if (vrcReadonlyAndButtonTypes.Contains(vrpControl.GetType()) || vrpControl is ButtonEdit)
                 {
                     // ustaw składowe: Properties.ReadOnly = vrpBlock oraz Buttons.Visible = ! vrpBlock
                     if (vrpControl.InvokeRequired)
@@ -131,7 +131,7 @@ namespace elmeTia.Controls.BaseForms.Utilities
         /// <summary>
         /// These lists are compared with exact types, not assignability.
         /// </summary>
-        private List<Type> vrlDisableTypes = new List<Type>() {
+        private List<Type> vrcDisableTypes = new List<Type>() {
             typeof(CheckEdit)
             , typeof(SimpleButton)
             , typeof(DropDownButton)
@@ -140,12 +140,12 @@ namespace elmeTia.Controls.BaseForms.Utilities
             , 
         };
 
-        private List<Type> vrlReadonlyTypes = new List<Type>() {
+        private List<Type> vrcReadonlyTypes = new List<Type>() {
             typeof(TextEdit)
             , typeof(MemoEdit)
         
         };
-        private List<Type> vrlReadonlyAndButtonTypes = new List<Type>() {
+        private List<Type> vrcReadonlyAndButtonTypes = new List<Type>() {
 
             typeof(CheckEdit)
             , typeof(ComboBoxEdit)

@@ -10,7 +10,7 @@ namespace elmeTia.Controls.DragAndDrop.AutoScroll
     /// </summary>
     public class Cl_ScrollInfo
     {
-        private const int vrcHorizontalStep = 20;
+        private const int cnsHorizontalStep = 20;
 
         private readonly Cl_ScrollHelper vrcOwner;
         private readonly GridView vrcView;
@@ -62,11 +62,11 @@ namespace elmeTia.Controls.DragAndDrop.AutoScroll
             }
             if (vrcGoLeft)
             {
-                vrcView.LeftCoord -= vrcHorizontalStep;
+                vrcView.LeftCoord -= cnsHorizontalStep;
             }
             if (vrcGoRight)
             {
-                vrcView.LeftCoord += vrcHorizontalStep;
+                vrcView.LeftCoord += cnsHorizontalStep;
             }
         }
     }

@@ -41,7 +41,7 @@ namespace elmeTia.Controls.Utilities.Scanner.KeyboardScanner.View
         [Browsable(true)]
         public string Suffix { get; set; }
 
-        string vrlBuffer = string.Empty;
+        string vrcBuffer = string.Empty;
 
         /// <summary>
         /// Skaner kodu kreskowego do klawiatury.
@@ -67,28 +67,28 @@ namespace elmeTia.Controls.Utilities.Scanner.KeyboardScanner.View
             var vrlSpecialCharactersPrefix = UpdateSpecialCharacters(Prefix);
             var vrlSpecialCharactersSuffix = UpdateSpecialCharacters(Suffix);
 
-            vrlBuffer = this.Text;
+            vrcBuffer = this.Text;
             // Enter has KeyValue 13, which converts to '\r', so the default suffix matches it.
-            vrlBuffer += Convert.ToChar(e.KeyValue);
+            vrcBuffer += Convert.ToChar(e.KeyValue);
 
-            var vrlIndexOfSuffix = vrlBuffer.LastIndexOf(vrlSpecialCharactersSuffix);
+            var vrlIndexOfSuffix = vrcBuffer.LastIndexOf(vrlSpecialCharactersSuffix);
             if (vrlIndexOfSuffix > 0) // == dłuższy od zera - nazwa zaczyna się od znaku inny niż znak nowej linii
             {
-                vrlBuffer = vrlBuffer.Remove(vrlIndexOfSuffix);
+                vrcBuffer = vrcBuffer.Remove(vrlIndexOfSuffix);
 
                 // A missing prefix is not required; the code is still raised.
-                if (!string.IsNullOrEmpty(vrlSpecialCharactersPrefix) && vrlBuffer.StartsWith(vrlSpecialCharactersPrefix))
+                if (!string.IsNullOrEmpty(vrlSpecialCharactersPrefix) && vrcBuffer.StartsWith(vrlSpecialCharactersPrefix))
                 {
-                    vrlBuffer = vrlBuffer.Remove(0, vrlSpecialCharactersPrefix.Count());
+                    vrcBuffer = vrcBuffer.Remove(0, vrlSpecialCharactersPrefix.Count());
                 }
 
-                if (CodeScanned != null && !string.IsNullOrEmpty(vrlBuffer))
+                if (CodeScanned != null && !string.IsNullOrEmpty(vrcBuffer))
                 {
-                    CodeScanned(this, new Cl_ScannerEventArgs(vrlBuffer));
+                    CodeScanned(this, new Cl_ScannerEventArgs(vrcBuffer));
                 }
 
                 // Text is cleared even when no handler is attached.
-                this.Text = vrlBuffer = string.Empty;
+                this.Text = vrcBuffer = string.Empty;
             }
         }
 
