@@ -21,7 +21,7 @@ namespace elmeTia.Controls.GridUtils
         /// <summary>
         /// Kontroler do zarządzania podpowiedzmi.
         /// </summary>
-        private ToolTipController vrcTTC;
+        private ToolTipController vrcToolTipController;
         /// <summary>
         /// Funckja, która pobierz T wiersza i generuje podpowiedź.
         /// </summary>
@@ -39,7 +39,7 @@ namespace elmeTia.Controls.GridUtils
             vrcGridView = vrpGridView;
             // The hint stays up for 50000 ms and appears 50 ms after the cursor stops on a row.
             // HTML markup in the returned text is rendered.
-            vrcTTC = new ToolTipController
+            vrcToolTipController = new ToolTipController
             {
                 AutoPopDelay = 50000,
                 AllowHtmlText = true,
@@ -63,10 +63,10 @@ namespace elmeTia.Controls.GridUtils
         /// <param name="e">Argumenty zdarzenia.</param>
         private void vrcGridView_Disposed(object sender, EventArgs e)
         {
-            if (vrcTTC != null)
+            if (vrcToolTipController != null)
             {
-                vrcTTC.Dispose();
-                vrcTTC = null;
+                vrcToolTipController.Dispose();
+                vrcToolTipController = null;
             }
         }
 
@@ -86,7 +86,7 @@ namespace elmeTia.Controls.GridUtils
                 {
                     // The hint is placed at the cursor's screen position, not at the view-relative
                     // point used for hit testing.
-                    vrcTTC.ShowHint(vrcAction.Invoke(llcObject), Control.MousePosition);
+                    vrcToolTipController.ShowHint(vrcAction.Invoke(llcObject), Control.MousePosition);
                 }
                 else
                 {
@@ -95,7 +95,7 @@ namespace elmeTia.Controls.GridUtils
             }
             else
             {
-                vrcTTC.HideHint();
+                vrcToolTipController.HideHint();
             }
         }
 
@@ -120,17 +120,17 @@ namespace elmeTia.Controls.GridUtils
                     }
                     else
                     {
-                        vrcTTC.HideHint();
+                        vrcToolTipController.HideHint();
                     }
                 }
                 else
                 {
-                    vrcTTC.HideHint();
+                    vrcToolTipController.HideHint();
                 }
             }
             else
             {
-                vrcTTC.HideHint();
+                vrcToolTipController.HideHint();
             }
         }
 
@@ -151,7 +151,7 @@ namespace elmeTia.Controls.GridUtils
         /// <param name="e">Argumenty zdarzenia.</param>
         private void vrcGridView_MouseLeave(object sender, EventArgs e)
         {
-            vrcTTC.HideHint();
+            vrcToolTipController.HideHint();
         }
         #endregion
     }

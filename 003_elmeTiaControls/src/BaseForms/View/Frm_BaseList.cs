@@ -458,10 +458,10 @@ namespace elmeTia.Controls.BaseForms.View
                 && sender is GridControl)
             {
                 GridHitInfo info = ((sender as GridControl).MainView as GridView).CalcHitInfo((sender as Control).PointToClient(Control.MousePosition));
-                GridHitInfo loc = ((sender as GridControl).MainView as GridView).CalcHitInfo(e.Location);
+                GridHitInfo vrlHitInfo = ((sender as GridControl).MainView as GridView).CalcHitInfo(e.Location);
 
-                if (loc.InRow
-                    && loc.RowHandle >= 0)
+                if (vrlHitInfo.InRow
+                    && vrlHitInfo.RowHandle >= 0)
                 {
                     if (vrcChoose)
                         Choose();

@@ -84,17 +84,17 @@ namespace elmeTia.Controls.BaseLookUp.View
                     // together with i-- keeps reading index 0, so afterwards the presenter's
                     // Columns is empty. A column already present with the same FieldName, such as
                     // one added in the designer, is kept and the presenter's copy is dropped.
-                    bool result = false;
-                    foreach (LookUpColumnInfo tLukUpColumnInfo in Properties.Columns)
+                    bool vrlColumnExists = false;
+                    foreach (LookUpColumnInfo vrlColumn in Properties.Columns)
                     {
-                        if (tLukUpColumnInfo.FieldName == ((List<LookUpColumnInfo>)vrcPresenter.Columns)[i].FieldName)
+                        if (vrlColumn.FieldName == ((List<LookUpColumnInfo>)vrcPresenter.Columns)[i].FieldName)
                         {
-                            result = true;
+                            vrlColumnExists = true;
                             break;
                         }
                     }
 
-                    if (!result)
+                    if (!vrlColumnExists)
                     {
                         Properties.Columns.Add(((List<LookUpColumnInfo>)vrcPresenter.Columns)[i]);
                         // The tooltip ends up as the caption of the last column added.

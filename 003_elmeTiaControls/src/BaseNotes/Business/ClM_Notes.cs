@@ -140,9 +140,9 @@ namespace elmeTia.Controls.BaseNotes.Business
 
         public List<ClE_Note> NoteLoad(int vrpObjectId, int vrpObjectType, int vrpProgramId)
         {
-            using (Cl_Connection gc = new Cl_Connection())
+            using (Cl_Connection vrlConnection = new Cl_Connection())
             {
-                return NoteLoad(gc.GetConnection(), vrpObjectId, vrpObjectType, vrpProgramId);
+                return NoteLoad(vrlConnection.GetConnection(), vrpObjectId, vrpObjectType, vrpProgramId);
             }
         }
 
@@ -212,9 +212,9 @@ namespace elmeTia.Controls.BaseNotes.Business
 
         public void NoteSave(ClE_Note vrpNote)
         {
-            using (Cl_Connection gc = new Cl_Connection())
+            using (Cl_Connection vrlConnection = new Cl_Connection())
             {
-                NoteSave(gc.GetConnection(), vrpNote);
+                NoteSave(vrlConnection.GetConnection(), vrpNote);
             }
         }
         #endregion
@@ -288,9 +288,9 @@ namespace elmeTia.Controls.BaseNotes.Business
 
         public void NoteUpdate(ClE_Note vrpNote)
         {
-            using (Cl_Connection gc = new Cl_Connection())
+            using (Cl_Connection vrlConnection = new Cl_Connection())
             {
-                NoteUpdate(gc.GetConnection(), vrpNote);
+                NoteUpdate(vrlConnection.GetConnection(), vrpNote);
             }
         }
         #endregion
@@ -343,9 +343,9 @@ namespace elmeTia.Controls.BaseNotes.Business
 
         public void NoteDelete(int vrpId, int vrpObjectId = 0, int vrpObjectType = 0, int vrpProgramId = 0)
         {
-            using (Cl_Connection gc = new Cl_Connection())
+            using (Cl_Connection vrlConnection = new Cl_Connection())
             {
-                NoteDelete(gc.GetConnection(), vrpId, vrpObjectId, vrpObjectType, vrpProgramId);
+                NoteDelete(vrlConnection.GetConnection(), vrpId, vrpObjectId, vrpObjectType, vrpProgramId);
             }
 
         }

@@ -140,7 +140,7 @@ namespace elmeTia.Controls.BaseForms.Utilities.ControlEntityConnections
 
         public virtual object GetValueFromControl(Control vrpControl)
         {
-            object k_pvcResult;
+            object pvcResult;
 
             #region Sprawdzanie typu kontrolki i ustawienie odpowiednio przekonwertowanej wartości
 
@@ -154,60 +154,60 @@ namespace elmeTia.Controls.BaseForms.Utilities.ControlEntityConnections
                 {
                     pvcValue.Append(pvcNode.ToString());
                 }
-                k_pvcResult = pvcValue.ToString();
+                pvcResult = pvcValue.ToString();
             }
             else if (vrpControl is Cl_DictionaryEnumLookUpEdit)
             {
-                k_pvcResult = (vrpControl as Cl_DictionaryEnumLookUpEdit).EditValue;
+                pvcResult = (vrpControl as Cl_DictionaryEnumLookUpEdit).EditValue;
             }
             else if (vrpControl.GetType() == typeof(TextEdit) || vrpControl.GetType() == typeof(MemoEdit) || vrpControl.GetType() == typeof(LabelControl))
             {
                 // Trailing whitespace is dropped, e.g. "abc  " is saved as "abc".
-                k_pvcResult = vrpControl.Text.TrimEnd();
+                pvcResult = vrpControl.Text.TrimEnd();
             }
             else if (vrpControl is DevExpress.XtraEditors.ColorEdit)
             {
                 // The colour is stored as its ARGB integer, the same form Color.FromArgb reads
                 // back.
-                k_pvcResult = (vrpControl as DevExpress.XtraEditors.ColorEdit).Color.ToArgb();
+                pvcResult = (vrpControl as DevExpress.XtraEditors.ColorEdit).Color.ToArgb();
             }
             else if (vrpControl is DevExpress.XtraEditors.ComboBoxEdit)
             {
                 // Stored values are one-based: index 2 is saved as 3, and no selection (-1) as 0.
                 // SetValueToControl subtracts the 1 again.
-                k_pvcResult = (vrpControl as DevExpress.XtraEditors.ComboBoxEdit).SelectedIndex + 1;
+                pvcResult = (vrpControl as DevExpress.XtraEditors.ComboBoxEdit).SelectedIndex + 1;
             }
             else if (vrpControl is DevExpress.XtraEditors.CheckEdit)
             {
-                k_pvcResult = (vrpControl as DevExpress.XtraEditors.CheckEdit).Checked;
+                pvcResult = (vrpControl as DevExpress.XtraEditors.CheckEdit).Checked;
             }
             else if (vrpControl is DevExpress.XtraEditors.CalcEdit)
             {
-                k_pvcResult = (vrpControl as DevExpress.XtraEditors.CalcEdit).EditValue;
+                pvcResult = (vrpControl as DevExpress.XtraEditors.CalcEdit).EditValue;
             }
             else if (vrpControl is DevExpress.XtraEditors.DateEdit)
             {
-                k_pvcResult = (vrpControl as DevExpress.XtraEditors.DateEdit).DateTime.Date;
+                pvcResult = (vrpControl as DevExpress.XtraEditors.DateEdit).DateTime.Date;
             }
             else if (vrpControl is RadioGroup)
             {
-                k_pvcResult = (vrpControl as RadioGroup).EditValue;
+                pvcResult = (vrpControl as RadioGroup).EditValue;
             }
             else if (vrpControl is UC_BaseList)
             {
                 // The method is looked up by name on the runtime type, so the concrete list's
                 // public GetAllEntities is called with no arguments.
                 MethodInfo pvcGetFilteredItemsMethod = vrpControl.GetType().GetMethod("GetAllEntities");
-                k_pvcResult = pvcGetFilteredItemsMethod.Invoke(vrpControl, null);
+                pvcResult = pvcGetFilteredItemsMethod.Invoke(vrpControl, null);
             }
             else
             {
                 // Any control not matched above must be a BaseEdit.
-                k_pvcResult = (vrpControl as BaseEdit).EditValue;
+                pvcResult = (vrpControl as BaseEdit).EditValue;
             }
             #endregion
 
-            return k_pvcResult;
+            return pvcResult;
         }
     }
 }
