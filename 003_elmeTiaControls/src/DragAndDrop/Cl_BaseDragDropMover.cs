@@ -150,13 +150,13 @@ namespace elmeTia.Controls.DragAndDrop
             }
         }
 
-        protected virtual void DoDrag(T vrpParentGridControl, IEnumerable<object> vrpObject)
+        protected virtual void DoDrag(T vrpParentGridControl, IEnumerable<object> vrpObjects)
         {
             if (AllowDrag)
             {
                 // Cast is lazy. ToList below throws InvalidCastException if a selected row is not
                 // an E.
-                var vrcCastObject = vrpObject.Cast<E>();
+                var vrcCastObject = vrpObjects.Cast<E>();
 
                 var vrcDragContainer = new Cl_DragDropContainer
                                            {

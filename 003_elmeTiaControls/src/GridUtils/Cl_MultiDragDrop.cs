@@ -102,13 +102,13 @@ namespace elmeTia.Controls.GridUtils
         /// <summary>
         /// Włącza Drag
         /// </summary>
-        protected virtual void DoDrag(GridView vrpGridView, IEnumerable<object> vrpObject)
+        protected virtual void DoDrag(GridView vrpGridView, IEnumerable<object> vrpObjects)
         {
             if (AllowDrag)
             {
                 // Cast is deferred: a row not of type T throws InvalidCastException only when the
                 // action or the drop target enumerates it.
-                IEnumerable<T> vrlEntities = vrpObject.Cast<T>();
+                IEnumerable<T> vrlEntities = vrpObjects.Cast<T>();
 
                 if (vrcDragAction != null)
                 {

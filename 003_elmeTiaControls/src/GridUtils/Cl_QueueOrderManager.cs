@@ -170,16 +170,16 @@ namespace elmeTia.Controls.GridUtils
 
             if (vrpAfterEntity != null)
             {
-                var vrlBeforeEntityOrderNo = GetValue(vrpAfterEntity);
-                var vrlMoveDirectionDown = vrlOrderNoEntity > vrlBeforeEntityOrderNo;
+                var vrlAfterEntityOrderNo = GetValue(vrpAfterEntity);
+                var vrlMoveDirectionDown = vrlOrderNoEntity > vrlAfterEntityOrderNo;
 
                 // Example, moving forward: 5 after 2 gives the entity 3, and former 3, 4 become 4,
                 // 5.
-                SetValue(vrpEntityToOrder, vrlBeforeEntityOrderNo + 1);
+                SetValue(vrpEntityToOrder, vrlAfterEntityOrderNo + 1);
 
                 if (vrlMoveDirectionDown)
                 {
-                    foreach (var vrlEntity in vrpQueueToOrder.OrderBy(q => GetValue(q)).Where(q => GetValue(q) > vrlBeforeEntityOrderNo && GetValue(q) < vrlOrderNoEntity && q != vrpEntityToOrder))
+                    foreach (var vrlEntity in vrpQueueToOrder.OrderBy(q => GetValue(q)).Where(q => GetValue(q) > vrlAfterEntityOrderNo && GetValue(q) < vrlOrderNoEntity && q != vrpEntityToOrder))
                     {
                         SetValue(vrlEntity, GetValue(vrlEntity) + 1);
                     }
@@ -188,9 +188,9 @@ namespace elmeTia.Controls.GridUtils
                 {
                     // Overwrites the value set above. Example: 2 after 4 gives the entity 4, and
                     // former 3, 4 become 2, 3.
-                    SetValue(vrpEntityToOrder, vrlBeforeEntityOrderNo);
+                    SetValue(vrpEntityToOrder, vrlAfterEntityOrderNo);
 
-                    foreach (var vrlEntity in vrpQueueToOrder.OrderBy(q => GetValue(q)).Where(q => GetValue(q) <= vrlBeforeEntityOrderNo && GetValue(q) > vrlOrderNoEntity && q != vrpEntityToOrder))
+                    foreach (var vrlEntity in vrpQueueToOrder.OrderBy(q => GetValue(q)).Where(q => GetValue(q) <= vrlAfterEntityOrderNo && GetValue(q) > vrlOrderNoEntity && q != vrpEntityToOrder))
                     {
                         SetValue(vrlEntity, GetValue(vrlEntity) - 1);
                     }

@@ -18,7 +18,7 @@ namespace elmeTia.Controls.BaseForms.Presenter
     public abstract class ClP_BaseForm : IDisposable
     {
         protected I_BaseForm vrcView;
-        I_ViewFormSupervisor vrcViewFormInfo;
+        I_ViewFormSupervisor vrcViewFormSupervisor;
 
         public ClP_BaseForm(I_BaseForm vrpView)
         {
@@ -39,11 +39,11 @@ namespace elmeTia.Controls.BaseForms.Presenter
         {
             if (vrcView.IsSizeable)
             {
-                if (vrcViewFormInfo != null)
+                if (vrcViewFormSupervisor != null)
                 {
                     // Sizeable views must also implement I_ViewFormInfo, otherwise this cast
                     // throws.
-                    vrcViewFormInfo.LoadFormSize((I_ViewFormInfo)vrcView);
+                    vrcViewFormSupervisor.LoadFormSize((I_ViewFormInfo)vrcView);
                 }
             }
         }
@@ -51,9 +51,9 @@ namespace elmeTia.Controls.BaseForms.Presenter
         {
             if (vrcView.IsSizeable)
             {
-                if (vrcViewFormInfo != null)
+                if (vrcViewFormSupervisor != null)
                 {
-                    vrcViewFormInfo.SaveFormSize((I_ViewFormInfo)vrcView);
+                    vrcViewFormSupervisor.SaveFormSize((I_ViewFormInfo)vrcView);
                 }
             }
         }
@@ -62,7 +62,7 @@ namespace elmeTia.Controls.BaseForms.Presenter
         {
             // The supervisor must exist before LoadFormSize runs. When GetCommon returns null it
             // stays null, and the size is neither loaded nor saved.
-            vrcViewFormInfo = GetViewFormSupervisor();
+            vrcViewFormSupervisor = GetViewFormSupervisor();
 
             LoadFormSize();
 

@@ -116,14 +116,14 @@ namespace elmeTia.Controls.BaseForms.Utilities
             }
         }
 
-        public void BlockControls(Control.ControlCollection vrpControl)
+        public void BlockControls(Control.ControlCollection vrpControls)
         {
-            BlockControls(vrpControl, true);
+            BlockControls(vrpControls, true);
         }
 
-        public void UnblockControls(Control.ControlCollection vrpControl)
+        public void UnblockControls(Control.ControlCollection vrpControls)
         {
-            BlockControls(vrpControl, false);
+            BlockControls(vrpControls, false);
         }
 
         #region Fileds

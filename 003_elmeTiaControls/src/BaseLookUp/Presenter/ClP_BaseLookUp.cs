@@ -26,13 +26,13 @@ namespace elmeTia.Controls.BaseLookUp.Presenter
         protected internal abstract PropertyInfo ValueMember { get; }
         protected internal abstract string NullText { get; }
 
-        protected void AddColumn(PropertyInfo vrpFieldName, string vrpCaption)
+        protected void AddColumn(PropertyInfo vrpProperty, string vrpCaption)
         {
             try
             {
-                // A null vrpFieldName makes this throw, and the column is then skipped without
+                // A null vrpProperty makes this throw, and the column is then skipped without
                 // notice.
-                vrcColumns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo(vrpFieldName.Name, vrpCaption, 37, DevExpress.Utils.FormatType.None, "", true, DevExpress.Utils.HorzAlignment.Near));
+                vrcColumns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo(vrpProperty.Name, vrpCaption, 37, DevExpress.Utils.FormatType.None, "", true, DevExpress.Utils.HorzAlignment.Near));
             }
             catch { }
         }

@@ -197,8 +197,8 @@ namespace elmeTia.Controls.BaseForms.Utilities.ControlEntityConnections
             {
                 // The method is looked up by name on the runtime type, so the concrete list's
                 // public GetAllEntities is called with no arguments.
-                MethodInfo pvcGetFilteredItemsMethod = vrpControl.GetType().GetMethod("GetAllEntities");
-                pvcResult = pvcGetFilteredItemsMethod.Invoke(vrpControl, null);
+                MethodInfo pvcGetAllEntitiesMethod = vrpControl.GetType().GetMethod("GetAllEntities");
+                pvcResult = pvcGetAllEntitiesMethod.Invoke(vrpControl, null);
             }
             else
             {
