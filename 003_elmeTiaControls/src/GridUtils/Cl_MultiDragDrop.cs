@@ -128,7 +128,7 @@ namespace elmeTia.Controls.GridUtils
         {
             // Rows come in the order GetSelectedRows returns, which becomes the order of the drag
             // data.
-            var vrlSelectedRows = ((ColumnView)vrpGridView).GetSelectedRows();
+            var vrlSelectedRows = vrpGridView.GetSelectedRows();
 
             int vrlRow;
             foreach (var vrlSelectedRow in vrlSelectedRows)

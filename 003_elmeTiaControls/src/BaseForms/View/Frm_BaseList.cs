@@ -382,9 +382,9 @@ namespace elmeTia.Controls.BaseForms.View
         private DevExpress.XtraTab.XtraTabControl CreateTabPages(Dictionary<string, UC_BaseList> vrpLists)
         {
             DevExpress.XtraTab.XtraTabControl vrlTabControl = new DevExpress.XtraTab.XtraTabControl();
-            vrlTabControl.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+            vrlTabControl.Anchor = (((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
                                                                         | System.Windows.Forms.AnchorStyles.Left)
-                                                                        | System.Windows.Forms.AnchorStyles.Right)));
+                                                                        | System.Windows.Forms.AnchorStyles.Right);
             vrlTabControl.Location = new System.Drawing.Point(4, 4);
             vrlTabControl.Name = "frmTab";
             vrlTabControl.TabIndex = 0;

@@ -140,7 +140,7 @@ namespace elmeTia.Controls.BaseForms.View
 
             // The presenter's generic argument must be exactly T; a presenter for another item
             // type throws here.
-            if (!((object)PresenterBase is ClP_FilterableBaseList<T>))
+            if (!(PresenterBase is ClP_FilterableBaseList<T>))
             {
                 throw new ArgumentException("Prezenter musi dziedziczyć po ClP_FilterableBaseList");
             }

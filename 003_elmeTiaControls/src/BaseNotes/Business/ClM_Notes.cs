@@ -44,9 +44,9 @@ namespace elmeTia.Controls.BaseNotes.Business
             myCommandSql.Parameters.Add(ProgramIdParametr);
             myCommandSql.Connection = vrpConnection;
 
-            ObjectIdParametr.Value = (int)vrpObjectId;
-            ObjectTypeParametr.Value = (int)vrpObjectType;
-            ProgramIdParametr.Value = (int)vrpProgramId;
+            ObjectIdParametr.Value = vrpObjectId;
+            ObjectTypeParametr.Value = vrpObjectType;
+            ProgramIdParametr.Value = vrpProgramId;
 
             // Reading a column the result set lacks throws IndexOutOfRangeException, so
             // sp_not_NoteLoad must return every column name read below.
@@ -190,11 +190,11 @@ namespace elmeTia.Controls.BaseNotes.Business
             myCommandSql.Parameters.Add(UserInsParametr);
             myCommandSql.Connection = vrpConnection;
 
-            ObjectIdParametr.Value = (int)vrpNote.ObjectId;
-            ObjectTypeParametr.Value = (int)vrpNote.ObjectType;
-            ProgramIdParametr.Value = (int)vrpNote.ProgramId;
-            NoteParametr.Value = (string)vrpNote.Note;
-            ActualParametr.Value = (bool)vrpNote.Actual;
+            ObjectIdParametr.Value = vrpNote.ObjectId;
+            ObjectTypeParametr.Value = vrpNote.ObjectType;
+            ProgramIdParametr.Value = vrpNote.ProgramId;
+            NoteParametr.Value = vrpNote.Note;
+            ActualParametr.Value = vrpNote.Actual;
             UserIdInsParametr.Value = Cl_ProgramProperties.User.Id; 
             UserInsParametr.Value = Cl_ProgramProperties.User.FullName;
 
@@ -265,12 +265,12 @@ namespace elmeTia.Controls.BaseNotes.Business
 
             myCommandSql.Connection = vrpConnection;
 
-            NoteIdParametr.Value = (int)vrpNote.Id; 
-            ObjectIdParametr.Value = (int)vrpNote.ObjectId;
-            ObjectTypeParametr.Value = (int)vrpNote.ObjectType;
-            ProgramIdParametr.Value = (int)vrpNote.ProgramId;
-            NoteParametr.Value = (string)vrpNote.Note;
-            ActualParametr.Value = (bool)vrpNote.Actual;
+            NoteIdParametr.Value = vrpNote.Id; 
+            ObjectIdParametr.Value = vrpNote.ObjectId;
+            ObjectTypeParametr.Value = vrpNote.ObjectType;
+            ProgramIdParametr.Value = vrpNote.ProgramId;
+            NoteParametr.Value = vrpNote.Note;
+            ActualParametr.Value = vrpNote.Actual;
             UserIdUpdParametr.Value = Cl_ProgramProperties.User.Id;
             UserUpdParametr.Value = Cl_ProgramProperties.User.FullName;
   
@@ -324,10 +324,10 @@ namespace elmeTia.Controls.BaseNotes.Business
 
             myCommandSql.Connection = vrpConnection;
 
-            NoteIdParametr.Value = (int)vrpId;
-            ObjectIdParametr.Value = (int)vrpObjectId;
-            ObjectTypeParametr.Value = (int)vrpObjectType;
-            ProgramIdParametr.Value = (int)vrpProgramId;
+            NoteIdParametr.Value = vrpId;
+            ObjectIdParametr.Value = vrpObjectId;
+            ObjectTypeParametr.Value = vrpObjectType;
+            ProgramIdParametr.Value = vrpProgramId;
 
             myCommandSql.ExecuteNonQuery();
         }
