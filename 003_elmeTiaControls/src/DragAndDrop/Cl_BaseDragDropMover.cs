@@ -140,9 +140,7 @@ namespace elmeTia.Controls.DragAndDrop
 
                 if (!vrcMetricsWithPos.Contains(new Point(vrpMouseEvent.X, vrpMouseEvent.Y)))
                 {
-                    var vrcSelectedObjects = GetSelectedObjects(vrpParentGridControl);
-
-                    DoDrag(vrpParentGridControl, vrcSelectedObjects);
+                    DoDrag(vrpParentGridControl, GetSelectedObjects(vrpParentGridControl));
                     // DoDragDrop returns only when the drag ends. Clearing the anchor here makes
                     // one press start at most one drag.
                     vrcDownHitInfo = null;

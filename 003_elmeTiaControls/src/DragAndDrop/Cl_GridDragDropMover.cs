@@ -68,8 +68,7 @@ namespace elmeTia.Controls.DragAndDrop
             var vrcView = vrpParentGridControl.FocusedView as GridView;
             foreach (int vrcRow in vrcView.GetSelectedRows())
             {
-                object vrcRowObject = vrcView.GetRow(vrcRow);
-                yield return vrcRowObject;
+                yield return vrcView.GetRow(vrcRow);
             }
         }
 

@@ -130,11 +130,9 @@ namespace elmeTia.Controls.GridUtils
             // data.
             var vrlSelectedRows = vrpGridView.GetSelectedRows();
 
-            int vrlRow;
             foreach (var vrlSelectedRow in vrlSelectedRows)
             {
-                vrlRow = vrlSelectedRow;
-                yield return vrpGridView.GetRow(vrlRow);
+                yield return vrpGridView.GetRow(vrlSelectedRow);
             }
         }
 

@@ -494,9 +494,7 @@ namespace elmeTia.Controls.BaseForms.View
                 this.groupControl.Controls.Remove(this.vruList);
                 this.Controls.Remove(this.groupControl);
 
-                var vrlLists = new Dictionary<string, UC_BaseList>();
-                
-                vrcTabControl = CreateTabPages(vrlLists);
+                vrcTabControl = CreateTabPages(new Dictionary<string, UC_BaseList>());
                 this.Controls.Add(vrcTabControl);
             }
 
