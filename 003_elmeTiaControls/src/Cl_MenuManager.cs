@@ -467,13 +467,13 @@ namespace elmeTia.Controls
             }
         }
 
-        private void SaveModulesOrder(List<Cl_Submodule> vrlModules)
+        private void SaveModulesOrder(List<Cl_Submodule> vrpSubmodules)
         {
             // The per-user copy of the menu is made before the changed positions are written over
             // it.
             CreateVariantUserMenu(vrcCommon.CurrentLicense.ProgramId);
 
-            foreach (Cl_Submodule vrlSubmodule in vrlModules)
+            foreach (Cl_Submodule vrlSubmodule in vrpSubmodules)
             {
                 // Saves under Cl_ProgramProperties.User.Id, not the UserId given to the
                 // constructor.

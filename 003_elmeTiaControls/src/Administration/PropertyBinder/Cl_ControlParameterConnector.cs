@@ -59,7 +59,7 @@ namespace elmeTia.Controls.Administration.PropertyBinder
         /// </summary>
         public bool BindToParameter(Cl_ParameterBase vrpParameters)
         {
-            bool vrlbwIsOk = false;
+            bool vrlIsOk = false;
 
             if (Control == null)
             {
@@ -78,7 +78,7 @@ namespace elmeTia.Controls.Administration.PropertyBinder
                 vrpParameters[vrcParameterName] = null;
             }            
 
-            return vrlbwIsOk;
+            return vrlIsOk;
         }
         #endregion
 

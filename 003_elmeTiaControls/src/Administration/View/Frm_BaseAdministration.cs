@@ -288,10 +288,10 @@ namespace elmeTia.Controls.Administration.View
             vruConnectNexo.CustomScriptFolder = vrpCustomFolder;
         }
 
-        public void SetSqlFilesExecutionCustomEvent(SqlFilesExecutionCustomEvent vrlEvent)
+        public void SetSqlFilesExecutionCustomEvent(SqlFilesExecutionCustomEvent vrpEvent)
         {
             // Replaces any previous handler rather than adding one. Null clears it.
-            AfterSqlFileExecutionCustomEvent = vrlEvent;
+            AfterSqlFileExecutionCustomEvent = vrpEvent;
         }
 
         /// <summary>

@@ -248,11 +248,11 @@ namespace elmeTia.Controls.FormManager.Presenter
             }
         }
 
-        private object GetHandle(Type vrpConnectionManagerType, object vrlConnectionManager, object vrpConnectionData, Type vrpProductIdEnumType)
+        private object GetHandle(Type vrpConnectionManagerType, object vrpConnectionManager, object vrpConnectionData, Type vrpProductIdEnumType)
         {
             MethodInfo vrlConnect = vrpConnectionManagerType.GetMethod("Polacz");
             List<object> vrlConnectParameters = SetConnectParameters(vrpConnectionData, vrpProductIdEnumType, vrlConnect);
-            object vrlHandle = vrlConnect.Invoke(vrlConnectionManager, vrlConnectParameters.ToArray());
+            object vrlHandle = vrlConnect.Invoke(vrpConnectionManager, vrlConnectParameters.ToArray());
             return vrlHandle;
         }
 
