@@ -10,7 +10,7 @@ namespace elmeTia.Controls.Privilege.Utilities
 {
 	public class Cl_UserPrivilegeMerger : Cl_BasePrivilegeMerger<ClE_UserPrivilege,Cl_PrivilegeContainer>
 	{
-		private readonly ClM_UserPrivilege vrlManager = new ClM_UserPrivilege();
+		private readonly ClM_UserPrivilege vrcManager = new ClM_UserPrivilege();
 
 		public Cl_UserPrivilegeMerger(I_Common vrpCommon, IEnumerable<I_User> vrpUsers)
 			: base(vrpCommon, vrpUsers, e => e.PrivilegeId)
@@ -25,7 +25,7 @@ namespace elmeTia.Controls.Privilege.Utilities
 		{
 			vrpEntity.Active = true;
 			vrpEntity.ProgramId = vrcCommon.CurrentLicense.ProgramId;
-			vrlManager.UserPrivilegeUpdate(vrpEntity);
+			vrcManager.UserPrivilegeUpdate(vrpEntity);
 		}
 
 		/// <summary>
@@ -34,7 +34,7 @@ namespace elmeTia.Controls.Privilege.Utilities
 		protected override void Remove(ClE_UserPrivilege vrpEntity)
 		{
 			vrpEntity.Active = false;
-			vrlManager.UserPrivilegeUpdate(vrpEntity);
+			vrcManager.UserPrivilegeUpdate(vrpEntity);
 		}
 
 		/// <summary>
@@ -42,7 +42,7 @@ namespace elmeTia.Controls.Privilege.Utilities
 		/// </summary>
 		protected override IEnumerable<ClE_UserPrivilege> LoadData()
 		{
-			return vrlManager.UserPrivilegeLoad(vrcCommon.CurrentLicense.ProgramId).Where(p => p.Active);
+			return vrcManager.UserPrivilegeLoad(vrcCommon.CurrentLicense.ProgramId).Where(p => p.Active);
 		}
 	}
 }

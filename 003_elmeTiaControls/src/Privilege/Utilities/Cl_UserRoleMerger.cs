@@ -12,7 +12,7 @@ namespace elmeTia.Controls.Privilege.Utilities
     /// </summary>
     public class Cl_UserRoleMerger : Cl_BasePrivilegeMerger<ClE_UserRole, ClE_Role>
     {
-        private readonly ClM_UserRole vrlManager = new ClM_UserRole();
+        private readonly ClM_UserRole vrcManager = new ClM_UserRole();
 
         public Cl_UserRoleMerger(I_Common vrpCommon, IEnumerable<I_User> vrpUsers)
             : base(vrpCommon, vrpUsers, e => e.RoleId)
@@ -27,7 +27,7 @@ namespace elmeTia.Controls.Privilege.Utilities
         {
             vrpEntity.Active = true;
             vrpEntity.ProgramId = vrcCommon.CurrentLicense.ProgramId;
-            vrlManager.UserRoleUpdate(vrpEntity);
+            vrcManager.UserRoleUpdate(vrpEntity);
         }
 
         /// <summary>
@@ -36,12 +36,12 @@ namespace elmeTia.Controls.Privilege.Utilities
         protected override void Remove(ClE_UserRole vrpEntity)
         {
             vrpEntity.Active = false;
-            vrlManager.UserRoleUpdate(vrpEntity);
+            vrcManager.UserRoleUpdate(vrpEntity);
         }
 
         protected override IEnumerable<ClE_UserRole> LoadData()
         {
-            return vrlManager.UserRoleLoad(vrcCommon.CurrentLicense.ProgramId).Where(r => r.Active);
+            return vrcManager.UserRoleLoad(vrcCommon.CurrentLicense.ProgramId).Where(r => r.Active);
         }
     }
 }

@@ -76,12 +76,12 @@ namespace elmeTia.Controls.Privilege.View
         {
             get
             {
-                IEnumerable<object> vrpPrivileges = vruPrivileges.GetCurrentObjects();
+                IEnumerable<object> vrlPrivileges = vruPrivileges.GetCurrentObjects();
                 // A null from the list becomes an empty sequence, so callers never get null.
-                if (vrpPrivileges != null)
+                if (vrlPrivileges != null)
                 {
                     // The cast is lazy: an item of another type throws only when enumerated.
-                    return vrpPrivileges.Cast<Cl_PrivilegeContainer>();
+                    return vrlPrivileges.Cast<Cl_PrivilegeContainer>();
                 }
                 else
                 {

@@ -77,13 +77,13 @@ namespace elmeTia.Controls.Privilege.View
         {
             get
             {
-                IEnumerable<object> vrpRole = vruRoles.GetCurrentObjects();
+                IEnumerable<object> vrlRoles = vruRoles.GetCurrentObjects();
                 // A null from the list becomes an empty sequence, so callers never get null.
-                if (vrpRole != null)
+                if (vrlRoles != null)
                 {
                     // The cast is lazy: an item that is not a ClE_Role throws only when
                     // enumerated.
-                    return vrpRole.Cast<ClE_Role>();
+                    return vrlRoles.Cast<ClE_Role>();
                 }
                 else
                 {

@@ -169,21 +169,21 @@ namespace elmeTia.Controls.SelectDatabase.View
         #endregion
 
         #region Methods
-        private void EnableForm(Boolean vrlEnable)
+        private void EnableForm(Boolean vrpEnable)
         {
-            this.frtxtServer.Enabled = vrlEnable;
-            this.frbitAuthorization.Enabled = vrlEnable;
+            this.frtxtServer.Enabled = vrpEnable;
+            this.frbitAuthorization.Enabled = vrpEnable;
 
             // Under Windows authentication the user and password boxes are left alone, so
             // re-enabling the form does not unlock them; frbitAuthorization_CheckedChanged owns
             // their state.
             if (!this.frbitAuthorization.Checked)
             {
-                this.frtxtUser.Enabled = vrlEnable;
-                this.frtxtPassword.Enabled = vrlEnable;
+                this.frtxtUser.Enabled = vrpEnable;
+                this.frtxtPassword.Enabled = vrpEnable;
             }
 
-            this.btnConnect.Enabled = vrlEnable;
+            this.btnConnect.Enabled = vrpEnable;
         }
 
         private Boolean ValidateInput()

@@ -172,12 +172,12 @@ namespace elmeTia.Controls.SelectDatabase.Utilities.DatabaseManager
         /// <summary>
         /// Metoda GetConnectionString.
         /// </summary>
-        private String GetConnectionString(String vrlDatabaseName)
+        private String GetConnectionString(String vrpDatabaseName)
         {
             SqlConnectionStringBuilder vrlBuilder = new SqlConnectionStringBuilder(this.vrcConnectionString);
             // Example: Data Source=srv;Initial Catalog=master with name Shop gives Data
             // Source=srv;Initial Catalog=Shop. Other keys are kept.
-            vrlBuilder.InitialCatalog = vrlDatabaseName;
+            vrlBuilder.InitialCatalog = vrpDatabaseName;
             return vrlBuilder.ToString();
         }
 

@@ -106,9 +106,9 @@ namespace elmeTia.Controls.SelectDatabase.Utilities.DatabaseManager
                             );
                         }
                     }
-                    catch (Exception vrpEx)
+                    catch (Exception vrlEx)
                     {
-                        elmeTia.Controls.Utilities.Cl_Log.Log.HandleException(vrpEx);
+                        elmeTia.Controls.Utilities.Cl_Log.Log.HandleException(vrlEx);
                     }
                 }
             }
@@ -154,9 +154,9 @@ namespace elmeTia.Controls.SelectDatabase.Utilities.DatabaseManager
                             }
                         }
                     }
-                    catch (Exception vrpEx)
+                    catch (Exception vrlEx)
                     {
-                        elmeTia.Controls.Utilities.Cl_Log.Log.HandleException(vrpEx);
+                        elmeTia.Controls.Utilities.Cl_Log.Log.HandleException(vrlEx);
                     }
                 }
             }
