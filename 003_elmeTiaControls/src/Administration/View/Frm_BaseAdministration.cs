@@ -134,8 +134,8 @@ namespace elmeTia.Controls.Administration.View
                     if (vrcCommon != null)
                     {
                         Cl_ProgramMessages vrlMessages = new Cl_ProgramMessages(vrcCommon);
-                        var vrlExc = new elmeTia.Utilities.ExceptionHandler.Cl_StandardLog(vrcCommon, vrlMessages);
-                        vrlExc.HandleException(exc);
+                        var vrlStandardLog = new elmeTia.Utilities.ExceptionHandler.Cl_StandardLog(vrcCommon, vrlMessages);
+                        vrlStandardLog.HandleException(exc);
                     }
                     return false;
                 }

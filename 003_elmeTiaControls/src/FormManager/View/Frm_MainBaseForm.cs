@@ -799,9 +799,9 @@ namespace elmeTia.Controls.FormManager.View
 				// The presenter must exist before Initialize, which calls SetBaseData on it. The
 				// Disposed handler also relies on it, so this call has to stay first.
 				vrcBasePresenter = CreatePresenter();
-				I_Common crlOutput = vrcBasePresenter.GetCommonObject();
+				I_Common crlCommon = vrcBasePresenter.GetCommonObject();
 
-				Initialize(crlOutput);
+				Initialize(crlCommon);
 				if (IsDisposed)
 					return;
 				HideButtons();
@@ -817,7 +817,7 @@ namespace elmeTia.Controls.FormManager.View
 				{
 					// These steps run only after a successful load, with login done and the menu
 					// built. AddDefaultPanel needs vrcMenuManager, which is created in CreateMenu.
-					PresenterBase.Initialize(crlOutput);
+					PresenterBase.Initialize(crlCommon);
 
 					Initializer.InitializeApplicationAfterLogin();
 

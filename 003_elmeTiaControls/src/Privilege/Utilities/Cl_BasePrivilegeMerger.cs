@@ -29,7 +29,7 @@ namespace elmeTia.Controls.Privilege.Utilities
 
         private IEnumerable<T> vrcLoadedUserPrivileges;
         private readonly List<T> vrcAddedUserPrivileges = new List<T>();
-        private readonly List<T> vrcRemovedUserPrivilege = new List<T>();
+        private readonly List<T> vrcRemovedUserPrivileges = new List<T>();
 
         public Cl_BasePrivilegeMerger(I_Common vrpCommon, IEnumerable<I_User> vrpUsers,
         Expression<Func<T, int>> vrpFieldSelector)
@@ -79,8 +79,8 @@ namespace elmeTia.Controls.Privilege.Utilities
 				// below still sees them after the pending list is cleared.
 				IEnumerable<T> vrlAddedPrivileges =
 					 vrcAddedUserPrivileges.Where(a => !vrcLoadedUserPrivileges.Any(p => p.UserId == a.UserId && GetFieldValue(p) == GetFieldValue(a))).ToList();
-				foreach (T vrlAddedUser in vrlAddedPrivileges)
-					Update(vrlAddedUser);
+				foreach (T vrlAddedUserPrivilege in vrlAddedPrivileges)
+					Update(vrlAddedUserPrivilege);
 
 				// Removals are matched to the loaded records so Remove receives the stored entity;
 				// a null means nothing was stored, and it is skipped. The loaded records change only
@@ -94,7 +94,7 @@ namespace elmeTia.Controls.Privilege.Utilities
 
 				vrcLoadedUserPrivileges = vrcLoadedUserPrivileges.Except(vrlRemovedPrivileges).Union(vrlAddedPrivileges);
 				vrcAddedUserPrivileges.Clear();
-				vrcRemovedUserPrivilege.Clear();
+				vrcRemovedUserPrivileges.Clear();
 
 				vrlScope.Complete();
 			}
@@ -103,7 +103,7 @@ namespace elmeTia.Controls.Privilege.Utilities
 		private IEnumerable<T> GetLoadedPrivilegesFromRemoved()
 		{
 			// SingleOrDefault throws if two loaded records share the same user and field value.
-			foreach (T vrlRemovedUserPrivilege in vrcRemovedUserPrivilege)
+			foreach (T vrlRemovedUserPrivilege in vrcRemovedUserPrivileges)
 				yield return vrcLoadedUserPrivileges.SingleOrDefault(l =>
 					l.UserId == vrlRemovedUserPrivilege.UserId && GetFieldValue(l) == GetFieldValue(vrlRemovedUserPrivilege));
 		}
@@ -121,9 +121,9 @@ namespace elmeTia.Controls.Privilege.Utilities
 					{
 						if (!vrcAddedUserPrivileges.Any(up => up.UserId == vrlUser.Id && GetFieldValue(up) == vrlPrivilege.Id))
 						{
-							T vrlUserPrivilege = vrcRemovedUserPrivilege.SingleOrDefault(up => up.UserId == vrlUser.Id && GetFieldValue(up) == vrlPrivilege.Id);
+							T vrlUserPrivilege = vrcRemovedUserPrivileges.SingleOrDefault(up => up.UserId == vrlUser.Id && GetFieldValue(up) == vrlPrivilege.Id);
 							if (vrlUserPrivilege != null)
-								vrcRemovedUserPrivilege.Remove(vrlUserPrivilege);
+								vrcRemovedUserPrivileges.Remove(vrlUserPrivilege);
 							else
 							{
 								vrlUserPrivilege = new T { UserId = vrlUser.Id };
@@ -144,7 +144,7 @@ namespace elmeTia.Controls.Privilege.Utilities
 				{
 					foreach (I_User vrlUser in vrpUsers)
 					{
-						if (!vrcRemovedUserPrivilege.Any(up => up.UserId == vrlUser.Id && GetFieldValue(up) == vrlPrivilege.Id))
+						if (!vrcRemovedUserPrivileges.Any(up => up.UserId == vrlUser.Id && GetFieldValue(up) == vrlPrivilege.Id))
 						{
 							T vrlUserPrivilege = vrcAddedUserPrivileges.SingleOrDefault(up => up.UserId == vrlUser.Id && GetFieldValue(up) == vrlPrivilege.Id);
 							if (vrlUserPrivilege != null)
@@ -154,7 +154,7 @@ namespace elmeTia.Controls.Privilege.Utilities
 								vrlUserPrivilege = new T { UserId = vrlUser.Id };
 								SetFieldValue(vrlUserPrivilege, vrlPrivilege.Id);
 							}
-							vrcRemovedUserPrivilege.Add(vrlUserPrivilege);
+							vrcRemovedUserPrivileges.Add(vrlUserPrivilege);
 						}
 					}
 				}
