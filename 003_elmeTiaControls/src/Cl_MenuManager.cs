@@ -59,13 +59,13 @@ namespace elmeTia.Controls
                         //Analyzing each submodule
                         foreach (Cl_Submodule vrlSubmodule in vrlModule.Submodules)
                         {
-                            yield return (I_Module)vrlSubmodule;
+                            yield return vrlSubmodule;
                         }
                     }
 
                     if (vrpType == E_GetModuleType.Module || vrpType == E_GetModuleType.All)
                     {
-                        yield return (I_Module)vrlModule;
+                        yield return vrlModule;
                     }
                 }
             }

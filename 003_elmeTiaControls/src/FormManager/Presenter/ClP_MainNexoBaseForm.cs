@@ -252,8 +252,7 @@ namespace elmeTia.Controls.FormManager.Presenter
         {
             MethodInfo vrlConnect = vrpConnectionManagerType.GetMethod("Polacz");
             List<object> vrlConnectParameters = SetConnectParameters(vrpConnectionData, vrpProductIdEnumType, vrlConnect);
-            object vrlHandle = vrlConnect.Invoke(vrpConnectionManager, vrlConnectParameters.ToArray());
-            return vrlHandle;
+            return vrlConnect.Invoke(vrpConnectionManager, vrlConnectParameters.ToArray());
         }
 
         /// <summary>
@@ -276,15 +275,13 @@ namespace elmeTia.Controls.FormManager.Presenter
         private object GetConnectionData(Type vrpConnectionDataType)
         {
             MethodInfo vrlConnectionDataTypeReceived = vrpConnectionDataType.GetMethod("Odbierz");
-            object vrlConnectionData = vrlConnectionDataTypeReceived.Invoke(null, null);
-            return vrlConnectionData;
+            return vrlConnectionDataTypeReceived.Invoke(null, null);
         }
 
         private object GetSqlConnectionData(Type vrpHandleType, object vrpHandle)
         {
             MethodInfo vrlGetConnection = vrpHandleType.GetMethod("PodajPolaczenie");
-            object vrlSqlConnectionData = vrlGetConnection.Invoke(vrpHandle, null);
-            return vrlSqlConnectionData;
+            return vrlGetConnection.Invoke(vrpHandle, null);
 
         }
 

@@ -460,8 +460,7 @@ namespace elmeTia.Controls.PeriodEdit.View
         /// <param name="vrpValue">Zapisane dane kontrolki w formacie XML.</param>
         public void RestoreControlData(string vrpValue)
         {
-            XElement vrpControlElement = XElement.Parse(vrpValue);
-            RestoreControlData(vrpControlElement);
+            RestoreControlData(XElement.Parse(vrpValue));
         }
 
         /// <summary>
@@ -486,7 +485,7 @@ namespace elmeTia.Controls.PeriodEdit.View
         {
             // Dates are written in XML form, for example 2014-03-15T00:00:00, which
             // Convert.ToDateTime reads back in RestoreControlData.
-            IEnumerable<XElement> vrpValues = new List<XElement>()
+            return new List<XElement>()
             {
                 new XElement("PeriodType", PeriodType),
                 new XElement("PeriodFrom", PeriodFrom),
@@ -494,7 +493,6 @@ namespace elmeTia.Controls.PeriodEdit.View
                 new XElement("Month", Month),
                 new XElement("Year", Year)                
             };
-            return vrpValues;
         }
 
 

@@ -266,7 +266,7 @@ namespace elmeTia.Controls.PeriodEdit.View
         {
             set 
             { 
-                ((List<ClE_PeriodType>)bsPeriodType.DataSource)[(int)vrcNewValue - 1].Description = value;
+                ((List<ClE_PeriodType>)bsPeriodType.DataSource)[vrcNewValue - 1].Description = value;
                 // Redraws the editor so the new description text is shown.
                 Refresh();
             }
@@ -330,8 +330,7 @@ namespace elmeTia.Controls.PeriodEdit.View
         /// <param name="vrpValue">Zapisane dane kontrolki w formacie XML.</param>
         public void RestoreControlData(string vrpValue)
         {
-            XElement vrpControlElement = XElement.Parse(vrpValue);
-            RestoreControlData(vrpControlElement);
+            RestoreControlData(XElement.Parse(vrpValue));
         }
 
         /// <summary>
@@ -356,7 +355,7 @@ namespace elmeTia.Controls.PeriodEdit.View
         {
             // Dates are written in XML form, for example 2014-03-15T00:00:00, which
             // Convert.ToDateTime reads back in RestoreControlData.
-            IEnumerable<XElement> vrpValues = new List<XElement>()
+            return new List<XElement>()
             {
                 new XElement("PeriodType", PeriodType),
                 new XElement("PeriodFrom", PeriodFrom),
@@ -364,7 +363,6 @@ namespace elmeTia.Controls.PeriodEdit.View
                 new XElement("Month", Month),
                 new XElement("Year", Year)                
             };
-            return vrpValues;
         }
     }
 }

@@ -108,8 +108,7 @@ namespace elmeTia.Controls.SelectDatabase.Utilities.DatabaseManager
                     }
                 }
             }
-            var vrlResult = vrlResultList;
-            return vrlResult;
+            return vrlResultList;
         }
 
         /// <summary>
