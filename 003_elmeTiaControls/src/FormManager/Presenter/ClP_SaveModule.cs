@@ -56,7 +56,7 @@ namespace elmeTia.Controls.FormManager.Presenter
                 vrcView.NewModule.Edit = false;
                 // A copy of a type 2 module becomes its sibling under the same parent. Any other
                 // module becomes the parent of its copy.
-                if (vrcView.Module.Type == 2)
+                if (vrcView.Module.Type == E_DataModuleType.Procedure)
                 {
                     vrcView.NewModule.ParentId = vrcView.Module.ParentId;
                 }
@@ -115,7 +115,7 @@ namespace elmeTia.Controls.FormManager.Presenter
         public bool ExistDefaultModule()
         {
             bool vrlResult = false;
-            if (vrcView.ModuleList.Any(x => x.Default && (x.Type == 1 || x.Type == 2)
+            if (vrcView.ModuleList.Any(x => x.Default && (x.Type == E_DataModuleType.Table || x.Type == E_DataModuleType.Procedure)
                 && ((x.Id != vrcView.Module.Id) || (x.Id == vrcView.Module.Id && vrcView.SaveType == E_SaveVariant.SaveAs))))
             {
                 vrlResult = true;
@@ -130,7 +130,7 @@ namespace elmeTia.Controls.FormManager.Presenter
         {
             bool vrlResult = false;
             if (vrcView.ModuleList.Any(x => x.DefaultForModule
-                && x.Type == 2
+                && x.Type == E_DataModuleType.Procedure
                 && ((x.Id != vrcView.Module.Id) || (x.Id == vrcView.Module.Id && vrcView.SaveType == E_SaveVariant.SaveAs))))
             {
                 vrlResult = true;
