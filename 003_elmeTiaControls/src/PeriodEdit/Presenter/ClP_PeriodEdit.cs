@@ -47,14 +47,14 @@ namespace elmeTia.Controls.PeriodEdit.Presenter
 
             switch(vrpPeriodType)
             {
-                case 1:
+                case (int)E_PeriodType.CurrentDay:
                     DateTime vrlDateFrom1 = DateTime.Today.Date;
                     // AddMilliseconds(-1) turns the exclusive midnight into an inclusive end.
                     DateTime vrlDateTo1 = DateTime.Today.Date.AddDays(1).AddMilliseconds(-1);
 
                     vrcView.SetEditorValues(vrlDateFrom1, vrlDateTo1);
                     break;
-                case 2:
+                case (int)E_PeriodType.CurrentWeek:
                     DateTime vrlDateFrom2 = DateTime.Today.Date.AddDays(-1*(Cl_DateCalculator.CalculateDayOfWeek(DateTime.Today.DayOfWeek) - 1));
                     // With Monday 1 to Sunday 7, on a Wednesday (3) the range runs from today
                     // minus 2 days to today plus 5 days minus 1 ms, which is Sunday 23:59:59.999.
@@ -62,7 +62,7 @@ namespace elmeTia.Controls.PeriodEdit.Presenter
 
                     vrcView.SetEditorValues(vrlDateFrom2, vrlDateTo2);
                     break;
-                case 3:
+                case (int)E_PeriodType.CurrentMonth:
                     DateTime vrlDateFrom3 = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
                     // December rolls into January 1 of the next year before the millisecond is
                     // taken off.
@@ -70,7 +70,7 @@ namespace elmeTia.Controls.PeriodEdit.Presenter
 
                     vrcView.SetEditorValues(vrlDateFrom3, vrlDateTo3);
                     break;
-                case 4:
+                case (int)E_PeriodType.CurrentQuarter:
                     DateTime vrlDateFrom4 = Cl_DateCalculator.CalculateQuarterFrom(DateTime.Today);
                     // CalculateQuarterTo returns the first day of the next quarter, so one
                     // millisecond is subtracted.
@@ -78,32 +78,32 @@ namespace elmeTia.Controls.PeriodEdit.Presenter
 
                     vrcView.SetEditorValues(vrlDateFrom4, vrlDateTo4);
                     break;
-                case 5:
+                case (int)E_PeriodType.CurrentYear:
                     DateTime vrlDateFrom5 = new DateTime(DateTime.Today.Year, 1, 1);
                     DateTime vrlDateTo5 = new DateTime(DateTime.Today.Year + 1, 1, 1).AddMilliseconds(-1);
 
                     vrcView.SetEditorValues(vrlDateFrom5, vrlDateTo5);
                     break;
-                case 6:
+                case (int)E_PeriodType.Last7Days:
                     DateTime vrlDateFrom6 = DateTime.Today.Date.AddDays(-6);
                     DateTime vrlDateTo6 = DateTime.Today.Date.AddDays(1).AddMilliseconds(-1);
 
                     vrcView.SetEditorValues(vrlDateFrom6, vrlDateTo6);
                     break;
-                case 7:
+                case (int)E_PeriodType.Last30Days:
                     DateTime vrlDateFrom7 = DateTime.Today.Date.AddDays(-29);
                     DateTime vrlDateTo7 = DateTime.Today.Date.AddDays(1).AddMilliseconds(-1);
 
                     vrcView.SetEditorValues(vrlDateFrom7, vrlDateTo7);
                     break;
-                case 8:
+                case (int)E_PeriodType.AnyMonth:
                     Frm_MonthSelect vrlMonthForm = new Frm_MonthSelect();
                     vrlMonthForm.Month = vrcView.Month;
                     vrlMonthForm.Year = vrcView.Year;
                     
                     // Picking the same month again while type 8 is already active counts as no
                     // change and returns false, like a cancel.
-                    if(vrlMonthForm.ShowDialog() == DialogResult.OK && !(vrlMonthForm.Month == vrcView.Month && vrlMonthForm.Year == vrcView.Year && vrcView.PeriodType == 8))
+                    if(vrlMonthForm.ShowDialog() == DialogResult.OK && !(vrlMonthForm.Month == vrcView.Month && vrlMonthForm.Year == vrcView.Year && vrcView.PeriodType == (int)E_PeriodType.AnyMonth))
                     {
                         DateTime vrlDateFrom8 = new DateTime(vrlMonthForm.Year, vrlMonthForm.Month, 1);
                         DateTime vrlDateTo8 = new DateTime(vrlMonthForm.Year, vrlMonthForm.Month, 1);
@@ -121,7 +121,7 @@ namespace elmeTia.Controls.PeriodEdit.Presenter
                     }
                     vrlMonthForm.Dispose();
                     break;
-                case 9:
+                case (int)E_PeriodType.AnyPeriod:
                     Frm_PeriodSelect vrlPeriodForm = new Frm_PeriodSelect();
                     vrlPeriodForm.PeriodFrom = vrcView.PeriodFrom;
                     if(vrcView.PeriodFrom != vrcView.PeriodTo)
@@ -136,7 +136,7 @@ namespace elmeTia.Controls.PeriodEdit.Presenter
                     
                     // OK with the same range while type 9 is already active returns false, like a
                     // cancel.
-                    if(vrlPeriodForm.ShowDialog() == DialogResult.OK && ((vrlPeriodForm.PeriodFrom != vrcView.PeriodFrom) || (vrlPeriodForm.PeriodTo != vrcView.PeriodTo) || (vrcView.PeriodType != 9)))
+                    if(vrlPeriodForm.ShowDialog() == DialogResult.OK && ((vrlPeriodForm.PeriodFrom != vrcView.PeriodFrom) || (vrlPeriodForm.PeriodTo != vrcView.PeriodTo) || (vrcView.PeriodType != (int)E_PeriodType.AnyPeriod)))
                     {
                         CreateDescription(vrlPeriodForm.PeriodFrom, vrlPeriodForm.PeriodTo);
 
@@ -153,7 +153,7 @@ namespace elmeTia.Controls.PeriodEdit.Presenter
                     }
                     vrlPeriodForm.Dispose();
                     break;
-                case 11:
+                case (int)E_PeriodType.NoLimit:
                     // No limit means the widest range the boundaries allow. This path sets no
                     // description.
                     vrcView.SetEditorValues(Cl_DateBoundaries.MinDate, Cl_DateBoundaries.MaxDate);

@@ -50,14 +50,14 @@ namespace elmeTia.Controls.PeriodEdit.Presenter
 
             switch (vrpPeriodType)
             {
-                case 1:
+                case (int)E_PeriodType.CurrentDay:
                     DateTime vrlDateFrom1 = DateTime.Today.Date;
                     // The end is exclusive: the midnight that starts tomorrow.
                     DateTime vrlDateTo1 = DateTime.Today.Date.AddDays(1);
 
                     vrcView.SetEditorValues(vrlDateFrom1, vrlDateTo1);
                     break;
-                case 2:
+                case (int)E_PeriodType.CurrentWeek:
                     // CalculateDayOfWeek numbers Monday 1 to Sunday 7. On a Wednesday (3) this
                     // gives today minus 2 days (Monday) and today plus 5 days (the next Monday,
                     // exclusive).
@@ -66,7 +66,7 @@ namespace elmeTia.Controls.PeriodEdit.Presenter
 
                     vrcView.SetEditorValues(vrlDateFrom2, vrlDateTo2);
                     break;
-                case 3:
+                case (int)E_PeriodType.CurrentMonth:
                     DateTime vrlDateFrom3 = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
                     // December rolls over to January 1 of the next year, because month 13 would
                     // throw.
@@ -74,19 +74,19 @@ namespace elmeTia.Controls.PeriodEdit.Presenter
 
                     vrcView.SetEditorValues(vrlDateFrom3, vrlDateTo3);
                     break;
-                case 4:
+                case (int)E_PeriodType.CurrentQuarter:
                     DateTime vrlDateFrom4 = Cl_DateCalculator.CalculateQuarterFrom(DateTime.Today);
                     DateTime vrlDateTo4 = Cl_DateCalculator.CalculateQuarterTo(DateTime.Today);
 
                     vrcView.SetEditorValues(vrlDateFrom4, vrlDateTo4);
                     break;
-                case 5:
+                case (int)E_PeriodType.CurrentYear:
                     DateTime vrlDateFrom5 = new DateTime(DateTime.Today.Year, 1, 1);
                     DateTime vrlDateTo5 = new DateTime(DateTime.Today.Year+1, 1, 1);
 
                     vrcView.SetEditorValues(vrlDateFrom5, vrlDateTo5);
                     break;
-                case 6:
+                case (int)E_PeriodType.Last7Days:
                     // Six earlier days plus today make 7 whole days up to the exclusive end
                     // tomorrow.
                     DateTime vrlDateFrom6 = DateTime.Today.Date.AddDays(-6);
@@ -94,14 +94,14 @@ namespace elmeTia.Controls.PeriodEdit.Presenter
 
                     vrcView.SetEditorValues(vrlDateFrom6, vrlDateTo6);
                     break;
-                case 7:
+                case (int)E_PeriodType.Last30Days:
                     // The same pattern: 29 earlier days plus today give 30 days.
                     DateTime vrlDateFrom7 = DateTime.Today.Date.AddDays(-29);
                     DateTime vrlDateTo7 = DateTime.Today.Date.AddDays(1);
 
                     vrcView.SetEditorValues(vrlDateFrom7, vrlDateTo7);
                     break;
-                case 8:
+                case (int)E_PeriodType.AnyMonth:
                     Frm_MonthSelect vrlMonthForm = new Frm_MonthSelect();
                     vrlMonthForm.Month = vrcView.Month;
                     vrlMonthForm.Year = vrcView.Year;
@@ -123,7 +123,7 @@ namespace elmeTia.Controls.PeriodEdit.Presenter
                     }
                     vrlMonthForm.Dispose();
                     break;
-                case 9:
+                case (int)E_PeriodType.AnyPeriod:
                     Frm_PeriodSelect vrlPeriodForm = new Frm_PeriodSelect();
                     vrlPeriodForm.PeriodFrom = vrcView.PeriodFrom;
                     // The view holds an exclusive end, so one day is taken off to show the last
@@ -147,7 +147,7 @@ namespace elmeTia.Controls.PeriodEdit.Presenter
                     }
                     vrlPeriodForm.Dispose();
                     break;
-                case 10:
+                case (int)E_PeriodType.CurrentFinancialYear:
                     // The financial year is read from the database again on every selection of
                     // this type.
                     this.LoadAccountingData();

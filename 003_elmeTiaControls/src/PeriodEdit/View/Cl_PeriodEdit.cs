@@ -119,12 +119,12 @@ namespace elmeTia.Controls.PeriodEdit.View
 
                 switch (vrpType)
                 {
-                    case 8:
+                    case (int)E_PeriodType.AnyMonth:
                         IsBeingRestored = true;
                         this.EditValue = vrpType;
                         vrcPresenter.CreateDescription(Month, Year);
                         break;
-                    case 9:
+                    case (int)E_PeriodType.AnyPeriod:
                         IsBeingRestored = true;
                         this.EditValue = vrpType;
                         vrcPresenter.CreateDescription(PeriodFrom, PeriodTo);
@@ -253,7 +253,7 @@ namespace elmeTia.Controls.PeriodEdit.View
         {
             base.OnEditValueChanged();
             // Only options 8 and 9 take extra input, so only they offer the change-period button.
-            if (this.EditValue != null && ((int)this.EditValue == 9 || (int)this.EditValue == 8))
+            if (this.EditValue != null && ((int)this.EditValue == (int)E_PeriodType.AnyPeriod || (int)this.EditValue == (int)E_PeriodType.AnyMonth))
             {
                 ChangeButtonVisibility(true);
             }
@@ -283,7 +283,7 @@ namespace elmeTia.Controls.PeriodEdit.View
             {
                 // Picking the option already selected changes no value, so OnEditValueChanging
                 // does not run. Options 8 and 9 are recalculated here instead.
-                if ((int)this.EditValue == vrcOldValue && ((int)this.EditValue == 8 || (int)this.EditValue == 9))
+                if ((int)this.EditValue == vrcOldValue && ((int)this.EditValue == (int)E_PeriodType.AnyMonth || (int)this.EditValue == (int)E_PeriodType.AnyPeriod))
                 {
                     // A calculation just refused in OnEditValueChanging is not repeated. The flag
                     // is only consumed.

@@ -107,12 +107,12 @@ namespace elmeTia.Controls.PeriodEdit.View
                 // go through CalculatePeriod like a user choice, and a false result cancels them.
                 switch (vrpType)
                 {
-                    case 8:
+                    case (int)E_PeriodType.AnyMonth:
                         IsBeingRestored = true;
                         this.EditValue = vrpType;
                         vrcPresenter.CreateDescription(Month, Year);
                         break;
-                    case 9:
+                    case (int)E_PeriodType.AnyPeriod:
                         IsBeingRestored = true;
                         this.EditValue = vrpType;
                         vrcPresenter.CreateDescription(PeriodFrom, PeriodTo.AddDays(-1));
@@ -213,7 +213,7 @@ namespace elmeTia.Controls.PeriodEdit.View
             {
                 // Picking the option already selected changes no value, so OnEditValueChanging
                 // does not run. Options 8 and 9 are recalculated here instead.
-                if ((int)this.EditValue == vrcOldValue && ((int)this.EditValue == 8 || (int)this.EditValue == 9))
+                if ((int)this.EditValue == vrcOldValue && ((int)this.EditValue == (int)E_PeriodType.AnyMonth || (int)this.EditValue == (int)E_PeriodType.AnyPeriod))
                 {
                     vrcPresenter.CalculatePeriod((int)this.EditValue);
                 }
