@@ -305,9 +305,9 @@ namespace elmeTia.Controls.FormManager.Presenter
         /// the order of first occurrence. For example, [a, '', b, a] gives [a, b] when neither a
         /// nor b is a licence script.
         /// </summary>
-        private void GetCustomSqlFiles(Cl_Loader vrpLoader, string vrpConnection, I_Common vrpCommon, string vrpScriptsFolder = "")
+        private void GetCustomSqlFiles(Cl_Loader vrpLoader, string vrpConnectionString, I_Common vrpCommon, string vrpScriptsFolder = "")
         {
-            List<string> vrlList = elmeTia.Controls.SelectDatabase.Business.ClM_DatabaseSelection.GetCustomSqlList(vrpConnection, vrpCommon.CurrentLicense.ProgramId);
+            List<string> vrlList = elmeTia.Controls.SelectDatabase.Business.ClM_DatabaseSelection.GetCustomSqlList(vrpConnectionString, vrpCommon.CurrentLicense.ProgramId);
             
             List<string> vrlNewList = new List<string>();
 
@@ -318,14 +318,14 @@ namespace elmeTia.Controls.FormManager.Presenter
                     vrlNewList.Add(item);
                 }
             }
-            ExecuteSqlFiles(vrpLoader, vrpConnection, vrlNewList, vrpScriptsFolder);
+            ExecuteSqlFiles(vrpLoader, vrpConnectionString, vrlNewList, vrpScriptsFolder);
         }
 
         /// <summary>
         /// An empty list opens no executer and shows no progress. Files run in list order. An
         /// exception from one file stops the rest, and the using block still disposes the executer.
         /// </summary>
-        private void ExecuteSqlFiles(Cl_Loader vrpLoader, string vrpConnection, IEnumerable<string> vrpSqlFileList, string vrpScriptsFolder = "")
+        private void ExecuteSqlFiles(Cl_Loader vrpLoader, string vrpConnectionString, IEnumerable<string> vrpSqlFileList, string vrpScriptsFolder = "")
         {
             if (vrpSqlFileList.Count() > 0)
             {
@@ -333,7 +333,7 @@ namespace elmeTia.Controls.FormManager.Presenter
                 int vrlCount = 0;               
                 vrpLoader.CreateProgress(0, vrpSqlFileList.Count());
                 vrpLoader.ReportProgress(0);
-                using (Cl_ScriptsExecuter vrlExecuter = new Cl_ScriptsExecuter(vrpConnection, vrlPath))
+                using (Cl_ScriptsExecuter vrlExecuter = new Cl_ScriptsExecuter(vrpConnectionString, vrlPath))
                 {
                     foreach (string sqlFile in vrpSqlFileList)
                     {

@@ -252,9 +252,9 @@ namespace elmeTia.Controls.SelectDatabase.Presenter
         /// Drops blank names, names already in the licence Scripts (just executed) and repeats,
         /// keeping first-seen order.
         /// </summary>
-        private void GetCustomSqlFiles(Cl_Loader vrpLoader, string vrpConnection, String vrpScriptsFolder = "")
+        private void GetCustomSqlFiles(Cl_Loader vrpLoader, string vrpConnectionString, String vrpScriptsFolder = "")
         {
-            List<string> vrlList = elmeTia.Controls.SelectDatabase.Business.ClM_DatabaseSelection.GetCustomSqlList(vrpConnection, vrcView.ProgramId);
+            List<string> vrlList = elmeTia.Controls.SelectDatabase.Business.ClM_DatabaseSelection.GetCustomSqlList(vrpConnectionString, vrcView.ProgramId);
             List<string> vrlSafeList = new List<string>();
 
             foreach (string vrlSql in vrlList)
@@ -265,14 +265,14 @@ namespace elmeTia.Controls.SelectDatabase.Presenter
                 }
             }
 
-            ExecuteSqlFiles(vrpLoader, vrpConnection, vrlSafeList, vrpScriptsFolder);
+            ExecuteSqlFiles(vrpLoader, vrpConnectionString, vrlSafeList, vrpScriptsFolder);
         }
 
         /// <summary>
         /// An empty list does nothing, not even a progress bar. A failing file stops the remaining
         /// ones, and OnSqlFilesExecution runs only for files that succeeded.
         /// </summary>
-        private void ExecuteSqlFiles(Cl_Loader vrpLoader, string vrpConnection, IEnumerable<string> vrpSqlFileList, String vrpScriptsFolder = "")
+        private void ExecuteSqlFiles(Cl_Loader vrpLoader, string vrpConnectionString, IEnumerable<string> vrpSqlFileList, String vrpScriptsFolder = "")
         {
             if (vrpSqlFileList.Count() > 0)
             {
@@ -284,14 +284,14 @@ namespace elmeTia.Controls.SelectDatabase.Presenter
                     int vrlStep = 0;
                     vrpLoader.CreateProgress(0, vrpSqlFileList.Count());
                     vrpLoader.ReportProgress(0);
-                    using (Cl_ScriptsExecuter vrlScriptsExecutor = new Cl_ScriptsExecuter(vrpConnection, vrlPath))
+                    using (Cl_ScriptsExecuter vrlScriptsExecutor = new Cl_ScriptsExecuter(vrpConnectionString, vrlPath))
                     {
                         foreach (string vrlSqlFile in vrpSqlFileList)
                         {
                             vrpLoader.SetText(String.Format("Wykonywanie pliku SQL: {0}", vrlSqlFile));
                             vrlScriptsExecutor.ExecuteFile(vrlSqlFile);
                             vrlStep++;
-                            vrcView.OnSqlFilesExecution(vrlSqlFile, vrpConnection);
+                            vrcView.OnSqlFilesExecution(vrlSqlFile, vrpConnectionString);
                             vrpLoader.ReportProgress(vrlStep);
                         }
                     }
