@@ -7,7 +7,7 @@ namespace elmeTia.Utilities.Initializer
     /// </summary>
     public class Cl_DefaultSkinSetter
     {
-        public const string cnsDefaultSkinName = "Domyślny";
+        public const string cnsDefaultSkinName = "DevExpress Style";
 
         public void SetDefaultSkin()
         {

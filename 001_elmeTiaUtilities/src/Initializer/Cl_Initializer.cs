@@ -17,7 +17,7 @@ namespace elmeTia.Utilities.Initializer
         /// <summary>
         /// Motyw używany w okresie świątecznym, gdy użytkownik go włączył (Cl_InitializerParameters).
         /// </summary>
-        public const string cnsHolidaySkinName = "Świąteczny";
+        public const string cnsHolidaySkinName = "Xmas 2008 Blue";
 
         /// <summary>
         /// Przed połączeniem z bazą danych: domyślny motyw.
