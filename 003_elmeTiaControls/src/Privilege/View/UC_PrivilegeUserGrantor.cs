@@ -17,7 +17,7 @@ using elmeTia.Utilities.Privilege.Utilities;
 namespace elmeTia.Controls.Privilege.View
 {
     /// <summary>
-    /// Jest widoczny w oknach zarz¹dzania u¿ytkownikami. Nale¿y przypisaæ i zarz¹dziæ uprawnieniami (nadaæ u¿ytkownikowi dostêp do okna by³o to istotne, ¿eby mia³ prawo/nie móg³ zmienic uprawnienia i skorygowaæ pomy³ke wszystkich administratorów). Pozwala zarz¹dzaæ uprawnieniami u¿ytkownika.
+    /// Jest widoczny w oknach zarządzania użytkownikami. Należy przypisać i zarządzić uprawnieniami (nadać użytkownikowi dostęp do okna było to istotne, żeby miał prawo/nie mógł zmienic uprawnienia i skorygować pomyłke wszystkich administratorów). Pozwala zarządzać uprawnieniami użytkownika.
     /// </summary>
     public partial class UC_PrivilegeUserGrantor : UC_BaseUserGrantor, I_PrivilegeUserGrantor
     {

@@ -10,9 +10,9 @@ namespace elmeTia.Controls.Privilege.View
         private System.ComponentModel.IContainer components = null;
 
         /// <summary> 
-        /// Wyczyœæ wszystkie u¿ywane zasoby.
+        /// Wyczyść wszystkie używane zasoby.
         /// </summary>
-        /// <param name="disposing">prawda, je¿eli zarz¹dzane zasoby powinny zostaæ zlikwidowane; fa³sz w przeciwnym wypadku.</param>
+        /// <param name="disposing">prawda, jeżeli zarządzane zasoby powinny zostać zlikwidowane; fałsz w przeciwnym wypadku.</param>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -24,8 +24,8 @@ namespace elmeTia.Controls.Privilege.View
 
         #region Kod generowany przez Projektanta komponentów
         /// <summary> 
-        /// Metoda wymagana do obs³ugi projektanta — nie nale¿y modyfikowaæ 
-        /// jej zawartoœci w edytorze kodu.
+        /// Metoda wymagana do obsługi projektanta — nie należy modyfikować 
+        /// jej zawartości w edytorze kodu.
         /// </summary>
         private void InitializeComponent()
         {
