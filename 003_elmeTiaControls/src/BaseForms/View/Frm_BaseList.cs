@@ -457,7 +457,6 @@ namespace elmeTia.Controls.BaseForms.View
             if (e.Button == MouseButtons.Left
                 && sender is GridControl)
             {
-                GridHitInfo info = ((sender as GridControl).MainView as GridView).CalcHitInfo((sender as Control).PointToClient(Control.MousePosition));
                 GridHitInfo vrlHitInfo = ((sender as GridControl).MainView as GridView).CalcHitInfo(e.Location);
 
                 if (vrlHitInfo.InRow

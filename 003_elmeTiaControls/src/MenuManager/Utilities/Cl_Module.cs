@@ -128,7 +128,6 @@ namespace elmeTia.Controls.MenuManager.Utilities
 
         public void BarSubItem_Popup(object sender, EventArgs e)
         {
-            BarSubItem vrlBarSubItem = sender as BarSubItem;
         }
 
         /// <summary>
