@@ -72,7 +72,7 @@ namespace elmeTia.Controls.CalcEditMinMax.View
         /// Parametr ustawiający maksymalną wartość kontrolki
         /// </summary>
         [Browsable(true),
-        Description("Ustawia minimalną wartość jaką można wprowadzić w kontrolkę"),
+        Description("Ustawia maksymalną wartość jaką można wprowadzić w kontrolkę"),
         Category("elmeTia"),
         DefaultValue(0)]
         public Decimal? MaxValue { get; set; }
@@ -81,7 +81,7 @@ namespace elmeTia.Controls.CalcEditMinMax.View
         /// Parametr ustawiający minimalną wartość kontrolki
         /// </summary>
         [Browsable(true),
-        Description("Ustawia maksymalną wartość jaką można wprowadzić w kontrolkę"),
+        Description("Ustawia minimalną wartość jaką można wprowadzić w kontrolkę"),
         Category("elmeTia"),
         DefaultValue(null)]
         public Decimal? MinValue { get; set; }
